@@ -1,0 +1,9 @@
+namespace LanroVel.Utils
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class LanroVelConvert
+    {
+    }
+}
