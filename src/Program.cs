@@ -127,7 +127,7 @@ namespace LanroVel
             {
                 ProcessStartInfo si = new ProcessStartInfo
                 {
-                    FileName = "Upgrade.exe",
+                    FileName = m_FilePath,
                     Arguments = "LanroVel 0"                    
                 };
                 Process pro = Process.Start(si);

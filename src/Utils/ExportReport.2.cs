@@ -7,7 +7,7 @@ using LanroVel.Models;
 using LanroVel.Utils;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using T = LanroVel.Utils.T;
+using T = LanroVel.T;
 
 namespace LanroVel.Utils
 {

@@ -5,7 +5,7 @@ using LanroVel.Conf;
 using LanroVel.Consts;
 using LanroVel.Utils;
 using Newtonsoft.Json;
-using T = Localization.T;
+using T = LanroVel.T;
 using Message = LanroVel.Utils.Message;
 
 namespace LanroVel.Forms.FDA

@@ -1,7 +1,7 @@
 using LanroVel.Utils;
 using System;
 using System.Windows.Forms;
-using T = Localization.T;
+using T = LanroVel.T;
 using LanroVel.Consts;
 using LanroVel.Models;
 

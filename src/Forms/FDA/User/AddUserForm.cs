@@ -2,7 +2,7 @@ using LanroVel.Consts;
 using LanroVel.Utils;
 using System;
 using System.Windows.Forms;
-using T = Localization.T;
+using T = LanroVel.T;
 namespace LanroVel.Forms.FDA.User
 {
     /// <summary>

@@ -1,7 +1,7 @@
 using LanroVel.Utils;
 using System;
 using System.Windows.Forms;
-using T = Localization.T;
+using T = LanroVel.T;
 
 namespace LanroVel.Forms.FDA.User
 {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using LanroVel.Controls;
 using LanroVel.Models;
-using T = Localization.T;
+using T = LanroVel.T;
 using LanroVel.Utils;
 using LanroVel.Consts;
 using Message = LanroVel.Utils.Message;
