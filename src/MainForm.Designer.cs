@@ -23,8 +23,11 @@ namespace LanroVel
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.lblStatus = new System.Windows.Forms.ToolStripStatusLabel();
             this.pnlContainer = new System.Windows.Forms.Panel();
+            this.pnlDevice = new System.Windows.Forms.Panel();
+            this.lblDeviceInfo = new System.Windows.Forms.Label();
             this.menuStrip.SuspendLayout();
             this.statusStrip.SuspendLayout();
+            this.pnlDevice.SuspendLayout();
             this.SuspendLayout();
             // 
             // menuStrip
@@ -83,12 +86,30 @@ namespace LanroVel
             this.pnlContainer.Size = new System.Drawing.Size(1024, 681);
             this.pnlContainer.TabIndex = 1;
             // 
+            // pnlDevice
+            // 
+            this.pnlDevice.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pnlDevice.Controls.Add(this.lblDeviceInfo);
+            this.pnlDevice.Dock = System.Windows.Forms.DockStyle.Left;
+            this.pnlDevice.Location = new System.Drawing.Point(0, 25);
+            this.pnlDevice.Name = "pnlDevice";
+            this.pnlDevice.Padding = new System.Windows.Forms.Padding(8);
+            this.pnlDevice.Size = new System.Drawing.Size(240, 681);
+            this.pnlDevice.TabIndex = 3;
+            // 
+            // lblDeviceInfo
+            // 
+            this.lblDeviceInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblDeviceInfo.Name = "lblDeviceInfo";
+            this.lblDeviceInfo.TabIndex = 0;
+            // 
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1024, 728);
             this.Controls.Add(this.pnlContainer);
+            this.Controls.Add(this.pnlDevice);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.menuStrip);
             this.MainMenuStrip = this.menuStrip;
@@ -98,6 +119,7 @@ namespace LanroVel
             this.menuStrip.PerformLayout();
             this.statusStrip.ResumeLayout(false);
             this.statusStrip.PerformLayout();
+            this.pnlDevice.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -110,5 +132,7 @@ namespace LanroVel
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel lblStatus;
         public System.Windows.Forms.Panel pnlContainer;
+        private System.Windows.Forms.Panel pnlDevice;
+        private System.Windows.Forms.Label lblDeviceInfo;
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using LanroVel.Consts;
+using LanroVel.Models;
 
 namespace LanroVel
 {
@@ -49,6 +50,35 @@ namespace LanroVel
         public void ShowStatus(string text)
         {
             lblStatus.Text = text;
+        }
+
+        /// <summary>
+        /// Shows the main values of the logger found.
+        /// </summary>
+        public void ShowDeviceInfo(Parameters p)
+        {
+            lblDeviceInfo.Text = string.Join(Environment.NewLine + Environment.NewLine, new string[]
+            {
+                T._("型号") + ": " + p.ModelDesc,
+                T._("序列号") + ": " + p.SerialNum,
+                T._("状态") + ": " + p.DeviceStateDesc,
+                T._("记录间隔") + ": " + p.IntervalDesc,
+                T._("记录数量") + ": " + p.RecordsNumberActual,
+                T._("电量") + ": " + p.BatteryDesc,
+                T._("设备时间") + ": " + p.DeviceTime.ToString(Default.DateTimeFormat)
+            });
+        }
+
+        /// <summary>
+        /// Stores a downloaded recording and gives its parameters id.
+        /// </summary>
+        public int SaveRecording(Parameters p)
+        {
+            int id = Db.GetDb().AddHistoryRecord(p);
+            string msg = string.Format(T._("{0} 下载数据成功"), p.ModelDesc + "_" + p.SerialNum);
+            logger.Info(Actions.DOWNLOAD_DATA, msg);
+            ShowStatus(msg);
+            return id;
         }
 
         private void menuExit_Click(object sender, EventArgs e)
