@@ -1,3 +1,5 @@
+using LanroVel.Consts;
+
 namespace LanroVel.WPF
 {
     /// <summary>

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using LanroVel.WPF.Data;
-using LanroVel.WPF.Data.ComBoxItemSource;
+using static LanroVel.WPF.Data.ComBoxItemSource;
 using LanroVel.Consts;
 using LanroVel.Utils;
 

@@ -7,7 +7,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Controls;
 using System.Xml;
-using ComBoxItemSource;
+using static LanroVel.WPF.Data.ComBoxItemSource;
 
 namespace LanroVel.WPF.Data
 {

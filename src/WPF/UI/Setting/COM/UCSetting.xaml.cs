@@ -3,7 +3,7 @@ using LanroVel.Forms.Setting.COM;
 using LanroVel.Models;
 using LanroVel.Utils;
 using LanroVel.WPF.Data;
-using LanroVel.WPF.Data.ComBoxItemSource;
+using static LanroVel.WPF.Data.ComBoxItemSource;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -85,6 +85,7 @@ namespace LanroVel.WPF.UI.Setting.COM
             this.tbSerialNumber.DataContext = DeviceInfo;
             this.tbTravelDesc.DataContext = DeviceInfo;
             this.ucInterval.DataContext = DeviceInfo;
+            this.ucInterval.DateTimeValue = DataProvider.SecondsToDateTime(p.IntervalValue);
             this.probModeImage.DataContext = DeviceInfo;
 
             this.ucTempCailp.DataContext = DeviceInfo;
@@ -472,7 +473,13 @@ namespace LanroVel.WPF.UI.Setting.COM
         {
             string sErr = "";
 
-            DataProvider.SetCOMSerialNum(tbSerialNumber.Text, ModelValue, out sErr);
+            if (!DataProvider.SetCOMSerialNum(tbSerialNumber.Text, ModelValue, out sErr))
+            {
+                Message.ShowInfo(T._("序列号格式错误"), true);
+                tbSerialNumber.Focus();
+                return false;
+            }
+            Parameters.SerialNum = sErr;
             var travelDesc = tbTravelDesc.Text;
             // A description over 100 characters is rejected without any message.
             if (travelDesc.Length > 100)

@@ -5,7 +5,7 @@ namespace LanroVel.WPF.UI.Setting.USB
     using LanroVel.Utils;
     using LanroVel.WPF.Controls;
     using LanroVel.WPF.Data;
-    using LanroVel.WPF.Data.ComBoxItemSource;
+    using static LanroVel.WPF.Data.ComBoxItemSource;
     using System;
     using System.Collections.Generic;
     using System.Windows;
@@ -393,6 +393,7 @@ namespace LanroVel.WPF.UI.Setting.USB
 
             //延时
             ucStartDelayTime.Value = p.DelayTimeValue;
+            ucInterval.DateTimeValue = DataProvider.SecondsToDateTime(p.IntervalValue);
 
             //温度校准
             ucTempCailp.CalibrationRangMaxValue = Convert.ToDouble(5);
@@ -519,6 +520,13 @@ namespace LanroVel.WPF.UI.Setting.USB
             rbtnNotAlarm.DataContext = DeviceInfo;
             rbtnSinglAlarm.DataContext = DeviceInfo;
             rbtnMultiAlarm.DataContext = DeviceInfo;
+            dtTempH3.DateTimeValue = DataProvider.SecondsToDateTime(p.AlarmDelayUpperTempValue[2] * 10);
+            dtTempH2.DateTimeValue = DataProvider.SecondsToDateTime(p.AlarmDelayUpperTempValue[1] * 10);
+            dtTempH1.DateTimeValue = DataProvider.SecondsToDateTime(p.AlarmDelayUpperTempValue[0] * 10);
+            dtTempL1.DateTimeValue = DataProvider.SecondsToDateTime(p.AlarmDelayLowerTempValue[0] * 10);
+            dtTempL2.DateTimeValue = DataProvider.SecondsToDateTime(p.AlarmDelayLowerTempValue[1] * 10);
+            dtHumiH1.DateTimeValue = DataProvider.SecondsToDateTime(p.AlarmDelayUpperHumiValue[0] * 10);
+            dtHumiL1.DateTimeValue = DataProvider.SecondsToDateTime(p.AlarmDelayLowerHumiValue[0] * 10);
 
 
         }
@@ -1098,7 +1106,7 @@ namespace LanroVel.WPF.UI.Setting.USB
                 cmbATempH1.Text = usbTemplate.AlarmTypeUpperTempDesc[0];
                 cmbATempL1.Text = usbTemplate.AlarmTypeLowerTempDesc[0];
                 cmbATempL2.Text = usbTemplate.AlarmTypeLowerTempDesc[1];
-                cmbAHumiH1.Text = usbTemplate.AlarmTypeLowerHumiDesc[0];
+                cmbAHumiH1.Text = usbTemplate.AlarmTypeUpperHumiDesc[0];
                 this.cmbAHumiL1.Text = usbTemplate.AlarmTypeLowerHumiDesc[0];
 
                 dtTempH3.SetDateTime = DataProvider.SecondsToDateTime(usbTemplate.AlarmDelayUpperTempValue[2]);
@@ -1199,7 +1207,7 @@ namespace LanroVel.WPF.UI.Setting.USB
             p.LowerLimitTempValue[0] = Public.LowerTempToSingle(tbVTempL1.Text, p);
             p.LowerLimitTempValue[1] = Public.LowerTempToSingle(tbVTempL2.Text, p);
             p.UpperLimitHumiValue[0] = Public.UpperHumiToSingle(tbVHumiH1.Text, p);
-            p.LowerLimitHumiValue[0] = Public.UpperHumiToSingle(tbVHumiL1.Text, p);
+            p.LowerLimitHumiValue[0] = Public.LowerHumiToSingle(tbVHumiL1.Text, p);
 
             p.SetAlarmType(p.AlarmTypeUpperTempValue, 0, cmbATempH1.Text);
             p.SetAlarmType(p.AlarmTypeUpperTempValue, 1, cmbATempH2.Text);
