@@ -6,6 +6,7 @@ using System.Data;
 using System.Text;
 using LanroVel.Models;
 using LanroVel.Consts;
+using LanroVel.Services.USB.Hid;
 
 namespace LanroVel.Devices.Usb
 {
@@ -140,6 +141,7 @@ namespace LanroVel.Devices.Usb
         #region ==Constructor==
         public UsbCommand()
         {
+            DeviceHID = new hid(new DeviceID());
             Init();
         }
         public UsbCommand(DeviceID device)
