@@ -3,6 +3,11 @@ namespace LanroVel.Devices.COM
     using System.Runtime.InteropServices;
 
     /// <summary>
+    /// Device notice callback of CH341PT.DLL: the argument carries the device index and the event.
+    /// </summary>
+    public delegate void CH341PT_NOTIFY_ROUTINE(int iDevIndexAndEvent);
+
+    /// <summary>
     /// Wraps the vendor driver library CH341PT.DLL and User32; every call fails at load time if
     /// CH341PT.DLL is not found beside the program or on the search path.
     /// </summary>

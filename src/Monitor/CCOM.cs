@@ -1,0 +1,9 @@
+using System;
+
+namespace LanroVel.Monitor
+{
+    public static class CCOM
+    {
+        public static DateTime DeviceTime;
+    }
+}
