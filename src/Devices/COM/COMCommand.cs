@@ -2108,7 +2108,7 @@ namespace LanroVel.Devices.COM
                             dataRow["Pause"] = false;
                             dataRow["Stop"] = false;
                             dataTable.Rows.Add(dataRow);
-                            num += ComItem.RecordLength;
+                            num += recordLength;
                         }
                         continue;
                     }
