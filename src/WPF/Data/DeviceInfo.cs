@@ -220,13 +220,13 @@ namespace LanroVel.WPF.Data
                         break;
                 }
             }
-            // The upper humidity limit is enabled only if it matches neither sensor-2 marker and
+            // The upper humidity limit is enabled only if it matches neither sensor-1 marker and
             // the second sensor alarm is available. The non-short-circuit & evaluates both
             // operands, but the result is the same as with &&.
-            HeightHumi1AlarmEnable = !(p.UpperLimitHumiValue[0] == Consts.Public.UnsedUpperSensor2(p)
-                || p.UpperLimitHumiValue[0] == Consts.Public.UnsedLowerSensor2(p)
+            HeightHumi1AlarmEnable = !(p.UpperLimitHumiValue[0] == Consts.Public.UnsedUpperSensor1(p)
+                || p.UpperLimitHumiValue[0] == Consts.Public.UnsedLowerSensor1(p)
                 ) & p.Sensor2AlarmAviable;
-            // The lower humidity limit is checked against the same sensor-2 markers. It is
+            // The lower humidity limit is checked against the sensor-2 markers instead. It is
             // likewise forced off when the second sensor alarm is not available.
             LowerHumi1AlarmEnable = !(p.LowerLimitHumiValue[0] == Consts.Public.UnsedUpperSensor2(p)
                 || p.LowerLimitHumiValue[0] == Consts.Public.UnsedLowerSensor2(p)
