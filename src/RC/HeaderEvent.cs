@@ -30,7 +30,7 @@ namespace RC
         bool isAsiaFont = LanroVel.T.CurrLang == "zh" || LanroVel.T.CurrLang == "zh-TW";
         //font
         private iTextSharp.text.Font fontSimHeiS8Black;
-        private iTextSharp.text.Font fontArialBS8Black = FontFactory.GetFont("Arial",8,iTextSharp.text.Font.BOLD,BaseColor.BLACK);
+        private iTextSharp.text.Font fontArialBS8Black = FontFactory.GetFont("Arial",8,iTextSharp.text.Font.BOLD,BaseColor.Black);
         private iTextSharp.text.Font FileReportFont;
         private iTextSharp.text.Font FileTimeFont;
         private iTextSharp.text.Font FileTimeFontArialFont = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, new BaseColor(0, 0, 0));
@@ -54,9 +54,9 @@ namespace RC
             // switches from bold to regular here.
             if (!isAsiaFont)
             {
-                fontSimHeiS8Black = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                FileReportFont = FontFactory.GetFont("Arial", 24, iTextSharp.text.Font.BOLD, BaseColor.BLUE);
-                FileTimeFont = FontFactory.GetFont("Arial",8,iTextSharp.text.Font.BOLD,BaseColor.BLACK);
+                fontSimHeiS8Black = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                FileReportFont = FontFactory.GetFont("Arial", 24, iTextSharp.text.Font.BOLD, BaseColor.Blue);
+                FileTimeFont = FontFactory.GetFont("Arial",8,iTextSharp.text.Font.BOLD,BaseColor.Black);
                 FileTimeFontArialFont = FontFactory.GetFont("Arial", 8, 0, new BaseColor(0, 0, 0));
             }
         }

@@ -83,34 +83,34 @@ namespace LanroVel.Utils
                 new Font(bfComic, 24, Font.NORMAL, new BaseColor(0, 0, 255));
                 new Font(bfComic, 8, Font.NORMAL, new BaseColor(0, 0, 0));
                 FontFactory.GetFont("Arial", 8, Font.BOLD, new BaseColor(0, 0, 0));
-                Font 参数Font = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLACK);
-                Font 参数值Font = new Font(bfComic, 8, Font.NORMAL, BaseColor.BLACK);
+                Font 参数Font = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
+                Font 参数值Font = new Font(bfComic, 8, Font.NORMAL, BaseColor.Black);
                 Font 正常font = new Font(bfComic, 10);
                 Font 表头清单font = new Font(bfComic, 9);
                 Font 表头清单正常 = new Font(bfComic, 8);
                 new Font(bfComic, 8, Font.BOLD);
-                Font 表头清单红色 = new Font(bfComic, 8, Font.NORMAL, BaseColor.RED);
+                Font 表头清单红色 = new Font(bfComic, 8, Font.NORMAL, BaseColor.Red);
                 //非简繁体的设置
-                Font normalArialFont = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLACK);
-                Font normalSASFont = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
+                Font normalArialFont = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
+                Font normalSASFont = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
                 Font normalBold = FontFactory.GetFont("Arial", 6, Font.BOLD, new BaseColor(0, 184, 46));
-                Font normalBlackFont = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.BLACK);
-                Font normalAlarmFont = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.RED);
+                Font normalBlackFont = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.Black);
+                Font normalAlarmFont = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Red);
 
                 // For non-Chinese languages, the CJK-based label and value fonts are swapped for
                 // Arial so Latin text uses the Windows font.
                 if (!isZh)
                 {
                     //非简繁体 --> 用Windows本机字库
-                    正常font = FontFactory.GetFont("Arial", 10, Font.BOLD, BaseColor.BLACK);
-                    参数标签 = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLACK);
-                    参数Font = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    参数值Font = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    表头清单font = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.BLACK);
-                    表头清单正常 = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    normalArialFont = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    表头清单红色 = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.RED);
-                    normalAlarmFont = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.RED);
+                    正常font = FontFactory.GetFont("Arial", 10, Font.BOLD, BaseColor.Black);
+                    参数标签 = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
+                    参数Font = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    参数值Font = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    表头清单font = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.Black);
+                    表头清单正常 = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    normalArialFont = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    表头清单红色 = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Red);
+                    normalAlarmFont = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Red);
                 }
 
                 string temp = " ";
@@ -143,7 +143,7 @@ namespace LanroVel.Utils
                 PdfPTable tableAlarm = new PdfPTable(10);
                 tableAlarm.SetWidths(new int[] { 10, 10, 10, 10, 10, 10, 10, 10, 10, 10 });
                 tableAlarm.DefaultCell.Border = 0;
-                tableAlarm.DefaultCell.BackgroundColor = BaseColor.RED;
+                tableAlarm.DefaultCell.BackgroundColor = BaseColor.Red;
                 PdfPTable mactitle = new PdfPTable(6);
                 mactitle.SetWidths(new int[] { 16, 16, 16, 16, 16, 20 });
 
@@ -376,7 +376,7 @@ namespace LanroVel.Utils
 
                 // PDF内容--报警参数
                 table.DefaultCell.Colspan = 2; //合并2列
-                table.DefaultCell.BackgroundColor = BaseColor.WHITE;
+                table.DefaultCell.BackgroundColor = BaseColor.White;
                 // Border 2 is the bottom edge in iText. With a width of 1.5 it underlines the two
                 // section headings that follow. Border is reset to 0 right after, so the limit
                 // rows have no lines.

@@ -1,6 +1,5 @@
 using System;
 using LanroVel.Models;
-using LanroVel.Properties;
 using Microsoft.VisualBasic.FileIO;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;

@@ -1,7 +1,5 @@
 using LanroVel.Consts;
-using LanroVel.Cryptography;
 using LanroVel.Models;
-using LanroVel.Reports;
 using NGettext;
 using NLog;
 using NPOI.HPSF;
@@ -61,15 +59,15 @@ namespace LanroVel.Utils
                 // feeds one number style and one date-time style below, so the same colour marks
                 // both kinds of cell.
                 HSSFFont hssffont = (HSSFFont)hssfworkbook.CreateFont();
-                hssffont.Color = HSSFColor.BRIGHT_GREEN.index;
+                hssffont.Color = HSSFColor.BrightGreen.Index;
                 HSSFFont hssffont1 = (HSSFFont)hssfworkbook.CreateFont();
-                hssffont1.Color = HSSFColor.BLACK.index;
+                hssffont1.Color = HSSFColor.Black.Index;
                 HSSFFont hssffont2 = (HSSFFont)hssfworkbook.CreateFont();
-                hssffont2.Color = HSSFColor.RED.index;
+                hssffont2.Color = HSSFColor.Red.Index;
                 HSSFFont hssffont3 = (HSSFFont)hssfworkbook.CreateFont();
-                hssffont3.Color = HSSFColor.BLUE.index;
+                hssffont3.Color = HSSFColor.Blue.Index;
                 HSSFFont hssffont4 = (HSSFFont)hssfworkbook.CreateFont();
-                hssffont4.Color = HSSFColor.GREY_50_PERCENT.index;
+                hssffont4.Color = HSSFColor.Grey50Percent.Index;
                 // This is the 20-point centred title style used only in row 0.
                 HSSFCellStyle hssfcellStyle = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 HSSFFont font2 = (HSSFFont)hssfworkbook.CreateFont();
@@ -89,7 +87,7 @@ namespace LanroVel.Utils
                 // This red right-aligned 14-point style is not referenced again in this method.
                 HSSFCellStyle hssfcellStyle3 = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 HSSFFont hssffont5 = (HSSFFont)hssfworkbook.CreateFont();
-                hssffont5.Color = HSSFColor.RED.index;
+                hssffont5.Color = HSSFColor.Red.Index;
                 hssffont5.FontHeightInPoints = 14;
                 hssffont5.Boldweight = 100;
                 hssfcellStyle3.SetFont(hssffont5);
@@ -2156,7 +2154,6 @@ namespace LanroVel.Utils
                     // The position is reset, but ToArray below copies the whole buffer regardless
                     // of position.
                     stream.Position = 0L;
-                    sheet.Dispose();
                     // An exception while writing here lands in the catch below. The file may then
                     // be left shorter than the buffer.
                     using (FileStream stream2 = new FileStream(path, FileMode.Create, FileAccess.Write))

@@ -74,23 +74,23 @@ namespace LanroVel.Utils
             HSSFFont fontGreen = (HSSFFont)workbook.CreateFont();
             // Each colored font is shared by several styles below. The style names do not always
             // match the font they carry, so pick a style by its SetFont call, not by its name.
-            fontGreen.Color = HSSFColor.BRIGHT_GREEN.index;
+            fontGreen.Color = HSSFColor.BrightGreen.Index;
 
             // 黑色
             HSSFFont fontBlack = (HSSFFont)workbook.CreateFont();
-            fontBlack.Color = HSSFColor.BLACK.index;
+            fontBlack.Color = HSSFColor.Black.Index;
             // 红色
             HSSFFont fontRed = (HSSFFont)workbook.CreateFont();
-            fontRed.Color = HSSFColor.RED.index;
+            fontRed.Color = HSSFColor.Red.Index;
             // 蓝色
             HSSFFont fontBlue = (HSSFFont)workbook.CreateFont();
-            fontBlue.Color = HSSFColor.BLUE.index;
+            fontBlue.Color = HSSFColor.Blue.Index;
 
             // 棕色
             HSSFFont fontBrown = (HSSFFont)workbook.CreateFont();
             // The "brown" font is actually 50% grey. infoStyle and infoBrownStyle take it, and so
             // do infoBlueRightStyle and infoBrownRightStyle through fontBrown.
-            fontBrown.Color = HSSFColor.GREY_50_PERCENT.index;
+            fontBrown.Color = HSSFColor.Grey50Percent.Index;
 
             #endregion
 
@@ -105,9 +105,9 @@ namespace LanroVel.Utils
             // renders as regular weight, while the 700 used for the record headers renders as
             // bold.
             titleFont.Boldweight = 400;
-            titleFont.Color = HSSFColor.BLUE.index;
+            titleFont.Color = HSSFColor.Blue.Index;
             titleStyle.SetFont(titleFont);
-            titleStyle.Alignment = HorizontalAlignment.CENTER;
+            titleStyle.Alignment = HorizontalAlignment.Center;
 
             //设备信息、行程描述、配置信息
             HSSFCellStyle ectypeStyle = (HSSFCellStyle)workbook.CreateCellStyle();
@@ -116,16 +116,16 @@ namespace LanroVel.Utils
             ectypeGreenFont.Boldweight = 300;
 
             ectypeStyle.SetFont(ectypeGreenFont);
-            ectypeStyle.Alignment = HorizontalAlignment.LEFT;
+            ectypeStyle.Alignment = HorizontalAlignment.Left;
 
             //文件创建于以下空行样式
             HSSFCellStyle timeStyle = (HSSFCellStyle)workbook.CreateCellStyle();
             HSSFFont timeGreenFont = (HSSFFont)workbook.CreateFont();
-            timeGreenFont.Color = HSSFColor.RED.index;
+            timeGreenFont.Color = HSSFColor.Red.Index;
             timeGreenFont.FontHeightInPoints = 14;
             timeGreenFont.Boldweight = 100;
             timeStyle.SetFont(timeGreenFont);
-            timeStyle.Alignment = HorizontalAlignment.RIGHT;
+            timeStyle.Alignment = HorizontalAlignment.Right;
 
             //文件创建于样式
             HSSFCellStyle ContainerStyle = (HSSFCellStyle)workbook.CreateCellStyle();
@@ -133,7 +133,7 @@ namespace LanroVel.Utils
             ContainerFont.FontHeightInPoints = 14;
             ContainerFont.Boldweight = 100;
             ContainerStyle.SetFont(ContainerFont);
-            ContainerStyle.Alignment = HorizontalAlignment.RIGHT;
+            ContainerStyle.Alignment = HorizontalAlignment.Right;
             //第二个字体设置
             // 二/三级标题样式
             // 白色填充前标题样式
@@ -145,7 +145,7 @@ namespace LanroVel.Utils
             // The "0.0" format only affects numeric cells. Every value written with this style is
             // a string, so it shows as given.
             thirdStyle31.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
-            thirdStyle31.Alignment = HorizontalAlignment.LEFT;
+            thirdStyle31.Alignment = HorizontalAlignment.Left;
 
             //报警样式
             HSSFDataFormat format1 = (HSSFDataFormat)workbook.CreateDataFormat();
@@ -153,52 +153,52 @@ namespace LanroVel.Utils
             // dataStyle, infoStyle, maxStyle, minStyle and totalStyle differ only in font color.
             // DataTableExcel receives them to color record cells, presumably by row state.
             dataStyle.DataFormat = format1.GetFormat(LanroVel.Consts.Default.DateTimeFormat);
-            dataStyle.Alignment = HorizontalAlignment.CENTER;
+            dataStyle.Alignment = HorizontalAlignment.Center;
             dataStyle.SetFont(fontGreen);
 
             HSSFCellStyle infoStyle = (HSSFCellStyle)workbook.CreateCellStyle();
             infoStyle.DataFormat = format1.GetFormat(LanroVel.Consts.Default.DateTimeFormat);
-            infoStyle.Alignment = HorizontalAlignment.CENTER;
+            infoStyle.Alignment = HorizontalAlignment.Center;
             infoStyle.SetFont(fontBrown);
 
             HSSFCellStyle maxStyle = (HSSFCellStyle)workbook.CreateCellStyle();
             maxStyle.DataFormat = format1.GetFormat(LanroVel.Consts.Default.DateTimeFormat);
-            maxStyle.Alignment = HorizontalAlignment.CENTER;
+            maxStyle.Alignment = HorizontalAlignment.Center;
             maxStyle.SetFont(fontRed);
 
             HSSFCellStyle minStyle = (HSSFCellStyle)workbook.CreateCellStyle();
             minStyle.DataFormat = format1.GetFormat(LanroVel.Consts.Default.DateTimeFormat);
-            minStyle.Alignment = HorizontalAlignment.CENTER;
+            minStyle.Alignment = HorizontalAlignment.Center;
             minStyle.SetFont(fontBlue);
 
             HSSFCellStyle totalStyle = (HSSFCellStyle)workbook.CreateCellStyle();
             totalStyle.DataFormat = format1.GetFormat(LanroVel.Consts.Default.DateTimeFormat);
-            totalStyle.Alignment = HorizontalAlignment.CENTER;
+            totalStyle.Alignment = HorizontalAlignment.Center;
             totalStyle.SetFont(fontBlack);
 
             // 统计信息
             HSSFCellStyle infoRedStyle = (HSSFCellStyle)workbook.CreateCellStyle();
-            infoRedStyle.Alignment = HorizontalAlignment.CENTER;
+            infoRedStyle.Alignment = HorizontalAlignment.Center;
             infoRedStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             infoRedStyle.SetFont(fontGreen);
 
             HSSFCellStyle infoBrownStyle = (HSSFCellStyle)workbook.CreateCellStyle();
-            infoBrownStyle.Alignment = HorizontalAlignment.CENTER;
+            infoBrownStyle.Alignment = HorizontalAlignment.Center;
             infoBrownStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             infoBrownStyle.SetFont(fontBrown);
 
             HSSFCellStyle infoRedTStyle = (HSSFCellStyle)workbook.CreateCellStyle();
-            infoRedTStyle.Alignment = HorizontalAlignment.CENTER;
+            infoRedTStyle.Alignment = HorizontalAlignment.Center;
             infoRedTStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             infoRedTStyle.SetFont(fontRed);
 
             HSSFCellStyle infoBlueStyle = (HSSFCellStyle)workbook.CreateCellStyle();
-            infoBlueStyle.Alignment = HorizontalAlignment.CENTER;
+            infoBlueStyle.Alignment = HorizontalAlignment.Center;
             infoBlueStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             infoBlueStyle.SetFont(fontBlue);
 
             HSSFCellStyle infoBlackStyle = (HSSFCellStyle)workbook.CreateCellStyle();
-            infoBlackStyle.Alignment = HorizontalAlignment.CENTER;
+            infoBlackStyle.Alignment = HorizontalAlignment.Center;
             infoBlackStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             infoBlackStyle.SetFont(fontBlack);
 
@@ -207,34 +207,34 @@ namespace LanroVel.Utils
             // infoBrownRightStyle has a red font and marks a threshold that is not normal.
             // infoBlueRightStyle has a grey font and marks disabled options.
             HSSFCellStyle infoRedRightStyle = (HSSFCellStyle)workbook.CreateCellStyle();
-            infoRedRightStyle.Alignment = HorizontalAlignment.LEFT;
+            infoRedRightStyle.Alignment = HorizontalAlignment.Left;
             infoRedRightStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             infoRedRightStyle.SetFont(fontBlack);
 
             HSSFCellStyle infoBrownRightStyle = (HSSFCellStyle)workbook.CreateCellStyle();
-            infoBrownRightStyle.Alignment = HorizontalAlignment.LEFT;
+            infoBrownRightStyle.Alignment = HorizontalAlignment.Left;
             infoBrownRightStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             infoBrownRightStyle.SetFont(fontRed);
 
             HSSFCellStyle infoBlueRightStyle = (HSSFCellStyle)workbook.CreateCellStyle();
-            infoBlueRightStyle.Alignment = HorizontalAlignment.LEFT;
+            infoBlueRightStyle.Alignment = HorizontalAlignment.Left;
             infoBlueRightStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             infoBlueRightStyle.SetFont(fontBrown);
 
             HSSFCellStyle infoBlackRightStyle = (HSSFCellStyle)workbook.CreateCellStyle();
-            infoBlackRightStyle.Alignment = HorizontalAlignment.LEFT;
+            infoBlackRightStyle.Alignment = HorizontalAlignment.Left;
             // Format "0" renders numbers with no decimals. Like the "0.0" styles, it has no effect
             // on text cells.
             infoBlackRightStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
             infoBlackRightStyle.SetFont(fontRed);
 
             HSSFCellStyle infoBlackSigleRightStyle = (HSSFCellStyle)workbook.CreateCellStyle();
-            infoBlackSigleRightStyle.Alignment = HorizontalAlignment.LEFT;
+            infoBlackSigleRightStyle.Alignment = HorizontalAlignment.Left;
             infoBlackSigleRightStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
             infoBlackSigleRightStyle.SetFont(fontBlue);
 
             HSSFCellStyle infoBlackSigleRightRedStyle = (HSSFCellStyle)workbook.CreateCellStyle();
-            infoBlackSigleRightRedStyle.Alignment = HorizontalAlignment.LEFT;
+            infoBlackSigleRightRedStyle.Alignment = HorizontalAlignment.Left;
             infoBlackSigleRightRedStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
             infoBlackSigleRightRedStyle.SetFont(fontBlack);
             #endregion
@@ -276,23 +276,23 @@ namespace LanroVel.Utils
             row.HeightInPoints = 25;
             row.CreateCell(0).SetCellValue(T._("数据报告"));
             row.GetCell(0).CellStyle = titleStyle;
-            // Region takes (firstRow, firstCol, lastRow, lastCol). Here it merges row 0 across
+            // CellRangeAddress takes (firstRow, lastRow, firstCol, lastCol). Here it merges row 0 across
             // columns 0 to 4, so the title centers over the five report columns.
-            sheet1.AddMergedRegion(new Region(0, 0, rowCursorPos, 4));
+            sheet1.AddMergedRegion(new CellRangeAddress(0, rowCursorPos, 0, 4));
 
             row = (HSSFRow)sheet1.CreateRow(++rowCursorPos);
             //基本信息-文件创建于
             row.HeightInPoints = 25;
             row.CreateCell(0).SetCellValue(T._("文件创建于:") + time);
             row.GetCell(0).CellStyle = ContainerStyle;
-            sheet1.AddMergedRegion(new Region(rowCursorPos, 0, rowCursorPos, 4));
+            sheet1.AddMergedRegion(new CellRangeAddress(rowCursorPos, rowCursorPos, 0, 4));
 
             row = (HSSFRow)sheet1.CreateRow(++rowCursorPos);
             //基本信息-文件创建于后的空行
             row.HeightInPoints = 25;
             row.CreateCell(0).SetCellValue(String.Empty);
             row.GetCell(0).CellStyle = timeStyle;
-            sheet1.AddMergedRegion(new Region(rowCursorPos, 0, rowCursorPos, 4));
+            sheet1.AddMergedRegion(new CellRangeAddress(rowCursorPos, rowCursorPos, 0, 4));
 
             row = (HSSFRow)sheet1.CreateRow(++rowCursorPos);
             //基本信息-设备信息
@@ -301,7 +301,7 @@ namespace LanroVel.Utils
             row.GetCell(0).CellStyle = ectypeStyle;
             // Section headings that merge to column 5 (or 6 for the marks heading) span wider than
             // those merged to 4. Keep the widths as they are if the layout must stay unchanged.
-            sheet1.AddMergedRegion(new Region(rowCursorPos, 0, rowCursorPos, 5));
+            sheet1.AddMergedRegion(new CellRangeAddress(rowCursorPos, rowCursorPos, 0, 5));
 
             row = (HSSFRow)sheet1.CreateRow(++rowCursorPos);
             row.HeightInPoints = 25;
@@ -358,7 +358,7 @@ namespace LanroVel.Utils
             row.HeightInPoints = 25;
             row.CreateCell(0).SetCellValue(T._("行程描述"));
             row.GetCell(0).CellStyle = ectypeStyle;
-            sheet1.AddMergedRegion(new Region(rowCursorPos, 0, rowCursorPos, 4));
+            sheet1.AddMergedRegion(new CellRangeAddress(rowCursorPos, rowCursorPos, 0, 4));
 
             row = (HSSFRow)sheet1.CreateRow(++rowCursorPos);
             //基本信息-行程编码
@@ -383,7 +383,7 @@ namespace LanroVel.Utils
             row.HeightInPoints = 25;
             row.CreateCell(0).SetCellValue(T._("配置信息"));
             row.GetCell(0).CellStyle = ectypeStyle;
-            sheet1.AddMergedRegion(new Region(rowCursorPos, 0, rowCursorPos, 5));
+            sheet1.AddMergedRegion(new CellRangeAddress(rowCursorPos, rowCursorPos, 0, 5));
 
             row = (HSSFRow)sheet1.CreateRow(++rowCursorPos);
             row.HeightInPoints = 25f;
@@ -464,7 +464,7 @@ namespace LanroVel.Utils
             row.HeightInPoints = 25;
             row.CreateCell(0).SetCellValue(T._("标记时间"));
             row.GetCell(0).CellStyle = ectypeStyle;
-            sheet1.AddMergedRegion(new Region(rowCursorPos, 0, rowCursorPos, 6));
+            sheet1.AddMergedRegion(new CellRangeAddress(rowCursorPos, rowCursorPos, 0, 6));
 
             HSSFCellStyle strColumn;
             // Two rows are always reserved for marks, even when there are none, so everything
@@ -981,7 +981,7 @@ namespace LanroVel.Utils
             row.HeightInPoints = 25;
             row.CreateCell(0).SetCellValue(T._("统计信息"));
             row.GetCell(0).CellStyle = ectypeStyle;
-            sheet1.AddMergedRegion(new Region(rowCursorPos, 0, rowCursorPos, 4));
+            sheet1.AddMergedRegion(new CellRangeAddress(rowCursorPos, rowCursorPos, 0, 4));
 
             row = (HSSFRow)sheet1.CreateRow(++rowCursorPos);
             row.HeightInPoints = 25f;
@@ -1181,7 +1181,7 @@ namespace LanroVel.Utils
             ContainerFont1.FontHeightInPoints = 10;
             ContainerFont1.Boldweight = 700;
             ContainerStyle1.SetFont(ContainerFont1);
-            ContainerStyle1.Alignment = HorizontalAlignment.CENTER;
+            ContainerStyle1.Alignment = HorizontalAlignment.Center;
 
             datarow.CreateCell(0).SetCellValue(T._("序号"));
             datarow.GetCell(0).CellStyle = ContainerStyle1;
@@ -1225,7 +1225,7 @@ namespace LanroVel.Utils
                         ContainerFont2.FontHeightInPoints = 10;
                         ContainerFont2.Boldweight = 700;
                         ContainerStyle2.SetFont(ContainerFont2);
-                        ContainerStyle2.Alignment = HorizontalAlignment.CENTER;
+                        ContainerStyle2.Alignment = HorizontalAlignment.Center;
                         bodyHeader2.CreateCell(0).SetCellValue(T._("序号"));
                         bodyHeader2.GetCell(0).CellStyle = ContainerStyle2;
                         bodyHeader2.CreateCell(1).SetCellValue(T._("时间"));
@@ -1288,12 +1288,6 @@ namespace LanroVel.Utils
                 ms.Flush();
                 // The position is reset to 0 so the caller reads the file from its first byte.
                 ms.Position = 0;
-                //释放
-                sheet1.Dispose();
-                if (null != sheet2)
-                {
-                    sheet2.Dispose();
-                }
 
 
                 return ms;

@@ -5,16 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using LanroVel.Consts;
-using LanroVel.Messages;
 using LanroVel.Models;
-using LanroVel.Protocols;
-using LanroVel.Properties;
-using LanroVel.Services;
 using Microsoft.Win32;
 using NGettext;
 using NLog;
 using System.Windows.Forms;
-using LanroVel.Services.USB.CSafe;
 using System.Data;
 using LanroVel.Services.USB.Hid;
 using NPOI.HSSF.UserModel;
@@ -74,19 +69,19 @@ namespace LanroVel.Utils
             }
 
             HSSFFont font_Green = (HSSFFont)wk.CreateFont();
-            font_Green.Color = HSSFColor.BRIGHT_GREEN.index;
+            font_Green.Color = HSSFColor.BrightGreen.Index;
 
             HSSFFont font_Black = (HSSFFont)wk.CreateFont();
-            font_Black.Color = HSSFColor.BLACK.index;
+            font_Black.Color = HSSFColor.Black.Index;
 
             HSSFFont font_Red = (HSSFFont)wk.CreateFont();
-            font_Red.Color = HSSFColor.RED.index;
+            font_Red.Color = HSSFColor.Red.Index;
 
             HSSFFont font_Blue = (HSSFFont)wk.CreateFont();
-            font_Blue.Color = HSSFColor.BLUE.index;
+            font_Blue.Color = HSSFColor.Blue.Index;
 
             HSSFFont font_Gray = (HSSFFont)wk.CreateFont();
-            font_Gray.Color = HSSFColor.GREY_50_PERCENT.index;
+            font_Gray.Color = HSSFColor.Grey50Percent.Index;
 
 
 
@@ -95,25 +90,25 @@ namespace LanroVel.Utils
             HSSFCellStyle cellStyle1 = (HSSFCellStyle)wk.CreateCellStyle();
             HSSFFont Devicefont = (HSSFFont)wk.CreateFont();
             Devicefont.FontHeightInPoints = 20;
-            Devicefont.Boldweight = (short)HSSFFont.BOLDWEIGHT_NORMAL;
-            Devicefont.Color = HSSFColor.BLUE.index;
+            Devicefont.IsBold = false;
+            Devicefont.Color = HSSFColor.Blue.Index;
             cellStyle1.SetFont(Devicefont);
-            cellStyle1.Alignment = HorizontalAlignment.CENTER;
+            cellStyle1.Alignment = HorizontalAlignment.Center;
 
             HSSFCellStyle CenterCellStyle = (HSSFCellStyle)wk.CreateCellStyle();
             HSSFFont CenterCellStyleFont = (HSSFFont)wk.CreateFont();
             CenterCellStyleFont.FontHeightInPoints = 15;
             CenterCellStyleFont.Boldweight = (short)300;
             CenterCellStyle.SetFont(CenterCellStyleFont);
-            CenterCellStyle.Alignment = HorizontalAlignment.LEFT;
+            CenterCellStyle.Alignment = HorizontalAlignment.Left;
 
             HSSFCellStyle RedFont10 = (HSSFCellStyle)wk.CreateCellStyle();
             HSSFFont RedFont10font = (HSSFFont)wk.CreateFont();
-            RedFont10font.Color = HSSFColor.RED.index;
+            RedFont10font.Color = HSSFColor.Red.Index;
             RedFont10font.FontHeightInPoints = 14;
             RedFont10font.Boldweight = (short)100;
             RedFont10.SetFont(RedFont10font);
-            RedFont10.Alignment = HorizontalAlignment.RIGHT;
+            RedFont10.Alignment = HorizontalAlignment.Right;
 
 
             HSSFCellStyle GrayFont11 = (HSSFCellStyle)wk.CreateCellStyle();
@@ -121,7 +116,7 @@ namespace LanroVel.Utils
             GrayFont11font.FontHeightInPoints = 14;
             GrayFont11font.Boldweight = (short)100;
             GrayFont11.SetFont(GrayFont11font);
-            GrayFont11.Alignment = HorizontalAlignment.RIGHT;
+            GrayFont11.Alignment = HorizontalAlignment.Right;
 
             HSSFCellStyle dataCellStyle = (HSSFCellStyle)wk.CreateCellStyle();
             HSSFFont dataCellStylefont = (HSSFFont)wk.CreateFont();
@@ -131,7 +126,7 @@ namespace LanroVel.Utils
             // The "0.0" format shows numeric cells with one decimal place, for example 23.456 as
             // 23.5.
             dataCellStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
-            dataCellStyle.Alignment = HorizontalAlignment.LEFT;
+            dataCellStyle.Alignment = HorizontalAlignment.Left;
 
 
 
@@ -143,83 +138,83 @@ namespace LanroVel.Utils
             // registered through the workbook's data format table, because it is not a built-in
             // format.
             GreenCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
-            GreenCellStyle.Alignment = HorizontalAlignment.CENTER; //水平剧中
+            GreenCellStyle.Alignment = HorizontalAlignment.Center; //水平剧中
             GreenCellStyle.SetFont(font_Green);
 
             HSSFCellStyle GrayCellStyle = (HSSFCellStyle)wk.CreateCellStyle();
             GrayCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
-            GrayCellStyle.Alignment = HorizontalAlignment.CENTER; //水平剧中
+            GrayCellStyle.Alignment = HorizontalAlignment.Center; //水平剧中
             GrayCellStyle.SetFont(font_Gray);
 
             HSSFCellStyle RedCellStyle = (HSSFCellStyle)wk.CreateCellStyle();
             RedCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
-            RedCellStyle.Alignment = HorizontalAlignment.CENTER; //水平剧中
+            RedCellStyle.Alignment = HorizontalAlignment.Center; //水平剧中
             RedCellStyle.SetFont(font_Red);
 
             HSSFCellStyle BlueCellStyle = (HSSFCellStyle)wk.CreateCellStyle();
             BlueCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
-            BlueCellStyle.Alignment = HorizontalAlignment.CENTER; //水平剧中
+            BlueCellStyle.Alignment = HorizontalAlignment.Center; //水平剧中
             BlueCellStyle.SetFont(font_Blue);
 
             HSSFCellStyle BlackCellStyle = (HSSFCellStyle)wk.CreateCellStyle();
             BlackCellStyle.DataFormat = format.GetFormat(Default.DateTimeFormat);
-            BlackCellStyle.Alignment = HorizontalAlignment.CENTER; //水平剧中
+            BlackCellStyle.Alignment = HorizontalAlignment.Center; //水平剧中
             BlackCellStyle.SetFont(font_Black);
 
             HSSFCellStyle GreenCellStyle1 = (HSSFCellStyle)wk.CreateCellStyle();
-            GreenCellStyle1.Alignment = HorizontalAlignment.CENTER; //水平剧中
+            GreenCellStyle1.Alignment = HorizontalAlignment.Center; //水平剧中
             GreenCellStyle1.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             GreenCellStyle1.SetFont(font_Green);
 
             HSSFCellStyle GrayCellStyle1 = (HSSFCellStyle)wk.CreateCellStyle();
-            GrayCellStyle1.Alignment = HorizontalAlignment.CENTER; //水平剧中
+            GrayCellStyle1.Alignment = HorizontalAlignment.Center; //水平剧中
             GrayCellStyle1.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             GrayCellStyle1.SetFont(font_Gray);
 
             HSSFCellStyle RedCellStyle1 = (HSSFCellStyle)wk.CreateCellStyle();
-            RedCellStyle1.Alignment = HorizontalAlignment.CENTER; //水平剧中
+            RedCellStyle1.Alignment = HorizontalAlignment.Center; //水平剧中
             RedCellStyle1.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             RedCellStyle1.SetFont(font_Red);
 
             HSSFCellStyle BlueCellStyle1 = (HSSFCellStyle)wk.CreateCellStyle();
-            BlueCellStyle1.Alignment = HorizontalAlignment.CENTER; //水平剧中
+            BlueCellStyle1.Alignment = HorizontalAlignment.Center; //水平剧中
             BlueCellStyle1.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             BlueCellStyle1.SetFont(font_Blue);
 
             HSSFCellStyle BlackCellStyle1 = (HSSFCellStyle)wk.CreateCellStyle();
-            BlackCellStyle1.Alignment = HorizontalAlignment.CENTER; //水平剧中
+            BlackCellStyle1.Alignment = HorizontalAlignment.Center; //水平剧中
             BlackCellStyle1.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             BlackCellStyle1.SetFont(font_Black);
 
             HSSFCellStyle BlackCellStyle2 = (HSSFCellStyle)wk.CreateCellStyle();
-            BlackCellStyle2.Alignment = HorizontalAlignment.LEFT;
+            BlackCellStyle2.Alignment = HorizontalAlignment.Left;
             BlackCellStyle2.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             BlackCellStyle2.SetFont(font_Black);
 
             HSSFCellStyle RedCellStyle2 = (HSSFCellStyle)wk.CreateCellStyle();
-            RedCellStyle2.Alignment = HorizontalAlignment.LEFT;
+            RedCellStyle2.Alignment = HorizontalAlignment.Left;
             RedCellStyle2.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             RedCellStyle2.SetFont(font_Red);
 
 
             HSSFCellStyle GrayCellStyle3 = (HSSFCellStyle)wk.CreateCellStyle();
-            GrayCellStyle3.Alignment = HorizontalAlignment.LEFT;
+            GrayCellStyle3.Alignment = HorizontalAlignment.Left;
             GrayCellStyle3.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             GrayCellStyle3.SetFont(font_Gray);
 
             HSSFCellStyle RedCellStyle3 = (HSSFCellStyle)wk.CreateCellStyle();
-            RedCellStyle3.Alignment = HorizontalAlignment.LEFT;
+            RedCellStyle3.Alignment = HorizontalAlignment.Left;
             // The "0" format shows whole numbers only, for example 54.6 as 55.
             RedCellStyle3.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
             RedCellStyle3.SetFont(font_Red);
 
             HSSFCellStyle BlueCellStyle3 = (HSSFCellStyle)wk.CreateCellStyle();
-            BlueCellStyle3.Alignment = HorizontalAlignment.LEFT;
+            BlueCellStyle3.Alignment = HorizontalAlignment.Left;
             BlueCellStyle3.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
             BlueCellStyle3.SetFont(font_Blue);
 
             HSSFCellStyle BlackCellStyle3 = (HSSFCellStyle)wk.CreateCellStyle();
-            BlackCellStyle3.Alignment = HorizontalAlignment.LEFT;
+            BlackCellStyle3.Alignment = HorizontalAlignment.Left;
             BlackCellStyle3.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
             BlackCellStyle3.SetFont(font_Black);
 
@@ -326,7 +321,7 @@ namespace LanroVel.Utils
             rowt.GetCell(5).CellStyle = CenterCellStyle;
             // The status column is merged from column 5 to the last data column so its text spans
             // the full table width. With 6 or fewer columns there is nothing to merge.
-            if (Colcount > 5) { sheet.AddMergedRegion(new NPOI.SS.Util.Region(CurrentNumber, 5, CurrentNumber, Colcount - 1)); }
+            if (Colcount > 5) { sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(CurrentNumber, CurrentNumber, 5, Colcount - 1)); }
 
             // An alarm mode of 0 writes only a blank row under the headers, so the alarm table has
             // no threshold rows.
@@ -362,7 +357,7 @@ namespace LanroVel.Utils
                 rowt.GetCell(3).CellStyle = AlarmCellStyle;
                 rowt.GetCell(4).CellStyle = AlarmCellStyle;
                 rowt.GetCell(5).CellStyle = AlarmCellStyle;
-                if (Colcount > 5) { sheet.AddMergedRegion(new NPOI.SS.Util.Region(CurrentNumber, 5, CurrentNumber, Colcount - 1)); }
+                if (Colcount > 5) { sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(CurrentNumber, CurrentNumber, 5, Colcount - 1)); }
 
                 //理想区域
                 rowt = (HSSFRow)sheet.CreateRow(CurrentNumber += 1);
@@ -381,7 +376,7 @@ namespace LanroVel.Utils
                 rowt.GetCell(4).CellStyle = BlackCellStyle2;
                 rowt.GetCell(5).CellStyle = BlackCellStyle2;
 
-                if (Colcount > 5) { sheet.AddMergedRegion(new NPOI.SS.Util.Region(CurrentNumber, 5, CurrentNumber, Colcount - 1)); }
+                if (Colcount > 5) { sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(CurrentNumber, CurrentNumber, 5, Colcount - 1)); }
 
                 //温度低于阈值
                 if (LanroVelar.AlarmStatusDownTempDesc[0] == T._("正常"))
@@ -408,7 +403,7 @@ namespace LanroVel.Utils
                 rowt.GetCell(4).CellStyle = AlarmCellStyle;
                 rowt.GetCell(5).CellStyle = AlarmCellStyle;
 
-                if (Colcount > 5) { sheet.AddMergedRegion(new NPOI.SS.Util.Region(CurrentNumber, 5, CurrentNumber, Colcount - 1)); }
+                if (Colcount > 5) { sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(CurrentNumber, CurrentNumber, 5, Colcount - 1)); }
 
                 if (LanroVelar.Sensor2AlarmAviable)
                 {
@@ -457,7 +452,7 @@ namespace LanroVel.Utils
                         rowt.GetCell(4).CellStyle = AlarmCellStyle;
                         rowt.GetCell(5).CellStyle = AlarmCellStyle;
                     }
-                    if (Colcount > 5) { sheet.AddMergedRegion(new NPOI.SS.Util.Region(CurrentNumber, 5, CurrentNumber, Colcount - 1)); }
+                    if (Colcount > 5) { sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(CurrentNumber, CurrentNumber, 5, Colcount - 1)); }
 
                     //湿度理想区域
                     rowt = (HSSFRow)sheet.CreateRow(CurrentNumber += 1);
@@ -537,7 +532,7 @@ namespace LanroVel.Utils
                         rowt.GetCell(4).CellStyle = AlarmCellStyle;
                         rowt.GetCell(5).CellStyle = AlarmCellStyle;
                     }
-                    if (Colcount > 5) { sheet.AddMergedRegion(new NPOI.SS.Util.Region(CurrentNumber, 5, CurrentNumber, Colcount - 1)); }
+                    if (Colcount > 5) { sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(CurrentNumber, CurrentNumber, 5, Colcount - 1)); }
                 }
             }
 
@@ -604,7 +599,7 @@ namespace LanroVel.Utils
             rowTitt.CreateCell(1).SetCellValue("Operation");
             rowTitt.CreateCell(2).SetCellValue("Operation time");
             rowTitt.CreateCell(3).SetCellValue("Location");
-            if (Colcount > 3) { sheet.AddMergedRegion(new NPOI.SS.Util.Region(CurrentNumber, 3, CurrentNumber, Colcount - 1)); }
+            if (Colcount > 3) { sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(CurrentNumber, CurrentNumber, 3, Colcount - 1)); }
             // Each entry is one operation-history record. User name, operation, time and location
             // are each parsed from the same string.
             foreach (string geo_info in LanroVelar.GeographicInfos)
@@ -617,7 +612,7 @@ namespace LanroVel.Utils
                 rowIt.CreateCell(3).SetCellValue(Public.ParseGeoParameter(geo_info, EGeoParameters.Location));
                 // The location is merged across the remaining columns so long addresses stay
                 // readable.
-                if (Colcount > 3) { sheet.AddMergedRegion(new NPOI.SS.Util.Region(CurrentNumber, 3, CurrentNumber, Colcount - 1)); }
+                if (Colcount > 3) { sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(CurrentNumber, CurrentNumber, 3, Colcount - 1)); }
             }
 
             //空行
@@ -629,7 +624,7 @@ namespace LanroVel.Utils
             HSSFFont colHeadfont = (HSSFFont)wk.CreateFont();
             colHeadfont.FontHeightInPoints = 10;
             colHeadStyle.SetFont(colHeadfont);
-            colHeadStyle.Alignment = HorizontalAlignment.CENTER;
+            colHeadStyle.Alignment = HorizontalAlignment.Center;
 
             // The header texts come from the same list that the reading helper uses, so the
             // columns line up with the cell order of each reading.
@@ -666,9 +661,9 @@ namespace LanroVel.Utils
                         HSSFCellStyle RowStyle = (HSSFCellStyle)wk.CreateCellStyle();
                         HSSFFont RowStylefont = (HSSFFont)wk.CreateFont();
                         RowStylefont.FontHeightInPoints = 10;
-                        RowStylefont.Boldweight = (short)HSSFFont.BOLDWEIGHT_BOLD;
+                        RowStylefont.IsBold = true;
                         RowStyle.SetFont(RowStylefont);
-                        RowStyle.Alignment = HorizontalAlignment.CENTER;
+                        RowStyle.Alignment = HorizontalAlignment.Center;
 
                         rowh1.CreateCell(0).SetCellValue(T._("序号"));
                         rowh1.GetCell(0).CellStyle = RowStyle;
@@ -730,8 +725,6 @@ namespace LanroVel.Utils
                 ms.Flush();
                 // The position is reset to 0 so the caller reads the workbook from its first byte.
                 ms.Position = 0;
-                sheet.Dispose();
-                if (sheet1 != null) sheet1.Dispose();
                 return ms;
             }
         }

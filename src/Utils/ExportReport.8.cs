@@ -46,19 +46,19 @@ namespace LanroVel.Utils
             // caps cell styles at about 4000, so making them per reading would reach that cap on
             // long downloads.
             HSSFFont fontsizeGreen = (HSSFFont)hWorkbook.CreateFont();
-            fontsizeGreen.Color = HSSFColor.BRIGHT_GREEN.index;
+            fontsizeGreen.Color = HSSFColor.BrightGreen.Index;
 
             HSSFFont fontsizeBlack = (HSSFFont)hWorkbook.CreateFont();
-            fontsizeBlack.Color = HSSFColor.BLACK.index;
+            fontsizeBlack.Color = HSSFColor.Black.Index;
 
             HSSFFont fontsizeRed = (HSSFFont)hWorkbook.CreateFont();
-            fontsizeRed.Color = HSSFColor.RED.index;
+            fontsizeRed.Color = HSSFColor.Red.Index;
 
             HSSFFont fontsizeBlue = (HSSFFont)hWorkbook.CreateFont();
-            fontsizeBlue.Color = HSSFColor.BLUE.index;
+            fontsizeBlue.Color = HSSFColor.Blue.Index;
 
             HSSFFont fontsizeGrey = (HSSFFont)hWorkbook.CreateFont();
-            fontsizeGrey.Color = HSSFColor.GREY_50_PERCENT.index;
+            fontsizeGrey.Color = HSSFColor.Grey50Percent.Index;
 
             //表格头格式(居中)
             HSSFCellStyle style = (HSSFCellStyle)hWorkbook.CreateCellStyle();
@@ -66,29 +66,29 @@ namespace LanroVel.Utils
             fonthead.FontHeightInPoints = 20;
             fonthead.Boldweight = 400;
             style.SetFont(fonthead);
-            style.Alignment = HorizontalAlignment.CENTER;
+            style.Alignment = HorizontalAlignment.Center;
 
             HSSFCellStyle style1 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
             HSSFFont fonthead1 = (HSSFFont)hWorkbook.CreateFont();
             fonthead1.FontHeightInPoints = 15;
             fonthead1.Boldweight = 300;
             style1.SetFont(fonthead1);
-            style1.Alignment = HorizontalAlignment.LEFT;
+            style1.Alignment = HorizontalAlignment.Left;
 
             HSSFCellStyle styleError = (HSSFCellStyle)hWorkbook.CreateCellStyle();
             HSSFFont fonterror = (HSSFFont)hWorkbook.CreateFont();
-            fonterror.Color = HSSFColor.RED.index;
+            fonterror.Color = HSSFColor.Red.Index;
             fonterror.FontHeightInPoints = 14;
             fonterror.Boldweight = 100;
             styleError.SetFont(fonterror);
-            styleError.Alignment = HorizontalAlignment.RIGHT;
+            styleError.Alignment = HorizontalAlignment.Right;
 
             HSSFCellStyle stylesuccess = (HSSFCellStyle)hWorkbook.CreateCellStyle();
             HSSFFont fontsuccess = (HSSFFont)hWorkbook.CreateFont();
             fontsuccess.FontHeightInPoints = 14;
             fontsuccess.Boldweight = 100;
             stylesuccess.SetFont(fontsuccess);
-            stylesuccess.Alignment = HorizontalAlignment.RIGHT;
+            stylesuccess.Alignment = HorizontalAlignment.Right;
 
             HSSFCellStyle styleCell = (HSSFCellStyle)hWorkbook.CreateCellStyle();
             // This font is shared by styleCell and styleValue1. Changing it changes every style it
@@ -98,23 +98,23 @@ namespace LanroVel.Utils
             font.Boldweight = 200;
             styleCell.SetFont(font);
             styleCell.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
-            styleCell.Alignment = HorizontalAlignment.LEFT;
+            styleCell.Alignment = HorizontalAlignment.Left;
 
             HSSFCellStyle styleCell1 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
             font.Boldweight = 200;
             styleCell1.SetFont(fontsizeGrey);
             styleCell1.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
-            styleCell1.Alignment = HorizontalAlignment.LEFT;
+            styleCell1.Alignment = HorizontalAlignment.Left;
 
 
             HSSFCellStyle styleCell2 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
             HSSFFont font2 = (HSSFFont)hWorkbook.CreateFont();
-            font2.Color = HSSFColor.GREY_50_PERCENT.index;
+            font2.Color = HSSFColor.Grey50Percent.Index;
             font2.FontHeightInPoints = 10;
             font2.Boldweight = 200;
             styleCell2.SetFont(font2);
             styleCell2.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
-            styleCell2.Alignment = HorizontalAlignment.LEFT;
+            styleCell2.Alignment = HorizontalAlignment.Left;
             
             
             HSSFDataFormat styleCellTime = (HSSFDataFormat)hWorkbook.CreateDataFormat();
@@ -122,27 +122,27 @@ namespace LanroVel.Utils
             // GetFormat registers Default.DateTimeFormat in the workbook once and returns the same
             // index on later calls, so all the time styles share one format entry.
             styleCell3.DataFormat = styleCellTime.GetFormat(Default.DateTimeFormat);
-            styleCell3.Alignment = HorizontalAlignment.CENTER;
+            styleCell3.Alignment = HorizontalAlignment.Center;
             styleCell3.SetFont(fontsizeGreen);
 
             HSSFCellStyle styleCell3grey = (HSSFCellStyle)hWorkbook.CreateCellStyle();
             styleCell3grey.DataFormat = styleCellTime.GetFormat(Default.DateTimeFormat);
-            styleCell3grey.Alignment = HorizontalAlignment.CENTER;
+            styleCell3grey.Alignment = HorizontalAlignment.Center;
             styleCell3grey.SetFont(fontsizeGrey);
 
             HSSFCellStyle styleCell3red = (HSSFCellStyle)hWorkbook.CreateCellStyle();
             styleCell3red.DataFormat = styleCellTime.GetFormat(Default.DateTimeFormat);
-            styleCell3red.Alignment = HorizontalAlignment.CENTER;
+            styleCell3red.Alignment = HorizontalAlignment.Center;
             styleCell3red.SetFont(fontsizeRed);
 
             HSSFCellStyle styleCell3blue = (HSSFCellStyle)hWorkbook.CreateCellStyle();
             styleCell3blue.DataFormat = styleCellTime.GetFormat(Default.DateTimeFormat);
-            styleCell3blue.Alignment = HorizontalAlignment.CENTER;
+            styleCell3blue.Alignment = HorizontalAlignment.Center;
             styleCell3blue.SetFont(fontsizeBlue);
 
             HSSFCellStyle styleCell3black = (HSSFCellStyle)hWorkbook.CreateCellStyle();
             styleCell3black.DataFormat = styleCellTime.GetFormat(Default.DateTimeFormat);
-            styleCell3black.Alignment = HorizontalAlignment.CENTER;
+            styleCell3black.Alignment = HorizontalAlignment.Center;
             styleCell3black.SetFont(fontsizeBlack);
 
             HSSFCellStyle styleValue1 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
@@ -151,60 +151,60 @@ namespace LanroVel.Utils
             font1.Boldweight = 200;
             styleValue1.SetFont(font);
             styleValue1.DataFormat = styleCellTime.GetFormat(Default.DateTimeFormat);
-            styleValue1.Alignment = HorizontalAlignment.LEFT;
+            styleValue1.Alignment = HorizontalAlignment.Left;
 
             HSSFCellStyle style12 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
-            style12.Alignment = HorizontalAlignment.LEFT;
+            style12.Alignment = HorizontalAlignment.Left;
             style12.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             style12.SetFont(fontsizeBlack);
 
             HSSFCellStyle style13 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
-            style13.Alignment = HorizontalAlignment.LEFT;
+            style13.Alignment = HorizontalAlignment.Left;
             style13.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             style13.SetFont(fontsizeRed);
 
             HSSFCellStyle style15 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
-            style15.Alignment = HorizontalAlignment.LEFT;
+            style15.Alignment = HorizontalAlignment.Left;
             style15.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             style15.SetFont(fontsizeGrey);
 
             HSSFCellStyle style16 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
-            style16.Alignment = HorizontalAlignment.CENTER;
+            style16.Alignment = HorizontalAlignment.Center;
             style16.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             style16.SetFont(fontsizeGreen);
 
             HSSFCellStyle style23 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
-            style23.Alignment = HorizontalAlignment.CENTER;
+            style23.Alignment = HorizontalAlignment.Center;
             style23.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             style23.SetFont(fontsizeGrey);
 
             HSSFCellStyle style21 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
-            style21.Alignment = HorizontalAlignment.CENTER;
+            style21.Alignment = HorizontalAlignment.Center;
             style21.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             style21.SetFont(fontsizeRed);
 
             HSSFCellStyle style22 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
-            style22.Alignment = HorizontalAlignment.CENTER;
+            style22.Alignment = HorizontalAlignment.Center;
             style22.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             style22.SetFont(fontsizeBlue);
 
             HSSFCellStyle style20 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
-            style20.Alignment = HorizontalAlignment.CENTER;
+            style20.Alignment = HorizontalAlignment.Center;
             style20.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             style20.SetFont(fontsizeBlack);
 
             HSSFCellStyle style17 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
-            style17.Alignment = HorizontalAlignment.LEFT;
+            style17.Alignment = HorizontalAlignment.Left;
             style17.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             style17.SetFont(fontsizeRed);
 
             HSSFCellStyle style18 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
-            style18.Alignment = HorizontalAlignment.LEFT;
+            style18.Alignment = HorizontalAlignment.Left;
             style18.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             style18.SetFont(fontsizeBlue);
 
             HSSFCellStyle style19 = (HSSFCellStyle)hWorkbook.CreateCellStyle();
-            style19.Alignment = HorizontalAlignment.LEFT;
+            style19.Alignment = HorizontalAlignment.Left;
             style19.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0");
             style19.SetFont(fontsizeBlack);
 
@@ -842,7 +842,7 @@ namespace LanroVel.Utils
             // weight.
             fontcolumn.Boldweight = 700;
             stylecolumn.SetFont(fontcolumn);
-            stylecolumn.Alignment = HorizontalAlignment.CENTER;
+            stylecolumn.Alignment = HorizontalAlignment.Center;
 
             // Heading order must match the cell indexes written for each reading: 0 number, 1
             // time, 2 sensor 1, 3 sensor 2.
@@ -1033,7 +1033,6 @@ namespace LanroVel.Utils
                 // Rewound so the caller reads from the first byte.
                 NPOIToMemoryOfMailForImg.Position = 0;
 
-                sheet.Dispose();
                 return NPOIToMemoryOfMailForImg;
 
             }

@@ -464,7 +464,7 @@ namespace LanroVel.Utils
                             if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == -1002f)
                             {
                                 time = "  " + T._("低电压");
-                                fontTemp.Color = BaseColor.RED;
+                                fontTemp.Color = BaseColor.Red;
                             }
 
                             // The first record has no predecessor, so its own time is passed as

@@ -98,32 +98,32 @@ namespace LanroVel.Utils
                 Font head24 = new Font(bfChinese, 24, Font.NORMAL, new BaseColor(0, 0, 255));
                 Font fdefaul = new Font(bfChinese, 8, Font.NORMAL, new BaseColor(0, 0, 0));
 
-                Font fnormal = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLACK);
-                Font FColCaption = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLACK);
-                Font FontChinesec = new Font(bfChinese, 8, Font.NORMAL, BaseColor.BLACK);
+                Font fnormal = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
+                Font FColCaption = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
+                Font FontChinesec = new Font(bfChinese, 8, Font.NORMAL, BaseColor.Black);
                 Font FontChineseedit1 = new Font(bfChinese, 10);                              /*设备信息大标题*/
                 Font FontChineseRedio = new Font(bfChinese, 9);
                 Font FontChineseStatistics = new Font(bfChinese, 8);
                 Font FontChineseRedio3 = new Font(bfChinese, 8, Font.BOLD);
-                Font redFont = new Font(bfChinese, 8, Font.NORMAL, BaseColor.RED);
+                Font redFont = new Font(bfChinese, 8, Font.NORMAL, BaseColor.Red);
                 /*******************字体设置****************/
-                Font Ok = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLACK);
+                Font Ok = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
                 Font colorOk = FontFactory.GetFont("Arial", 6, Font.BOLD, new BaseColor(0, 184, 46));
-                Font alarm = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.BLACK);
-                Font redAlarm = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.RED);
-                Font faultFont = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
+                Font alarm = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.Black);
+                Font redAlarm = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Red);
+                Font faultFont = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
 
                 if (!isChinese)
                 {
-                    FontChineseedit1 = iTextSharp.text.FontFactory.GetFont("Arial", 10, Font.BOLD, BaseColor.BLACK);
-                    f17 = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLACK);
-                    FColCaption = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    FontChinesec = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    FontChineseRedio = iTextSharp.text.FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.BLACK);
-                    FontChineseStatistics = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    Ok = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    redFont = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.RED);
-                    redAlarm = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.RED);
+                    FontChineseedit1 = iTextSharp.text.FontFactory.GetFont("Arial", 10, Font.BOLD, BaseColor.Black);
+                    f17 = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
+                    FColCaption = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    FontChinesec = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    FontChineseRedio = iTextSharp.text.FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.Black);
+                    FontChineseStatistics = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    Ok = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    redFont = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Red);
+                    redAlarm = iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Red);
                 }
 
 
@@ -187,7 +187,7 @@ namespace LanroVel.Utils
                 PdfPTable inputpage1 = new PdfPTable(10);
                 inputpage1.SetWidths(new int[] { 10, 10, 10, 10, 10, 10, 10, 10, 10, 10 });
                 inputpage1.DefaultCell.Border = 0;
-                inputpage1.DefaultCell.BackgroundColor = BaseColor.RED;
+                inputpage1.DefaultCell.BackgroundColor = BaseColor.Red;
                 PdfPTable mktstatuttemble = new PdfPTable(6);
                 mktstatuttemble.SetWidths(new int[] { 16, 16, 16, 16, 16, 20 });
                 // Whatever is loaded here is always replaced by one of the three branches below.
@@ -442,7 +442,7 @@ namespace LanroVel.Utils
                 inputpage1table.DefaultCell.Colspan = 10;
                 inputpage1table.AddCell(new Paragraph(" ", time24));
                 inputpage1table.DefaultCell.Colspan = 2;
-                inputpage1table.DefaultCell.BackgroundColor = BaseColor.WHITE;
+                inputpage1table.DefaultCell.BackgroundColor = BaseColor.White;
                 // The threshold header row has a 1.5pt bottom rule and columns 2+2+2+2+1+1 = 10.
                 // Every threshold row below must keep this same split.
                 inputpage1table.DefaultCell.Border = Rectangle.BOTTOM_BORDER;
