@@ -9,7 +9,7 @@ using LanroVel.Consts;
 namespace LanroVel.Models
 {
     [Serializable]
-    public class Parameters :ICloneable
+    public partial class Parameters :ICloneable
     {
         #region TemTempUp
         /// <summary>
