@@ -17,9 +17,9 @@ namespace LanroVel.Utils
     {
         /// <summary>
         /// Key for database and log lookups when the data does not carry its own signatures and
-        /// logs.
+        /// logs: the caller sets it to the recording's parameters id.
         /// </summary>
-        private int parameterID = 0;
+        public int parameterID = 0;
         private Db db = new Db();
 
         /// <summary>
@@ -267,7 +267,7 @@ namespace LanroVel.Utils
         /// <param name="fontBatter"></param>
         /// <param name="loggerPar"></param>
         /// <returns></returns>
-        private PdfPTable DataTablePDF(Font fontNormal, Font fontPause, Font fontUp, Font fontDown, Font fontMark, Font fontBatter, Parameters loggerPar)
+        private PdfPTable DataTablePDF4Post(Font fontNormal, Font fontPause, Font fontUp, Font fontDown, Font fontMark, Font fontBatter, Parameters loggerPar)
         {
             Font fontTemp;
             string time = String.Empty;
