@@ -2134,7 +2134,7 @@ namespace LanroVel.Utils
                             {
                                 for (int i = 0; i < num86; i++)
                                 {
-                                    HSSFCell cell = (HSSFCell)row80.CreateCell(num86 + (num85 * 3));
+                                    HSSFCell cell = (HSSFCell)row80.CreateCell((num85 * num86) + i);
                                     cell.SetCellValue(string.Empty);
                                     cell.CellStyle = cellStyle;
                                 }
