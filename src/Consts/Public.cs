@@ -88,9 +88,9 @@ namespace LanroVel.Consts
             dt.Columns.Add("Value2", typeof(float));
             dt.Columns.Add("Value3", typeof(float));
             dt.Columns.Add("Value4", typeof(float));
-            dt.Columns.Add("Mark", typeof(int));
-            dt.Columns.Add("Pause", typeof(int));
-            dt.Columns.Add("Stop", typeof(int));
+            dt.Columns.Add("Mark", typeof(bool));
+            dt.Columns.Add("Pause", typeof(bool));
+            dt.Columns.Add("Stop", typeof(bool));
             dt.Columns.Add("Illumination", typeof(string));
             dt.Columns.Add("Vibration", typeof(float));
             return dt;
