@@ -933,7 +933,8 @@ namespace LanroVel.Forms.Query
                     return;
                 }
 
-                if (dgvStore.Columns[e.ColumnIndex].Name == colCloudUploadStatus)
+                // A row header click carries ColumnIndex -1, which no column has.
+                if (e.ColumnIndex >= 0 && dgvStore.Columns[e.ColumnIndex].Name == colCloudUploadStatus)
                 {
                     return;
                 }
