@@ -471,13 +471,13 @@ namespace LanroVel.Utils
             {
                 // The file always goes to tmp.bmp in the application folder. Any old copy is
                 // deleted first, and any IO error ends in false rather than an exception.
-                if (System.IO.File.Exists(Application.StartupPath + @"\tmp.bmp"))
-                    System.IO.File.Delete(Application.StartupPath + @"\tmp.bmp");
+                if (System.IO.File.Exists(System.IO.Path.Combine(Application.StartupPath, "tmp.bmp")))
+                    System.IO.File.Delete(System.IO.Path.Combine(Application.StartupPath, "tmp.bmp"));
                 if (bmpFrame != null)
                 {
                     // bmpFrame is saved, not bmpCurve. The curve bitmap has already been copied
                     // into the frame at the end of DrawGraph.
-                    bmpFrame.Save(Application.StartupPath + @"\tmp.bmp", ImageFormat.Bmp);//框图原图生成图片
+                    bmpFrame.Save(System.IO.Path.Combine(Application.StartupPath, "tmp.bmp"), ImageFormat.Bmp);//框图原图生成图片
                     return true;
                 }
                 else
