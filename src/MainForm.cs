@@ -18,6 +18,7 @@ namespace LanroVel
             menuData.Text = T._("数据");
             menuSystem.Text = T._("系统");
             menuExit.Text = T._("退出");
+            initData();
         }
 
         /// <summary>
@@ -78,6 +79,7 @@ namespace LanroVel
             string msg = string.Format(T._("{0} 下载数据成功"), p.ModelDesc + "_" + p.SerialNum);
             logger.Info(Actions.DOWNLOAD_DATA, msg);
             ShowStatus(msg);
+            showStoredRecording(id);
             return id;
         }
 
