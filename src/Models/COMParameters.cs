@@ -164,6 +164,20 @@ namespace LanroVel.Models
         }
 
         /// <summary>
+        /// A COM logger has one upper and one lower limit per channel (slot 0); the other slots,
+        /// and the humidity ones without a second channel, are not applicable.
+        /// </summary>
+        public override String[] UpperLimitTempDSC { get { return limitDescs(UpperLimitTempValue, true); } }
+        public override String[] LowerLimitTempDSC { get { return limitDescs(LowerLimitTempValue, true); } }
+        public override String[] UpperLimitHumiDSC { get { return limitDescs(UpperLimitHumiValue, Sensor2AlarmAviable); } }
+        public override String[] LowerLimitHumiDSC { get { return limitDescs(LowerLimitHumiValue, Sensor2AlarmAviable); } }
+
+        private static String[] limitDescs(float[] values, bool used)
+        {
+            return values.Select((v, i) => used && i == 0 ? v.ToString(Default.OneDecimalPoint) : Default.NotApplicable).ToArray();
+        }
+
+        /// <summary>
         /// Works out from RecordDT what the reports show: first and last record time, maximum,
         /// minimum, average and mean kinetic temperature, and for each channel whether a record
         /// reached a limit (at or past it, as ParseRecord counts it) and when first.
