@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using LanroVel.Consts;
 using LanroVel.Controls;
@@ -70,6 +71,16 @@ namespace LanroVel.Forms.DataChart
                     pbGraph.Image = new Bitmap(image);
                 }
                 pbGraph.Image.Save(picPath, ImageFormat.Jpeg);
+                // libgdiplus leaves the JFIF density at 1:1 without a unit, which the Excel
+                // reports take for 1 dpi when they size the picture: it is set to 96 dpi.
+                byte[] jpeg = File.ReadAllBytes(picPath);
+                if (Encoding.ASCII.GetString(jpeg, 6, 4) == "JFIF" && jpeg[13] == 0)
+                {
+                    jpeg[13] = 1;
+                    jpeg[15] = 96;
+                    jpeg[17] = 96;
+                    File.WriteAllBytes(picPath, jpeg);
+                }
             }
 
             DateTime start = DateTime.MaxValue;
@@ -113,7 +124,8 @@ namespace LanroVel.Forms.DataChart
 
         /// <summary>
         /// Writes the PDF report of the recording shown: ExportPdfSingleCom for a COM logger,
-        /// ExportPdfSingleUsb4Post for a USB one.
+        /// ExportPdfSingleUsb4Post for a USB one. Font size 5 fits the 7.7 pt rows of the records
+        /// table.
         /// </summary>
         public bool ExportPdf(string path)
         {
@@ -122,9 +134,9 @@ namespace LanroVel.Forms.DataChart
             string time = DateTime.Now.ToString(Default.DateTimeFormat);
             if (parameters[0] is COMParameters)
             {
-                return report.ExportPdfSingleCom(parameters, path, string.Empty, 8, time, picPath);
+                return report.ExportPdfSingleCom(parameters, path, string.Empty, 5, time, picPath);
             }
-            return report.ExportPdfSingleUsb4Post(parameters, path, string.Empty, 8, time, picPath);
+            return report.ExportPdfSingleUsb4Post(parameters, path, string.Empty, 5, time, picPath);
         }
 
         /// <summary>
