@@ -393,7 +393,7 @@ namespace LanroVel.Devices.Usb
                 array[2] = (byte)((array[2] & 0xf7) | (item.StopModeSetByButtonValue << 3));
                 array[2] = (byte)((array[2] & 0xef) | (item.StopModeSetBySoftwareValue << 4));
                 array[2] = (byte)((array[2] & 0xbf) | (item.RepeatedlyStartValue << 6));
-                array[3] = (byte)((array[3] & 0x7f) | (item.PauseAllowValue << 7));
+                array[2] = (byte)((array[2] & 0x7f) | (item.PauseAllowValue << 7));
                 array[3] = (byte)((array[3] & 0xfe) | item.PasswordAllowValue);
                 array[5] = (byte)((array[5] & 0xf0) | item.SensorTypeValue);
                 array[3] = (byte)((array[3] & 0xf7) | (item.SensorTempUnitVAL << 3));
@@ -432,7 +432,7 @@ namespace LanroVel.Devices.Usb
                 array[8] = (byte)((array[8] & 0xf7) | (item.TemporaryPdfValue << 3));
                 array[8] = (byte)((array[8] & 0x0f) | (item.DisplayTimeValue << 4));
                 array[9] = (byte)((array[9] & 0xf0) | item.BatteryValue & 0xF);
-                array[9] = (byte)((array[9] & 0xef) | (item.CsvEncrypt << 4));
+                array[9] = (byte)((array[9] & 0xef) | (item.CsvAllowValue << 4));
                 item2[0] = 0x33;
                 item2[1] = 0xcc;
                 item2[2] = 0x00;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using LanroVel.Consts;
-using LanroVel.Devices;
 using LanroVel.Models;
 using LanroVel.Utils;
 using NGettext;

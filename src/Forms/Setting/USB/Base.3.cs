@@ -303,7 +303,7 @@ namespace LanroVel.Forms.Setting.USB
                     case ',':
                         // Comma is refused with a message because '.' is the only decimal
                         // separator these boxes accept.
-                        Message.ShowInfo(T._("必须使用 . 作为小数分隔符 "), true);
+                        Utils.Message.ShowInfo(T._("必须使用 . 作为小数分隔符 "), true);
                         e.Handled = true;
                         break;
                     default:
@@ -329,7 +329,17 @@ namespace LanroVel.Forms.Setting.USB
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-
+            try
+            {
+                if (ValidateParameters())
+                {
+                    SaveParameters();
+                }
+            }
+            catch (Exception ex)
+            {
+                Utils.Message.ShowError(ex.Message);
+            }
         }
 
         private void btnExport_Click(object sender, EventArgs e)

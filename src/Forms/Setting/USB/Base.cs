@@ -3,11 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using LanroVel.Utils;
-using LanroVel.Forms.Main.Base;
-using MarkControl;
-using MarkControl.ValueType;
 using NLog;
-using LanroVel.NewMain;
 using LanroVel.Consts;
 namespace LanroVel.Forms.Setting.USB
 {
@@ -287,6 +283,7 @@ namespace LanroVel.Forms.Setting.USB
             {
                 Parameters.PasswordAllowValue = 0;
             }
+            Parameters.CsvAllowValue = Convert.ToInt16(chkCSV.Checked);
             #endregion
             #region 设置临时PDF选项
             Parameters.SetTemporaryPdf(lcbxTemporaryPdf.Text);

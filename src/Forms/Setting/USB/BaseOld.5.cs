@@ -1,7 +1,6 @@
 using LanroVel.Consts;
 using LanroVel.Models;
 using LanroVel.Utils;
-using LanroVel.Device.DL.Model;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
