@@ -380,6 +380,7 @@ namespace LanroVel.Forms.Setting.USB
             // lboxSerialId
             // 
             this.lboxSerialId.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lboxSerialId.Caption = "序列号";
             this.lboxSerialId.Location = new System.Drawing.Point(3, 0);
             this.lboxSerialId.Name = "lboxSerialId";
             this.lboxSerialId.Size = new System.Drawing.Size(315, 23);
@@ -388,6 +389,7 @@ namespace LanroVel.Forms.Setting.USB
             // lboxTravelId
             // 
             this.lboxTravelId.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lboxTravelId.Caption = "行程编码";
             this.lboxTravelId.Location = new System.Drawing.Point(3, 0);
             this.lboxTravelId.Name = "lboxTravelId";
             this.lboxTravelId.Size = new System.Drawing.Size(315, 23);
@@ -396,6 +398,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxProbeMode
             // 
             this.lcbxProbeMode.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxProbeMode.Caption = "传感器类型";
             this.lcbxProbeMode.Location = new System.Drawing.Point(3, 0);
             this.lcbxProbeMode.Name = "lcbxProbeMode";
             this.lcbxProbeMode.Size = new System.Drawing.Size(315, 23);
@@ -404,6 +407,7 @@ namespace LanroVel.Forms.Setting.USB
             // lableProcessBar1
             // 
             this.lableProcessBar1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lableProcessBar1.Caption = "设备电量";
             this.lableProcessBar1.Location = new System.Drawing.Point(3, 0);
             this.lableProcessBar1.Name = "lableProcessBar1";
             this.lableProcessBar1.Size = new System.Drawing.Size(315, 23);
@@ -412,6 +416,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxStartMode
             // 
             this.lcbxStartMode.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxStartMode.Caption = "启动模式";
             this.lcbxStartMode.Location = new System.Drawing.Point(3, 0);
             this.lcbxStartMode.Name = "lcbxStartMode";
             this.lcbxStartMode.Size = new System.Drawing.Size(315, 23);
@@ -420,6 +425,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxPauseAllow
             // 
             this.lcbxPauseAllow.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxPauseAllow.Caption = "允许暂停";
             this.lcbxPauseAllow.Location = new System.Drawing.Point(3, 0);
             this.lcbxPauseAllow.Name = "lcbxPauseAllow";
             this.lcbxPauseAllow.Size = new System.Drawing.Size(315, 23);
@@ -428,6 +434,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxKeyTone
             // 
             this.lcbxKeyTone.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxKeyTone.Caption = "按键提示音";
             this.lcbxKeyTone.Location = new System.Drawing.Point(3, 0);
             this.lcbxKeyTone.Name = "lcbxKeyTone";
             this.lcbxKeyTone.Size = new System.Drawing.Size(315, 23);
@@ -436,6 +443,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxAlarmTone
             // 
             this.lcbxAlarmTone.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxAlarmTone.Caption = "声音报警";
             this.lcbxAlarmTone.Location = new System.Drawing.Point(3, 0);
             this.lcbxAlarmTone.Name = "lcbxAlarmTone";
             this.lcbxAlarmTone.Size = new System.Drawing.Size(315, 23);
@@ -444,6 +452,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxAlarmToneInterval
             // 
             this.lcbxAlarmToneInterval.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxAlarmToneInterval.Caption = "声音报警间隔";
             this.lcbxAlarmToneInterval.Location = new System.Drawing.Point(3, 0);
             this.lcbxAlarmToneInterval.Name = "lcbxAlarmToneInterval";
             this.lcbxAlarmToneInterval.Size = new System.Drawing.Size(315, 23);
@@ -452,6 +461,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxAllowCycle
             // 
             this.lcbxAllowCycle.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxAllowCycle.Caption = "循环存储";
             this.lcbxAllowCycle.Location = new System.Drawing.Point(3, 0);
             this.lcbxAllowCycle.Name = "lcbxAllowCycle";
             this.lcbxAllowCycle.Size = new System.Drawing.Size(315, 23);
@@ -460,6 +470,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxRepeatedly
             // 
             this.lcbxRepeatedly.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxRepeatedly.Caption = "多重启动";
             this.lcbxRepeatedly.Location = new System.Drawing.Point(3, 0);
             this.lcbxRepeatedly.Name = "lcbxRepeatedly";
             this.lcbxRepeatedly.Size = new System.Drawing.Size(315, 23);
@@ -468,6 +479,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxTempUnit
             // 
             this.lcbxTempUnit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxTempUnit.Caption = "温度单位";
             this.lcbxTempUnit.Location = new System.Drawing.Point(3, 0);
             this.lcbxTempUnit.Name = "lcbxTempUnit";
             this.lcbxTempUnit.Size = new System.Drawing.Size(315, 23);
@@ -476,6 +488,7 @@ namespace LanroVel.Forms.Setting.USB
             // ludRegulateSensor1
             // 
             this.ludRegulateSensor1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.ludRegulateSensor1.Caption = "校正 (温度)";
             this.ludRegulateSensor1.Location = new System.Drawing.Point(3, 0);
             this.ludRegulateSensor1.Name = "ludRegulateSensor1";
             this.ludRegulateSensor1.Size = new System.Drawing.Size(315, 23);
@@ -484,6 +497,7 @@ namespace LanroVel.Forms.Setting.USB
             // ludRegulateSensor2
             // 
             this.ludRegulateSensor2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.ludRegulateSensor2.Caption = "校正 (湿度)";
             this.ludRegulateSensor2.Location = new System.Drawing.Point(3, 0);
             this.ludRegulateSensor2.Name = "ludRegulateSensor2";
             this.ludRegulateSensor2.Size = new System.Drawing.Size(315, 23);
@@ -492,6 +506,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxIllumination
             // 
             this.lcbxIllumination.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxIllumination.Caption = "光传感器";
             this.lcbxIllumination.Location = new System.Drawing.Point(3, 0);
             this.lcbxIllumination.Name = "lcbxIllumination";
             this.lcbxIllumination.Size = new System.Drawing.Size(315, 23);
@@ -500,6 +515,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxShortended
             // 
             this.lcbxShortended.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxShortended.Caption = "超限后间隔缩短";
             this.lcbxShortended.Location = new System.Drawing.Point(3, 0);
             this.lcbxShortended.Name = "lcbxShortended";
             this.lcbxShortended.Size = new System.Drawing.Size(315, 23);
@@ -508,6 +524,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxTimeZone
             // 
             this.lcbxTimeZone.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxTimeZone.Caption = "时区";
             this.lcbxTimeZone.Location = new System.Drawing.Point(3, 0);
             this.lcbxTimeZone.Name = "lcbxTimeZone";
             this.lcbxTimeZone.Size = new System.Drawing.Size(315, 23);
@@ -516,6 +533,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxLanguage
             // 
             this.lcbxLanguage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxLanguage.Caption = "PDF 语言";
             this.lcbxLanguage.Location = new System.Drawing.Point(3, 0);
             this.lcbxLanguage.Name = "lcbxLanguage";
             this.lcbxLanguage.Size = new System.Drawing.Size(315, 23);
@@ -524,6 +542,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxTemporaryPdf
             // 
             this.lcbxTemporaryPdf.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxTemporaryPdf.Caption = "临时 PDF";
             this.lcbxTemporaryPdf.Location = new System.Drawing.Point(3, 0);
             this.lcbxTemporaryPdf.Name = "lcbxTemporaryPdf";
             this.lcbxTemporaryPdf.Size = new System.Drawing.Size(315, 23);
@@ -532,6 +551,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxDisplayTime
             // 
             this.lcbxDisplayTime.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxDisplayTime.Caption = "屏幕显示时间";
             this.lcbxDisplayTime.Location = new System.Drawing.Point(3, 0);
             this.lcbxDisplayTime.Name = "lcbxDisplayTime";
             this.lcbxDisplayTime.Size = new System.Drawing.Size(315, 23);
@@ -540,6 +560,7 @@ namespace LanroVel.Forms.Setting.USB
             // lcbxLight
             // 
             this.lcbxLight.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.lcbxLight.Caption = "背光灯";
             this.lcbxLight.Location = new System.Drawing.Point(3, 0);
             this.lcbxLight.Name = "lcbxLight";
             this.lcbxLight.Size = new System.Drawing.Size(315, 23);
