@@ -70,9 +70,13 @@ namespace LanroVel.Models
             get { return ModelValue == 0xd008 ? 100000 : DataFactory.RecorderCapacity; }
         }
 
+        /// <summary>
+        /// A template (Template, set by the screens' export and import) carries the name typed on
+        /// the screen whatever logger it came from.
+        /// </summary>
         public override bool DeviceNameSetAvailable
         {
-            get { return ProtocolVersion >= 0x24; }
+            get { return Template || ProtocolVersion >= 0x24; }
         }
 
         /// <summary>
