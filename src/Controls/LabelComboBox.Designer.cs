@@ -54,8 +54,6 @@ namespace LanroVel.Controls
             // 
             // LabelComboBox
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.cbxItems);
             this.Controls.Add(this.lblCaption);
             this.Name = "LabelComboBox";

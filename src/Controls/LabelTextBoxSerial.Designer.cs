@@ -51,8 +51,6 @@ namespace LanroVel.Controls
             // 
             // LabelTextBoxSerial
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.txtValue);
             this.Controls.Add(this.lblCaption);
             this.Name = "LabelTextBoxSerial";

@@ -52,8 +52,6 @@ namespace LanroVel.Controls
             // 
             // labelUpDown
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.nudValue);
             this.Controls.Add(this.lblCaption);
             this.Name = "labelUpDown";

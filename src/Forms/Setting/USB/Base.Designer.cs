@@ -750,16 +750,16 @@ namespace LanroVel.Forms.Setting.USB
             // 
             // intervalHMS1
             // 
-            this.intervalHMS1.Location = new System.Drawing.Point(3, 22);
+            this.intervalHMS1.Location = new System.Drawing.Point(0, 22);
             this.intervalHMS1.Name = "intervalHMS1";
             this.intervalHMS1.Size = new System.Drawing.Size(167, 23);
             this.intervalHMS1.TabIndex = 55;
             // 
             // rbtnCycle
             // 
-            this.rbtnCycle.Location = new System.Drawing.Point(160, 2);
+            this.rbtnCycle.Location = new System.Drawing.Point(210, 2);
             this.rbtnCycle.Name = "rbtnCycle";
-            this.rbtnCycle.Size = new System.Drawing.Size(150, 18);
+            this.rbtnCycle.Size = new System.Drawing.Size(100, 18);
             this.rbtnCycle.Text = "记录周期";
             this.rbtnCycle.UseVisualStyleBackColor = true;
             this.rbtnCycle.TabIndex = 56;
@@ -768,7 +768,7 @@ namespace LanroVel.Forms.Setting.USB
             // 
             this.cbxCycle.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbxCycle.FormattingEnabled = true;
-            this.cbxCycle.Location = new System.Drawing.Point(160, 22);
+            this.cbxCycle.Location = new System.Drawing.Point(210, 22);
             this.cbxCycle.Name = "cbxCycle";
             this.cbxCycle.Size = new System.Drawing.Size(60, 20);
             this.cbxCycle.Visible = false;
@@ -777,7 +777,7 @@ namespace LanroVel.Forms.Setting.USB
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(225, 26);
+            this.label2.Location = new System.Drawing.Point(275, 26);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(17, 12);
             this.label2.Text = "天";
@@ -787,7 +787,7 @@ namespace LanroVel.Forms.Setting.USB
             // lbCycel
             // 
             this.lbCycel.AutoSize = true;
-            this.lbCycel.Location = new System.Drawing.Point(160, 26);
+            this.lbCycel.Location = new System.Drawing.Point(210, 26);
             this.lbCycel.Name = "lbCycel";
             this.lbCycel.Size = new System.Drawing.Size(0, 12);
             this.lbCycel.TabIndex = 59;
@@ -825,10 +825,10 @@ namespace LanroVel.Forms.Setting.USB
             // txtPassword
             // 
             this.txtPassword.Enabled = false;
-            this.txtPassword.Location = new System.Drawing.Point(3, 23);
+            this.txtPassword.Location = new System.Drawing.Point(52, 23);
             this.txtPassword.MaxLength = 6;
             this.txtPassword.Name = "txtPassword";
-            this.txtPassword.Size = new System.Drawing.Size(120, 21);
+            this.txtPassword.Size = new System.Drawing.Size(100, 21);
             this.txtPassword.Click += new System.EventHandler(this.txtPassword_Click);
             this.txtPassword.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPassword_KeyPress);
             this.txtPassword.TabIndex = 63;
