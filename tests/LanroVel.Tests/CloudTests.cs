@@ -38,14 +38,15 @@ namespace LanroVel.Tests
         }
 
         /// <summary>
-        /// A stored recording of 150 records, read back as the history list reads it.
+        /// A stored temperature/humidity USB recording of 150 records, read back as the history
+        /// list reads it.
         /// </summary>
         static Parameters storedRecording(Db db, out int id)
         {
-            Parameters p = new Parameters { SerialNum = "C90012345", ModelDesc = "TH20", Sensor1TempUnitDesc = "°C", RecordsNumberActual = 150 };
+            USBParameters p = new USBParameters { SerialNum = "C90012345678", SensorTypeHumi = 1, RecordsNumberActual = 150 };
             for (int i = 0; i < 150; i++)
             {
-                p.RecordDT.Rows.Add(i + 1, i + 1, new DateTime(2024, 5, 1, 8, 0, 0).AddMinutes(i), 20f + i / 10f, 50f, 0, 0, 0, 0, 0, "", 0f);
+                p.RecordDT.Rows.Add(i + 1, i + 1, new DateTime(2024, 5, 1, 8, 0, 0).AddMinutes(i), 20f + i / 10f, 40f + i % 7, 0, 0, 0, 0, 0, "", 0f);
             }
             id = db.AddHistoryRecord(p);
             return db.GetParametersByIds(new List<int> { id })[0];
@@ -111,9 +112,13 @@ namespace LanroVel.Tests
 
             List<JToken> kept = Directory.GetFiles(uploads).OrderBy(f => f).SelectMany(f => JArray.Parse(File.ReadAllText(f))).ToList();
             Assert.Equal(2, Directory.GetFiles(uploads).Length);
-            Assert.All(kept, e => Assert.Equal("C90012345", (string)e["source"]["id"]));
-            Assert.Equal(p.RecordDT.Rows.Cast<DataRow>().Select(r => Convert.ToSingle(r["Value1"])),
-                kept.Select(e => float.Parse((string)e["events"]["temperature"]["value"]["value"], System.Globalization.CultureInfo.InvariantCulture)));
+            Assert.All(kept, e => Assert.Equal("C90012345678", (string)e["source"]["id"]));
+            foreach (string sensor in new[] { "temperature", "humidity" })
+            {
+                string column = sensor == "temperature" ? "Value1" : "Value2";
+                Assert.Equal(p.RecordDT.Rows.Cast<DataRow>().Select(r => Convert.ToSingle(r[column])),
+                    kept.Select(e => float.Parse((string)e["events"][sensor]["value"]["value"], System.Globalization.CultureInfo.InvariantCulture)));
+            }
         }
 
         [Fact]
