@@ -244,5 +244,118 @@ namespace LanroVel.Models
             DataRow first = rows.FirstOrDefault(r => up.Contains(r) || down.Contains(r));
             return first == null ? Default.ZeroDateTime1 : (DateTime)first["Time"];
         }
+
+        #region settings screen (WPF.UI.Setting.COM.UCSetting)
+        private bool isGSP
+        {
+            get { return ProtocolVersion == COM.GSPSeriesPortocolVersion; }
+        }
+
+        private static string allowDesc(int value)
+        {
+            return value == 1 ? T._("允许") : T._("禁止");
+        }
+
+        private static int allowValue(string desc)
+        {
+            return desc == T._("允许") ? 1 : 0;
+        }
+
+        private static string descAt(List<string> list, int value)
+        {
+            return value >= 0 && value < list.Count ? list[value] : Default.NotApplicable;
+        }
+
+        private static int indexOr(List<string> list, string desc, int current)
+        {
+            int i = list.IndexOf(desc);
+            return i < 0 ? current : i;
+        }
+
+        /// <summary>
+        /// The start delay in whole hours, as the screen's delay list (Forms.Setting.COM.Base) names it.
+        /// </summary>
+        public override String DelayTimeDSC
+        {
+            get { return DelayTimeValue + "h"; }
+        }
+
+        public override String ButtonStopAllowDesc { get { return allowDesc(ButtonStopAllowValue); } }
+        public override void SetButtonStopAllow(String Desc) { ButtonStopAllowValue = allowValue(Desc); }
+
+        /// <summary>
+        /// Key and alarm tone are in every settings frame (bytes 14 and 15); the storage mode,
+        /// probe, interval shortening, display time and tone interval only in protocol 48's.
+        /// </summary>
+        public override Boolean KeyToneAllowAvailable { get { return true; } }
+        public override String KeyToneAllowDesc { get { return allowDesc(KeyToneAllowValue); } }
+        public override void SetKeyToneAllow(String str) { KeyToneAllowValue = allowValue(str); }
+
+        public override Boolean AlarmToneAllowAvailable { get { return true; } }
+        public override List<String> AlarmToneAllowCollection { get { return new List<String> { T._("禁止"), T._("允许") }; } }
+        public override String AlarmToneAllowDesc { get { return descAt(AlarmToneAllowCollection, AlarmToneAllowValue); } }
+        public override void SetAlarmToneAllow(String str) { AlarmToneAllowValue = indexOr(AlarmToneAllowCollection, str, AlarmToneAllowValue); }
+
+        public override Boolean AlarmToneInervalAvailable { get { return isGSP; } }
+        public override List<String> AlarmToneInervalCollection { get { return new List<String> { "10S", "20S", "30S", "60S" }; } }
+        public override String AlarmToneInervalDesc { get { return descAt(AlarmToneInervalCollection, AlarmToneInervalValue); } }
+        public override void SetAlarmToneInerval(String str) { AlarmToneInervalValue = indexOr(AlarmToneInervalCollection, str, AlarmToneInervalValue); }
+
+        public override Boolean StroageModelAvailable { get { return isGSP; } }
+        public override List<String> StroageModelCollection { get { return new List<String> { T._("满停"), T._("循环") }; } }
+        public override String StroageModelDesc { get { return descAt(StroageModelCollection, StroageModelValue); } }
+        public override void SetStorageModel(String Desc) { StroageModelValue = indexOr(StroageModelCollection, Desc, StroageModelValue); }
+
+        public override Boolean DispalyTimeAvailable { get { return isGSP; } }
+        public override List<String> DisplayTimeCollection { get { return new List<String> { "15S", "30S", "60S", "120S" }; } }
+        public override String DisplayTimeDesc { get { return descAt(DisplayTimeCollection, DisplayTimeValue); } }
+        public override void SetDisplayTime(String Desc) { DisplayTimeValue = indexOr(DisplayTimeCollection, Desc, DisplayTimeValue); }
+
+        public override Boolean IntervalShortenedAvailable { get { return isGSP; } }
+        public override String IntervalShortenedDesc { get { return allowDesc(IntervalShortenedValue); } }
+        public override void SetIntervalShortened(String str) { IntervalShortenedValue = allowValue(str); }
+
+        /// <summary>
+        /// The probes of protocol 48 (byte 25 of its settings frame) by the names the screen uses.
+        /// </summary>
+        private Dictionary<int, string> probes
+        {
+            get
+            {
+                Dictionary<int, string> d = new Dictionary<int, string>();
+                if (isGSP)
+                {
+                    d.Add((int)COM.SensorValueEnum.TemInternal, T._("内置温度"));
+                    d.Add((int)COM.SensorValueEnum.TemHumi, T._("温度+湿度(双传感器T+H)"));
+                    d.Add((int)COM.SensorValueEnum.TemTem, T._("双温度(双传感器T+T)"));
+                    d.Add((int)COM.SensorValueEnum.TemHumiExternal, T._("温度+湿度(单传感器H)"));
+                }
+                return d;
+            }
+        }
+
+        public override List<String> SensorTypeTempCollection { get { return probes.Values.ToList(); } }
+        public override String SensorTypeTempDesc { get { return probes.ContainsKey(SensorTypeValue) ? probes[SensorTypeValue] : Default.NotApplicable; } }
+
+        public override void SetSensorType(String Desc)
+        {
+            foreach (var kv in probes.Where(kv => kv.Value == Desc))
+            {
+                SensorTypeValue = kv.Key;
+            }
+        }
+
+        /// <summary>
+        /// Unit code 19 is Fahrenheit (as Public.TempValueCToF reads it), 0 Celsius.
+        /// </summary>
+        public override bool SetTempUnit(String Desc)
+        {
+            SensorTempUnitVAL = Desc == "°F" ? 19 : 0;
+            return true;
+        }
+
+        public override void SetRegulateTValue(Single value) { RegulateTValue = value; }
+        public override void SetRegulateHValue(Single value) { RegulateHValue = value; }
+        #endregion
     }
 }
