@@ -82,6 +82,44 @@ namespace LanroVel.Models
             return xml.OuterXml;
         }
 
+        /// <summary>
+        /// A COM logger's template: the elements the COM import (DataProvider) reads.
+        /// </summary>
+        public string CreateXML(COMParameters p)
+        {
+            XmlDocument xml = new XmlDocument();
+            XmlElement root = xml.CreateElement("Parameter");
+            xml.AppendChild(root);
+            Action<string, object> add = (name, value) =>
+            {
+                XmlElement node = xml.CreateElement(name);
+                node.InnerText = Convert.ToString(value);
+                root.AppendChild(node);
+            };
+            add("ModelValue", p.ModelValue);
+            add("IntervalValue", p.IntervalValue);
+            add("Address", p.NewDeviceAddress);
+            add("TempUnit", p.SensorTempUnitVAL);
+            add("DelayTime", p.DelayTimeValue);
+            add("RegulateT", p.RegulateTValue);
+            add("RegulateH", p.RegulateHValue);
+            add("StopByButtonAllow", p.ButtonStopAllowValue);
+            add("KeyTone", p.KeyToneAllowValue);
+            add("AlarmTone", p.AlarmToneAllowValue);
+            add("AlarmToneInterval", p.AlarmToneInervalValue);
+            add("UpperLimitTemp1", p.UpperLimitTempValue[0]);
+            add("LowerLimitTemp1", p.LowerLimitTempValue[0]);
+            add("UpperLimitHumi", p.UpperLimitHumiValue[0]);
+            add("LowerLimitHumi", p.LowerLimitHumiValue[0]);
+            add("StroageMode", p.StroageModelValue);
+            add("IntervalShortended", p.IntervalShortenedValue);
+            add("DisplayTime", p.DisplayTimeValue);
+            add("ProbeType", p.SensorTypeValue);
+            add("TravelID", p.TravelNum);
+            add("TravelDesc", p.TravelDesc);
+            return xml.OuterXml;
+        }
+
         public string TextEncrypt(string content, string key)
         {
             return Convert.ToBase64String(xor(Encoding.UTF8.GetBytes(content), key));
