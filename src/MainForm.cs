@@ -20,6 +20,7 @@ namespace LanroVel
             menuExit.Text = T._("退出");
             initUsb();
             initData();
+            initComSettings();
         }
 
         /// <summary>
