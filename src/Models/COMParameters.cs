@@ -251,16 +251,6 @@ namespace LanroVel.Models
             get { return ProtocolVersion == COM.GSPSeriesPortocolVersion; }
         }
 
-        private static string allowDesc(int value)
-        {
-            return value == 1 ? T._("允许") : T._("禁止");
-        }
-
-        private static int allowValue(string desc)
-        {
-            return desc == T._("允许") ? 1 : 0;
-        }
-
         private static string descAt(List<string> list, int value)
         {
             return value >= 0 && value < list.Count ? list[value] : Default.NotApplicable;
@@ -280,16 +270,20 @@ namespace LanroVel.Models
             get { return DelayTimeValue + "h"; }
         }
 
-        public override String ButtonStopAllowDesc { get { return allowDesc(ButtonStopAllowValue); } }
-        public override void SetButtonStopAllow(String Desc) { ButtonStopAllowValue = allowValue(Desc); }
+        /// <summary>
+        /// Button stop, key tone and interval shortening: 0 allowed, 1 forbidden, the order of
+        /// EnableDisableCollection.
+        /// </summary>
+        public override String ButtonStopAllowDesc { get { return descAt(EnableDisableCollection, ButtonStopAllowValue); } }
+        public override void SetButtonStopAllow(String Desc) { ButtonStopAllowValue = indexOr(EnableDisableCollection, Desc, ButtonStopAllowValue); }
 
         /// <summary>
         /// Key and alarm tone are in every settings frame (bytes 14 and 15); the storage mode,
         /// probe, interval shortening, display time and tone interval only in protocol 48's.
         /// </summary>
         public override Boolean KeyToneAllowAvailable { get { return true; } }
-        public override String KeyToneAllowDesc { get { return allowDesc(KeyToneAllowValue); } }
-        public override void SetKeyToneAllow(String str) { KeyToneAllowValue = allowValue(str); }
+        public override String KeyToneAllowDesc { get { return descAt(EnableDisableCollection, KeyToneAllowValue); } }
+        public override void SetKeyToneAllow(String str) { KeyToneAllowValue = indexOr(EnableDisableCollection, str, KeyToneAllowValue); }
 
         public override Boolean AlarmToneAllowAvailable { get { return true; } }
         public override List<String> AlarmToneAllowCollection { get { return new List<String> { T._("禁止"), T._("允许") }; } }
@@ -312,8 +306,8 @@ namespace LanroVel.Models
         public override void SetDisplayTime(String Desc) { DisplayTimeValue = indexOr(DisplayTimeCollection, Desc, DisplayTimeValue); }
 
         public override Boolean IntervalShortenedAvailable { get { return isGSP; } }
-        public override String IntervalShortenedDesc { get { return allowDesc(IntervalShortenedValue); } }
-        public override void SetIntervalShortened(String str) { IntervalShortenedValue = allowValue(str); }
+        public override String IntervalShortenedDesc { get { return descAt(EnableDisableCollection, IntervalShortenedValue); } }
+        public override void SetIntervalShortened(String str) { IntervalShortenedValue = indexOr(EnableDisableCollection, str, IntervalShortenedValue); }
 
         /// <summary>
         /// The probes of protocol 48 (byte 25 of its settings frame) by the names the screen uses.
