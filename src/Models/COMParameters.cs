@@ -158,6 +158,22 @@ namespace LanroVel.Models
             get { return Default.NotApplicable; }
         }
 
+        /// <summary>
+        /// A COM logger has one upper and one lower temperature limit (connect block bytes 8 to 11).
+        /// </summary>
+        public override Int32 AlarmModeTempValue
+        {
+            get { return (int)AlarmModes.TEMP; }
+        }
+
+        /// <summary>
+        /// Byte 27 of the connect block: 0 allowed, 1 forbidden.
+        /// </summary>
+        public override String ButtonStopAllowDesc
+        {
+            get { return ButtonStopAllowValue == 0 || ButtonStopAllowValue == 1 ? EnableDisableCollection[ButtonStopAllowValue] : Default.NotApplicable; }
+        }
+
         public override String FirmwareVersionDesc
         {
             get { return FirmwareVersionValue.ToString(); }
