@@ -54,7 +54,7 @@ namespace LanroVel
             {
                 if (progress != null)
                 {
-                    ShowStatus(string.Format("{0} {1}/{2}", usb.Message, progress["CurrentNumber"], progress["TotalNumber"]));
+                    ShowStatus(string.Format("{0} {1}/{2}", T._("进度"), progress["CurrentNumber"], progress["TotalNumber"]));
                 }
                 Application.DoEvents();
                 Thread.Sleep(20);
