@@ -84,10 +84,14 @@ namespace LanroVel.Tests
         {
             using (MainForm form = freshForm())
             {
-                logger.InputReportLength = 33;
-                Assert.Null(form.UsbFind());
-                logger.InputReportLength = 65;
+                // A blank memory (model 0xFFFF) is no logger this program reads.
                 logger.Config[0] = logger.Config[1] = 0xFF;
+                Assert.Null(form.UsbFind());
+                logger.Config[0] = 0x30;
+                logger.Config[1] = 0x05;
+                Assert.NotNull(form.UsbFind());
+                // Reports of another length than 64 bytes are dropped.
+                logger.InputReportLength = 33;
                 Assert.Null(form.UsbFind());
             }
         }
