@@ -105,12 +105,14 @@ namespace LanroVel.Consts
         }
 
         /// <summary>
-        /// A number of seconds as "1d 2h 3m 4s"; without the seconds part when showSeconds is false.
+        /// A number of seconds as "1D 2H 3M 4S" (DataFactory.ReasonableTimeValueParse reads it
+        /// back); an interval counts its days in hours: "26H 0M 0S".
         /// </summary>
-        public static string TimeToString(long seconds, bool showSeconds)
+        public static string TimeToString(long seconds, bool isInterval)
         {
-            string text = string.Format("{0}d {1}h {2}m", seconds / 86400, seconds % 86400 / 3600, seconds % 3600 / 60);
-            return showSeconds ? text + string.Format(" {0}s", seconds % 60) : text;
+            long hours = isInterval ? seconds / 3600 : seconds % 86400 / 3600;
+            string text = string.Format("{0}H {1}M {2}S", hours, seconds % 3600 / 60, seconds % 60);
+            return isInterval ? text : string.Format("{0}D {1}", seconds / 86400, text);
         }
 
         /// <summary>

@@ -220,7 +220,7 @@ namespace LanroVel.Models
         /// </summary>
         public override string DelayTimeDSC
         {
-            get { return Public.TimeToString(DelayTimeValue * 10L, true); }
+            get { return Public.TimeToString(DelayTimeValue * 10L, false); }
         }
 
         /// <summary>
@@ -451,10 +451,10 @@ namespace LanroVel.Models
         /// <summary>
         /// Alarm delays are kept in steps of 10 seconds.
         /// </summary>
-        public override string[] AlarmDelayUpperTempDesc { get { return descs(AlarmDelayUpperTempValue, v => Public.TimeToString(v * 10L, true)); } }
-        public override string[] AlarmDelayLowerTempDesc { get { return descs(AlarmDelayLowerTempValue, v => Public.TimeToString(v * 10L, true)); } }
-        public override string[] AlarmDelayUpperHumiDesc { get { return descs(AlarmDelayUpperHumiValue, v => Public.TimeToString(v * 10L, true)); } }
-        public override string[] AlarmDelayLowerHumiDesc { get { return descs(AlarmDelayLowerHumiValue, v => Public.TimeToString(v * 10L, true)); } }
+        public override string[] AlarmDelayUpperTempDesc { get { return descs(AlarmDelayUpperTempValue, v => Public.TimeToString(v * 10L, false)); } }
+        public override string[] AlarmDelayLowerTempDesc { get { return descs(AlarmDelayLowerTempValue, v => Public.TimeToString(v * 10L, false)); } }
+        public override string[] AlarmDelayUpperHumiDesc { get { return descs(AlarmDelayUpperHumiValue, v => Public.TimeToString(v * 10L, false)); } }
+        public override string[] AlarmDelayLowerHumiDesc { get { return descs(AlarmDelayLowerHumiValue, v => Public.TimeToString(v * 10L, false)); } }
 
         public override string[] AlarmStatusUpTempDesc { get { return descs(AlarmStatusUpTempValue, statusDesc); } }
         public override string[] AlarmStatusDownTempDesc { get { return descs(AlarmStatusDownTempValue, statusDesc); } }
@@ -469,16 +469,16 @@ namespace LanroVel.Models
         /// <summary>
         /// Time spent past each limit, in seconds.
         /// </summary>
-        public override string[] TotalTimeUpTempDesc { get { return descs(TotalTimeUpTempValue, v => Public.TimeToString(v, true)); } }
-        public override string[] TotalTimeDownTempDesc { get { return descs(TotalTimeDownTempValue, v => Public.TimeToString(v, true)); } }
-        public override string[] TotalTimeUpHumiDesc { get { return descs(TotalTimeUpHumiValue, v => Public.TimeToString(v, true)); } }
-        public override string[] TotalTimeDownHumiDesc { get { return descs(TotalTimeDownHumiValue, v => Public.TimeToString(v, true)); } }
+        public override string[] TotalTimeUpTempDesc { get { return descs(TotalTimeUpTempValue, v => Public.TimeToString(v, false)); } }
+        public override string[] TotalTimeDownTempDesc { get { return descs(TotalTimeDownTempValue, v => Public.TimeToString(v, false)); } }
+        public override string[] TotalTimeUpHumiDesc { get { return descs(TotalTimeUpHumiValue, v => Public.TimeToString(v, false)); } }
+        public override string[] TotalTimeDownHumiDesc { get { return descs(TotalTimeDownHumiValue, v => Public.TimeToString(v, false)); } }
 
-        public override string ReasonableTimeTempDSC { get { return Public.TimeToString(ReasonableTimeTempValue, true); } }
+        public override string ReasonableTimeTempDSC { get { return Public.TimeToString(ReasonableTimeTempValue, false); } }
 
         public override string ReasonableTimeHumiDSC
         {
-            get { return Sensor2AlarmAviable ? Public.TimeToString(ReasonableTimeHumiValue, true) : Default.NotApplicable; }
+            get { return Sensor2AlarmAviable ? Public.TimeToString(ReasonableTimeHumiValue, false) : Default.NotApplicable; }
         }
 
         public override string[] UpperLimitTempDSC { get { return limitDescs(UpperLimitTempValue, Public.UnsedUpperSensor1(this), Public.UnsedUpperSensor2(this)); } }
