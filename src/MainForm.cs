@@ -18,6 +18,7 @@ namespace LanroVel
             menuData.Text = T._("数据");
             menuSystem.Text = T._("系统");
             menuExit.Text = T._("退出");
+            initFda();
         }
 
         /// <summary>

@@ -154,6 +154,12 @@ namespace LanroVel
                 Db.GetDb();
                 // The logger is opened with the database password, so Db.GetDb must run first.
                 logger.GetLogger(Db.Password);
+                Default.SecurityPolicy = Newtonsoft.Json.JsonConvert.DeserializeObject<Conf.SecurityPolicy>(Db.GetDb().ReadConfig("SecurityPolicy")) ?? Conf.SecurityPolicy.Default();
+                if (Public.EnableFDAModule && Default.SecurityPolicy.InactiveTimeout > 0)
+                {
+                    AddMessageFilter();
+                    Default.IsHookSystemMessage = true;
+                }
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new MainForm());

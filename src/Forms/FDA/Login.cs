@@ -29,7 +29,7 @@ namespace LanroVel.Forms.FDA
         /// </summary>
         public bool TryLogin(string username, string password)
         {
-            User user = db.GetUser(username);
+            Models.User user = db.GetUser(username);
             if (string.IsNullOrEmpty(user.Username))
             {
                 Message.ShowError(T._("用户名或密码错误"));
