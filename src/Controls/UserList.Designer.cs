@@ -59,8 +59,6 @@ namespace LanroVel.Controls
             // 
             // UserList
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.dgvUsers);
             this.Name = "UserList";
             this.Size = new System.Drawing.Size(600, 400);

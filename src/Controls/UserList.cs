@@ -50,7 +50,8 @@ namespace LanroVel.Controls
         /// </summary>
         public User GetSelUser()
         {
-            return dgvUsers.SelectedRows.Count == 0 ? default(User) : (User)dgvUsers.SelectedRows[0].Tag;
+            // A row being added is selected before its Tag is set.
+            return dgvUsers.SelectedRows.Count > 0 && dgvUsers.SelectedRows[0].Tag is User user ? user : default(User);
         }
 
         /// <summary>

@@ -175,8 +175,6 @@ namespace LanroVel.Forms.FDA.User
             // 
             // UserForm
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(420, 251);
             this.Controls.Add(this.lblUsername);
@@ -194,6 +192,7 @@ namespace LanroVel.Forms.FDA.User
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.btnSaveUser);
             this.Controls.Add(this.btnCancel);
+            this.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
