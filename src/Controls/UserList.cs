@@ -37,11 +37,13 @@ namespace LanroVel.Controls
             dgvUsers.Rows.Clear();
             foreach (User user in db.GetAllUsers())
             {
-                int i = dgvUsers.Rows.Add(user.Username, user.Fullname, user.Position,
+                // The Tag is set first: the grid selects a row while adding it.
+                DataGridViewRow row = new DataGridViewRow { Tag = user };
+                row.CreateCells(dgvUsers, user.Username, user.Fullname, user.Position,
                     user.IsAdmin() ? T._("管理员") : T._("普通用户"),
                     user.Status == DB.Const.USER_STATUS_LOCK ? T._("锁定") : T._("正常"),
                     user.CreatedAt.ToString(Consts.Default.DBDateTimeFormat));
-                dgvUsers.Rows[i].Tag = user;
+                dgvUsers.Rows.Add(row);
             }
         }
 
@@ -50,8 +52,7 @@ namespace LanroVel.Controls
         /// </summary>
         public User GetSelUser()
         {
-            // A row being added is selected before its Tag is set.
-            return dgvUsers.SelectedRows.Count > 0 && dgvUsers.SelectedRows[0].Tag is User user ? user : default(User);
+            return dgvUsers.SelectedRows.Count == 0 ? default(User) : (User)dgvUsers.SelectedRows[0].Tag;
         }
 
         /// <summary>
