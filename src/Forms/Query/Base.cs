@@ -499,6 +499,14 @@ namespace LanroVel.Forms.Query
                 }
 
                 dgvStore.DataSource = dt;
+                // Under Mono a new table brings new columns (.NET keeps the old ones): their
+                // headers, formats and widths are set again once Base_Load has added the icons.
+                if (dgvStore.Columns.Contains(warningColumn))
+                {
+                    initColumnHeaderText();
+                    initColumnFormat();
+                    initColumnWidth();
+                }
 
                 totalSelectedRows();
             }
