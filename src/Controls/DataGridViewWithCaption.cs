@@ -204,7 +204,9 @@ namespace LanroVel.Controls
 
 		private void visibleChanged(object sender, EventArgs e)
 		{
-			SetColumnsVisble();
+			// Under Mono the grid makes its columns anew when it is first shown, so their headers
+			// and formats are set again with their visibility.
+			SetDataGridView();
 
 			dgv.Columns["Id"].Width = COLUMN_ID_WIDTH;
 			dgv.Columns["Time"].Width = COLUMN_TIME_WIDTH;
