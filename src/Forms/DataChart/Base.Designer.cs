@@ -248,6 +248,7 @@ namespace LanroVel.Forms.DataChart
             this.flpTables.Size = new System.Drawing.Size(784, 224);
             this.flpTables.TabIndex = 2;
             this.flpTables.WrapContents = false;
+            this.flpTables.Resize += new System.EventHandler(this.flpTables_Resize);
             // 
             // Base
             // 

@@ -89,7 +89,6 @@ namespace LanroVel.Forms.DataChart
             {
                 DataGridViewWithCaption table = new DataGridViewWithCaption(p);
                 table.AutoSize = false;
-                table.Height = flpTables.ClientSize.Height - 25;
                 flpTables.Controls.Add(table);
                 tables.Add(table);
                 if (p.RecordDT.Rows.Count > 0)
@@ -103,8 +102,17 @@ namespace LanroVel.Forms.DataChart
                 dtpFilterStart.Value = start;
                 dtpFilterEnd.Value = end;
             }
+            flpTables_Resize(flpTables, EventArgs.Empty);
             // The PDF reports describe one recording.
             btnExportPdf.Enabled = parameters.Count == 1;
+        }
+
+        /// <summary>
+        /// The tables take the height of their panel.
+        /// </summary>
+        private void flpTables_Resize(object sender, EventArgs e)
+        {
+            tables.ForEach(t => t.Height = flpTables.ClientSize.Height - 25);
         }
 
         /// <summary>
