@@ -130,6 +130,11 @@ namespace LanroVel.Tests
             Assert.False(history.Visible);
             Assert.Equal(2, view.Controls.Find("DataGridViewWithCaption", true).Length);
             Assert.NotNull(find<PictureBox>(view, "pbGraph").Image);
+
+            // A download, once stored, shows in a new data view.
+            main.SaveRecording(recording(false));
+            view = main.pnlContainer.Controls.OfType<Forms.DataChart.Base>().Single();
+            Assert.Equal("RC4HC (C1)", find<Label>(view, "lblCaption").Text);
             main.Close();
         }
 
