@@ -21,6 +21,7 @@ namespace LanroVel
             initUsb();
             initCom();
             initData();
+            initFda();
         }
 
         /// <summary>
