@@ -251,13 +251,13 @@ namespace LanroVel.Models
         private static DateTime CheckLimits(DataRow[] rows, string column, float upper, float lower,
             int[] upValue, string[] upDesc, int[] downValue, string[] downDesc)
         {
-            DataRow[] up = rows.Where(r => (float)r[column] >= upper).ToArray();
-            DataRow[] down = rows.Where(r => (float)r[column] <= lower).ToArray();
-            upValue[0] = up.Length > 0 ? 1 : 0;
-            downValue[0] = down.Length > 0 ? 1 : 0;
-            upDesc[0] = up.Length > 0 ? T._("报警") : T._("正常");
-            downDesc[0] = down.Length > 0 ? T._("报警") : T._("正常");
-            DataRow first = rows.FirstOrDefault(r => up.Contains(r) || down.Contains(r));
+            bool up = rows.Any(r => (float)r[column] >= upper);
+            bool down = rows.Any(r => (float)r[column] <= lower);
+            upValue[0] = up ? 1 : 0;
+            downValue[0] = down ? 1 : 0;
+            upDesc[0] = up ? T._("报警") : T._("正常");
+            downDesc[0] = down ? T._("报警") : T._("正常");
+            DataRow first = rows.FirstOrDefault(r => (float)r[column] >= upper || (float)r[column] <= lower);
             return first == null ? Default.ZeroDateTime1 : (DateTime)first["Time"];
         }
     }
