@@ -208,7 +208,7 @@ namespace LanroVel.Models
             RecordCount = rows.Length;
             FirstRecordTimeValue = (DateTime)rows[0]["Time"];
             LastRecordTimeValue = (DateTime)rows[rows.Length - 1]["Time"];
-            ElapsedTimeDesc = Public.TimeToString((long)(LastRecordTimeValue - FirstRecordTimeValue).TotalSeconds, true);
+            ElapsedTimeDesc = Public.TimeToString((long)(LastRecordTimeValue - FirstRecordTimeValue).TotalSeconds, false);
 
             DataRow[] temp = rows.Where(r => (float)r["Value1"] != Default.ErrorValueSoftware).ToArray();
             if (temp.Length > 0)
