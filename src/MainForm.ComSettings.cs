@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
-using LanroVel.Devices.COM;
 using LanroVel.Models;
 using Message = LanroVel.Utils.Message;
 using ComSetting = LanroVel.WPF.UI.Setting.COM.UCSetting;
@@ -14,8 +13,6 @@ namespace LanroVel
     /// </summary>
     public partial class MainForm
     {
-        private COMCommand comSettingsLogger;
-
         private void initComSettings()
         {
             menuDevice.DropDownItems.Add(new ToolStripMenuItem(T._("COM记录仪参数设置"), null, menuComSettings_Click));
@@ -23,7 +20,7 @@ namespace LanroVel
 
         private void menuComSettings_Click(object sender, EventArgs e)
         {
-            COMParameters p = ComSettingsFind();
+            COMParameters p = ComFind();
             if (p == null)
             {
                 return;
@@ -37,23 +34,6 @@ namespace LanroVel
                 // Where WPF is missing (Mono) the screen cannot be made: FileNotFoundException.
                 Message.ShowError(ex.Message);
             }
-        }
-
-        /// <summary>
-        /// Finds the COM logger and reads its settings into the device panel; null when none
-        /// answers.
-        /// </summary>
-        public COMParameters ComSettingsFind()
-        {
-            comSettingsLogger = new COMCommand(new COMParameters());
-            comSettingsLogger.PortNameList = comSettingsLogger.SearchHardwareList();
-            if (!comSettingsLogger.Connection())
-            {
-                ShowStatus(T._("未找到COM记录仪") + " " + comSettingsLogger.Message);
-                return null;
-            }
-            ShowDeviceInfo(comSettingsLogger.ComItem);
-            return comSettingsLogger.ComItem;
         }
 
         private void showComSettings(COMParameters p)
@@ -73,7 +53,6 @@ namespace LanroVel
         /// </summary>
         public void SaveComSettings(COMParameters p, int n)
         {
-            COMCommand com = comSettingsLogger;
             // Read again: the screen edited the parameters it was given.
             if (!com.Connection())
             {
@@ -96,7 +75,7 @@ namespace LanroVel
             }
             string result = done ? T._("参数设置成功") : com.Message;
             logger.Info(Actions.CONFIGURE_DEVICE, string.Format("{0} {1}: {2}", before.ModelDesc, before.SerialNum, result));
-            ComSettingsFind();
+            ComFind();
             ShowStatus(result);
             Message.ShowInfo(result, true);
         }

@@ -19,7 +19,9 @@ namespace LanroVel
             menuSystem.Text = T._("系统");
             menuExit.Text = T._("退出");
             initUsb();
+            initCom();
             initData();
+            initFda();
             initComSettings();
         }
 

@@ -158,6 +158,22 @@ namespace LanroVel.Models
             get { return Default.NotApplicable; }
         }
 
+        /// <summary>
+        /// A COM logger has one upper and one lower temperature limit (connect block bytes 8 to 11).
+        /// </summary>
+        public override Int32 AlarmModeTempValue
+        {
+            get { return (int)AlarmModes.TEMP; }
+        }
+
+        /// <summary>
+        /// Byte 27 of the connect block: 0 allowed, 1 forbidden.
+        /// </summary>
+        public override String ButtonStopAllowDesc
+        {
+            get { return ButtonStopAllowValue == 0 || ButtonStopAllowValue == 1 ? EnableDisableCollection[ButtonStopAllowValue] : Default.NotApplicable; }
+        }
+
         public override String FirmwareVersionDesc
         {
             get { return FirmwareVersionValue.ToString(); }
@@ -192,7 +208,7 @@ namespace LanroVel.Models
             RecordCount = rows.Length;
             FirstRecordTimeValue = (DateTime)rows[0]["Time"];
             LastRecordTimeValue = (DateTime)rows[rows.Length - 1]["Time"];
-            ElapsedTimeDesc = Public.TimeToString((long)(LastRecordTimeValue - FirstRecordTimeValue).TotalSeconds, true);
+            ElapsedTimeDesc = Public.TimeToString((long)(LastRecordTimeValue - FirstRecordTimeValue).TotalSeconds, false);
 
             DataRow[] temp = rows.Where(r => (float)r["Value1"] != Default.ErrorValueSoftware).ToArray();
             if (temp.Length > 0)
@@ -235,13 +251,13 @@ namespace LanroVel.Models
         private static DateTime CheckLimits(DataRow[] rows, string column, float upper, float lower,
             int[] upValue, string[] upDesc, int[] downValue, string[] downDesc)
         {
-            DataRow[] up = rows.Where(r => (float)r[column] >= upper).ToArray();
-            DataRow[] down = rows.Where(r => (float)r[column] <= lower).ToArray();
-            upValue[0] = up.Length > 0 ? 1 : 0;
-            downValue[0] = down.Length > 0 ? 1 : 0;
-            upDesc[0] = up.Length > 0 ? T._("报警") : T._("正常");
-            downDesc[0] = down.Length > 0 ? T._("报警") : T._("正常");
-            DataRow first = rows.FirstOrDefault(r => up.Contains(r) || down.Contains(r));
+            bool up = rows.Any(r => (float)r[column] >= upper);
+            bool down = rows.Any(r => (float)r[column] <= lower);
+            upValue[0] = up ? 1 : 0;
+            downValue[0] = down ? 1 : 0;
+            upDesc[0] = up ? T._("报警") : T._("正常");
+            downDesc[0] = down ? T._("报警") : T._("正常");
+            DataRow first = rows.FirstOrDefault(r => (float)r[column] >= upper || (float)r[column] <= lower);
             return first == null ? Default.ZeroDateTime1 : (DateTime)first["Time"];
         }
 
@@ -271,10 +287,9 @@ namespace LanroVel.Models
         }
 
         /// <summary>
-        /// Button stop, key tone and interval shortening: 0 allowed, 1 forbidden, the order of
-        /// EnableDisableCollection.
+        /// Button stop (its description above), key tone and interval shortening: 0 allowed, 1
+        /// forbidden, the order of EnableDisableCollection.
         /// </summary>
-        public override String ButtonStopAllowDesc { get { return descAt(EnableDisableCollection, ButtonStopAllowValue); } }
         public override void SetButtonStopAllow(String Desc) { ButtonStopAllowValue = indexOr(EnableDisableCollection, Desc, ButtonStopAllowValue); }
 
         /// <summary>

@@ -1,4 +1,9 @@
+using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using LanroVel.Consts;
 using LanroVel.Models;
 using LanroVel.WPF.Data;
@@ -8,6 +13,54 @@ namespace LanroVel.Tests
 {
     public class WpfTests
     {
+        [Fact]
+        public void ComSettingsSaveIsWrittenToTheLoggerAndReadBack()
+        {
+            Db db = TestEnv.FreshDb();
+            logger.GetLogger(Db.Password);
+            int n = 60;
+            while (File.Exists("/dev/ttyUSB" + n))
+            {
+                n++;
+            }
+            string port = "/dev/ttyUSB" + n;
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ComLogger.exe");
+            Process socat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0} \"EXEC:mono {1} 42\"", port, exe)) { UseShellExecute = false });
+            try
+            {
+                for (int i = 0; i < 100 && !File.Exists(port); i++)
+                {
+                    Thread.Sleep(50);
+                }
+                MainForm main = new MainForm();
+                // The menu item finds the logger; the WPF screen cannot be made under Mono.
+                main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
+                    .Single(i => i.Text == T._("COM记录仪参数设置")).PerformClick();
+                Assert.Contains(TestEnv.Messages, m => m.Contains("PresentationFramework"));
+
+                // What the screen's Save hands over: the logger's settings, edited.
+                COMParameters p = main.ComFind();
+                p.IntervalValue = 600;
+                p.UpperLimitTempValue[0] = 25;
+                p.LowerLimitTempValue[0] = -5;
+                p.TravelDesc = "Trip 8";
+                p.SerialNum = "7000012346";
+                p.ModelValue = 41;
+                main.SaveComSettings(p, 0);
+                Assert.Equal(T._("参数设置成功"), TestEnv.Messages.Last());
+                COMParameters back = main.ComFind();
+                Assert.Equal(new object[] { 600, 25f, -5f, "Trip 8", "7000012346", 41 },
+                    new object[] { back.IntervalValue, back.UpperLimitTempValue[0], back.LowerLimitTempValue[0], back.TravelDesc, back.SerialNum, back.ModelValue });
+                Assert.Contains(db.GetUserLogs(Public.LoginUser.GetUserName(), 0), l => l.Action == "CONFIGURE_DEVICE");
+            }
+            finally
+            {
+                socat.Kill();
+                socat.WaitForExit();
+                File.Delete(port);
+            }
+        }
+
         [Fact]
         public void DeviceInfoCarriesTheLoggersValues()
         {
