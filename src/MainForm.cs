@@ -19,6 +19,7 @@ namespace LanroVel
             menuSystem.Text = T._("系统");
             menuExit.Text = T._("退出");
             initUsb();
+            initSettings();
         }
 
         /// <summary>

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using HidSharp;
+using LanroVel.Consts;
 using LanroVel.Forms.Setting.USB;
 using LanroVel.Models;
 using LanroVel.PreDefinedProfiles;
@@ -43,6 +45,35 @@ namespace LanroVel.Tests
             Base screen = new Base();
             screen.LoadParameters(p);
             return screen;
+        }
+
+        [Fact]
+        public void SettingsSavedOnTheScreenReachTheLoggerAndReadBack()
+        {
+            TestEnv.FreshDb();
+            Segment.loadSysConfig();
+            SimulatedLogger device = SimulatedLogger.Current = new SimulatedLogger();
+            device.Config[32] &= 0x7F; // pause not allowed
+            using (MainForm form = new MainForm())
+            {
+                Base screen = form.UsbSettings();
+                ctl<Controls.IntervalHMS>(screen, "intervalHMS1").Value = 600;
+                ctl<TextBox>(screen, "txtTempAlarmValueH1").Text = "25.5";
+                ctl<TextBox>(screen, "txtTempAlarmValueL1").Text = "-10";
+                ctl<Controls.LabelComboBox>(screen, "lcbxStartMode").Text = T._("按键启动");
+                ctl<Controls.LabelComboBox>(screen, "lcbxPauseAllow").Text = T._("允许");
+                ctl<CheckBox>(screen, "chkCSV").Checked = true;
+                ctl<TextBox>(screen, "txtDeviceName").Text = "Freezer 7";
+                click(screen, "btnSave");
+
+                Assert.Empty(TestEnv.Messages);
+                Assert.Equal(600, device.Interval);
+                USBParameters back = form.UsbFind();
+                Assert.Equal(600, back.IntervalValue);
+                Assert.Equal(new float[] { 25.5F, -10 }, new float[] { back.UpperLimitTempValue[0], back.LowerLimitTempValue[0] });
+                Assert.Equal(new int[] { 1, 1, 1 }, new int[] { back.StartModelValue, back.PauseAllowValue, back.CsvAllowValue });
+                Assert.Equal("Freezer 7", back.DeviceName);
+            }
         }
 
         [Fact]
