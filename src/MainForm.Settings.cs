@@ -44,8 +44,14 @@ namespace LanroVel
 
         private void usbSettings_EShowSetParameters(USBParameters p, int n)
         {
-            usb.SetParameter(p);
-            bool ok = usb.setParResult == 0 && usbWait(() => usb.Flag, null, 5);
+            // A logger pulled out since the screen was opened is not written to (SetParameter
+            // would return before clearing Flag).
+            bool ok = usb.GetConnection();
+            if (ok)
+            {
+                usb.SetParameter(p);
+                ok = usb.setParResult == 0 && usbWait(() => usb.Flag, null, 5);
+            }
             string msg = string.Format(ok ? T._("{0} 设置参数成功") : T._("{0} 设置参数失败"), p.ModelDesc + "_" + p.SerialNum);
             if (ok)
             {

@@ -16,9 +16,9 @@ namespace LanroVel.Tests
         /// <summary>
         /// A control of the settings screen.
         /// </summary>
-        static T ctl<T>(Base screen, string name)
+        static T ctl<T>(object form, string name)
         {
-            return (T)typeof(Base).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         static void click(Base screen, string button)
@@ -73,6 +73,17 @@ namespace LanroVel.Tests
                 Assert.Equal(new float[] { 25.5F, -10 }, new float[] { back.UpperLimitTempValue[0], back.LowerLimitTempValue[0] });
                 Assert.Equal(new int[] { 1, 1, 1 }, new int[] { back.StartModelValue, back.PauseAllowValue, back.CsvAllowValue });
                 Assert.Equal("Freezer 7", back.DeviceName);
+
+                // a logger pulled out (and closed, as the monitor does): nothing is written, the
+                // failure is shown and the screen can be used again
+                screen = ctl<Base>(form, "usbSettings");
+                device.PluggedIn = false;
+                ctl<Devices.Usb.UsbCommand>(form, "usb").CloseDevice();
+                ctl<Controls.IntervalHMS>(screen, "intervalHMS1").Value = 1200;
+                click(screen, "btnSave");
+                Assert.Equal(600, device.Interval);
+                Assert.EndsWith(T._("设置参数失败"), ctl<ToolStripStatusLabel>(form, "lblStatus").Text);
+                Assert.True(screen.Enabled);
             }
         }
 
