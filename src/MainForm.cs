@@ -20,6 +20,7 @@ namespace LanroVel
             menuExit.Text = T._("退出");
             initUsb();
             initSettings();
+            initData();
         }
 
         /// <summary>
@@ -80,6 +81,7 @@ namespace LanroVel
             string msg = string.Format(T._("{0} 下载数据成功"), p.ModelDesc + "_" + p.SerialNum);
             logger.Info(Actions.DOWNLOAD_DATA, msg);
             ShowStatus(msg);
+            showStoredRecording(id);
             return id;
         }
 
