@@ -57,6 +57,9 @@ namespace LanroVel.Tests
             using (MainForm form = new MainForm())
             {
                 Base screen = form.UsbSettings();
+                // The monitor has seen the logger (as one second after the program starts);
+                // otherwise its first tick reads the logger again in the middle of the write.
+                ctl<Devices.Usb.UsbCommand>(form, "usb").MonitorInsertOrOut();
                 ctl<Controls.IntervalHMS>(screen, "intervalHMS1").Value = 600;
                 ctl<TextBox>(screen, "txtTempAlarmValueH1").Text = "25.5";
                 ctl<TextBox>(screen, "txtTempAlarmValueL1").Text = "-10";
@@ -67,6 +70,7 @@ namespace LanroVel.Tests
                 click(screen, "btnSave");
 
                 Assert.Empty(TestEnv.Messages);
+                Assert.EndsWith(T._("设置参数成功"), ctl<ToolStripStatusLabel>(form, "lblStatus").Text);
                 Assert.Equal(600, device.Interval);
                 USBParameters back = form.UsbFind();
                 Assert.Equal(600, back.IntervalValue);
