@@ -20,7 +20,9 @@ namespace LanroVel
             menuExit.Text = T._("退出");
             initUsb();
             initSettings();
+            initCom();
             initData();
+            initFda();
         }
 
         /// <summary>
