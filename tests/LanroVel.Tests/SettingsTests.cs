@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using HidSharp;
+using LanroVel.Consts;
 using LanroVel.Forms.Setting.USB;
 using LanroVel.Models;
 using LanroVel.PreDefinedProfiles;
@@ -14,9 +16,9 @@ namespace LanroVel.Tests
         /// <summary>
         /// A control of the settings screen.
         /// </summary>
-        static T ctl<T>(Base screen, string name)
+        static T ctl<T>(object form, string name)
         {
-            return (T)typeof(Base).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         static void click(Base screen, string button)
@@ -43,6 +45,50 @@ namespace LanroVel.Tests
             Base screen = new Base();
             screen.LoadParameters(p);
             return screen;
+        }
+
+        [Fact]
+        public void SettingsSavedOnTheScreenReachTheLoggerAndReadBack()
+        {
+            TestEnv.FreshDb();
+            Segment.loadSysConfig();
+            SimulatedLogger device = SimulatedLogger.Current = new SimulatedLogger();
+            device.Config[32] &= 0x7F; // pause not allowed
+            using (MainForm form = new MainForm())
+            {
+                Base screen = form.UsbSettings();
+                // The monitor has seen the logger (as one second after the program starts);
+                // otherwise its first tick reads the logger again in the middle of the write.
+                ctl<Devices.Usb.UsbCommand>(form, "usb").MonitorInsertOrOut();
+                ctl<Controls.IntervalHMS>(screen, "intervalHMS1").Value = 600;
+                ctl<TextBox>(screen, "txtTempAlarmValueH1").Text = "25.5";
+                ctl<TextBox>(screen, "txtTempAlarmValueL1").Text = "-10";
+                ctl<Controls.LabelComboBox>(screen, "lcbxStartMode").Text = T._("按键启动");
+                ctl<Controls.LabelComboBox>(screen, "lcbxPauseAllow").Text = T._("允许");
+                ctl<CheckBox>(screen, "chkCSV").Checked = true;
+                ctl<TextBox>(screen, "txtDeviceName").Text = "Freezer 7";
+                click(screen, "btnSave");
+
+                Assert.Empty(TestEnv.Messages);
+                Assert.EndsWith(T._("设置参数成功"), ctl<ToolStripStatusLabel>(form, "lblStatus").Text);
+                Assert.Equal(600, device.Interval);
+                USBParameters back = form.UsbFind();
+                Assert.Equal(600, back.IntervalValue);
+                Assert.Equal(new float[] { 25.5F, -10 }, new float[] { back.UpperLimitTempValue[0], back.LowerLimitTempValue[0] });
+                Assert.Equal(new int[] { 1, 1, 1 }, new int[] { back.StartModelValue, back.PauseAllowValue, back.CsvAllowValue });
+                Assert.Equal("Freezer 7", back.DeviceName);
+
+                // a logger pulled out (and closed, as the monitor does): nothing is written, the
+                // failure is shown and the screen can be used again
+                screen = ctl<Base>(form, "usbSettings");
+                device.PluggedIn = false;
+                ctl<Devices.Usb.UsbCommand>(form, "usb").CloseDevice();
+                ctl<Controls.IntervalHMS>(screen, "intervalHMS1").Value = 1200;
+                click(screen, "btnSave");
+                Assert.Equal(600, device.Interval);
+                Assert.EndsWith(T._("设置参数失败"), ctl<ToolStripStatusLabel>(form, "lblStatus").Text);
+                Assert.True(screen.Enabled);
+            }
         }
 
         [Fact]
