@@ -28,27 +28,14 @@ namespace LanroVel.Tests
         private void startLogger(string arguments)
         {
             Dispose();
-            int n = 40;
-            while (File.Exists("/dev/ttyUSB" + n))
-            {
-                n++;
-            }
-            port = "/dev/ttyUSB" + n;
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ComLogger.exe");
-            socat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0} \"EXEC:mono {1} {2}\"", port, exe, arguments)) { UseShellExecute = false });
-            for (int i = 0; i < 100 && !File.Exists(port); i++)
-            {
-                Thread.Sleep(50);
-            }
+            socat = TestEnv.StartComLogger(arguments, out port);
         }
 
         public void Dispose()
         {
             if (socat != null)
             {
-                socat.Kill();
-                socat.WaitForExit();
-                File.Delete(port);
+                TestEnv.StopComLogger(socat, port);
                 socat = null;
             }
         }

@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -26,6 +29,34 @@ namespace LanroVel.Tests
             Answer = DialogResult.OK;
             Utils.Message.Show = (text, buttons, icon) => { Messages.Add(text); return Answer; };
             return Db.GetDb();
+        }
+
+        /// <summary>
+        /// Starts the stand-in COM logger (with its arguments) under socat on a free
+        /// /dev/ttyUSB&lt;n&gt;, which port gives.
+        /// </summary>
+        public static Process StartComLogger(string arguments, out string port)
+        {
+            int n = 40;
+            while (File.Exists("/dev/ttyUSB" + n))
+            {
+                n++;
+            }
+            port = "/dev/ttyUSB" + n;
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ComLogger.exe");
+            Process socat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0} \"EXEC:mono {1} {2}\"", port, exe, arguments)) { UseShellExecute = false });
+            for (int i = 0; i < 100 && !File.Exists(port); i++)
+            {
+                Thread.Sleep(50);
+            }
+            return socat;
+        }
+
+        public static void StopComLogger(Process socat, string port)
+        {
+            socat.Kill();
+            socat.WaitForExit();
+            File.Delete(port);
         }
     }
 }

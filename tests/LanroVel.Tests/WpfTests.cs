@@ -18,20 +18,10 @@ namespace LanroVel.Tests
         {
             Db db = TestEnv.FreshDb();
             logger.GetLogger(Db.Password);
-            int n = 60;
-            while (File.Exists("/dev/ttyUSB" + n))
-            {
-                n++;
-            }
-            string port = "/dev/ttyUSB" + n;
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ComLogger.exe");
-            Process socat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0} \"EXEC:mono {1} 42\"", port, exe)) { UseShellExecute = false });
+            string port;
+            Process socat = TestEnv.StartComLogger("42", out port);
             try
             {
-                for (int i = 0; i < 100 && !File.Exists(port); i++)
-                {
-                    Thread.Sleep(50);
-                }
                 MainForm main = new MainForm();
                 // The menu item finds the logger; the WPF screen cannot be made under Mono.
                 main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
@@ -55,9 +45,7 @@ namespace LanroVel.Tests
             }
             finally
             {
-                socat.Kill();
-                socat.WaitForExit();
-                File.Delete(port);
+                TestEnv.StopComLogger(socat, port);
             }
         }
 
