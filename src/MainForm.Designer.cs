@@ -94,7 +94,7 @@ namespace LanroVel
             this.pnlDevice.Location = new System.Drawing.Point(0, 25);
             this.pnlDevice.Name = "pnlDevice";
             this.pnlDevice.Padding = new System.Windows.Forms.Padding(8);
-            this.pnlDevice.Size = new System.Drawing.Size(240, 681);
+            this.pnlDevice.Size = new System.Drawing.Size(200, 673);
             this.pnlDevice.TabIndex = 3;
             // 
             // lblDeviceInfo
@@ -107,7 +107,7 @@ namespace LanroVel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1024, 728);
+            this.ClientSize = new System.Drawing.Size(1180, 720);
             this.Controls.Add(this.pnlContainer);
             this.Controls.Add(this.pnlDevice);
             this.Controls.Add(this.statusStrip);
