@@ -37,6 +37,7 @@ namespace System.IO.Ports
         private const int FIONREAD = 0x541B, TIOCMBIS = 0x5416, TIOCMBIC = 0x5417, TIOCM_DTR = 2;
 
         private volatile int fd = -1;
+        private volatile int openings;
         private bool dtrEnable;
 
         public SerialPort()
@@ -106,15 +107,17 @@ namespace System.IO.Ports
             tcsetattr(handle, 0, termios);
             fd = handle;
             DtrEnable = dtrEnable;
-            new Thread(WatchReceived) { IsBackground = true }.Start(handle);
+            new Thread(WatchReceived) { IsBackground = true }.Start(++openings);
         }
 
         /// <summary>
-        /// Raises DataReceived while this opening of the port lasts and enough bytes wait.
+        /// Raises DataReceived while this opening of the port lasts and enough bytes wait. The
+        /// opening is counted, not told by its handle: a port closed and opened again at once
+        /// gets the same handle, and two watchers would read the same bytes.
         /// </summary>
-        private void WatchReceived(object handle)
+        private void WatchReceived(object opening)
         {
-            while (fd == (int)handle)
+            while (IsOpen && openings == (int)opening)
             {
                 if (BytesToRead >= ReceivedBytesThreshold && DataReceived != null)
                 {
