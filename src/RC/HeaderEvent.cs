@@ -174,9 +174,9 @@ namespace RC
             // Uses the Identity-H Arial Bold base font loaded from the system font folder, because
             // a template only accepts a BaseFont and not a Font.
             tpl.SetFontAndSize(basefontArialBS8Black, 8);
-            // Writes the page number current at close into the template, so each page footer shows
-            // the same total.
-            tpl.ShowText((writer.PageNumber.ToString()));
+            // Writes the page count into the template, so each page footer shows the same total.
+            // At close the writer's page number is already that of the page after the last.
+            tpl.ShowText(((writer.PageNumber - 1).ToString()));
             tpl.EndText();
             tpl.ClosePath();
         }
