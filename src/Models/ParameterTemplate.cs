@@ -11,17 +11,27 @@ namespace LanroVel.Models
     /// </summary>
     public class ParameterTemplate
     {
-        public string CreateXML(USBParameters p)
+        /// <summary>
+        /// An empty template, and the action that adds one setting to it.
+        /// </summary>
+        private static XmlDocument newTemplate(out Action<string, object> add)
         {
             XmlDocument xml = new XmlDocument();
             XmlElement root = xml.CreateElement("Parameter");
             xml.AppendChild(root);
-            Action<string, object> add = (name, value) =>
+            add = (name, value) =>
             {
                 XmlElement node = xml.CreateElement(name);
                 node.InnerText = Convert.ToString(value);
                 root.AppendChild(node);
             };
+            return xml;
+        }
+
+        public string CreateXML(USBParameters p)
+        {
+            Action<string, object> add;
+            XmlDocument xml = newTemplate(out add);
             add("ModelValue", p.ModelValue);
             add("IntervalType", p.IntervalType);
             add("IntervalValue", p.IntervalValue);
@@ -87,15 +97,8 @@ namespace LanroVel.Models
         /// </summary>
         public string CreateXML(COMParameters p)
         {
-            XmlDocument xml = new XmlDocument();
-            XmlElement root = xml.CreateElement("Parameter");
-            xml.AppendChild(root);
-            Action<string, object> add = (name, value) =>
-            {
-                XmlElement node = xml.CreateElement(name);
-                node.InnerText = Convert.ToString(value);
-                root.AppendChild(node);
-            };
+            Action<string, object> add;
+            XmlDocument xml = newTemplate(out add);
             add("ModelValue", p.ModelValue);
             add("IntervalValue", p.IntervalValue);
             add("Address", p.NewDeviceAddress);
