@@ -43,7 +43,7 @@ namespace LanroVel.Controls
             this.tlpAlarmDelayBoxHM.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.tlpAlarmDelayBoxHM.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tlpAlarmDelayBoxHM.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-            this.tlpAlarmDelayBoxHM.Controls.Add(this.lblHour, 0, 0);
+            this.tlpAlarmDelayBoxHM.Controls.Add(this.lblHour, 1, 0);
             this.tlpAlarmDelayBoxHM.Controls.Add(this.cbxMinute, 2, 0);
             this.tlpAlarmDelayBoxHM.Controls.Add(this.cbxHour, 0, 0);
             this.tlpAlarmDelayBoxHM.Controls.Add(this.lblMinute, 3, 0);
