@@ -29,6 +29,7 @@ namespace LanroVel.Controls
         public void SetMax_Value(int maxHours, int maxMinutes, int maxSeconds, int stepSeconds = 10)
         {
             this.MAX_HOURS = maxHours;
+            this.SECONDS_STEP = stepSeconds;
             this.MAX_SECONDS = maxHours * 60 * 60 + maxMinutes * 60 + maxSeconds;
             if (MAX_SECONDS < MIN_SECONDS)
             {
@@ -54,6 +55,7 @@ namespace LanroVel.Controls
         private int MAX_HOURS = 24;
         private int MAX_SECONDS;
         private int MIN_SECONDS = 10;
+        private int SECONDS_STEP = 10;
         public void modifyHour(int newHour)
         {
             MAX_HOURS = newHour;
@@ -63,6 +65,7 @@ namespace LanroVel.Controls
         {
             // With MAX_HOURS 24 this is 86400, and the hour list holds 0–24 (25 items).
             MAX_SECONDS = MAX_HOURS * 60 * 60;
+            SECONDS_STEP = 10;
             cbxHour.Items.Clear();
             cbxMinute.Items.Clear();
             cbxSecond.Items.Clear();
@@ -89,17 +92,18 @@ namespace LanroVel.Controls
         public int Value
         {
             // Reads selected indices, not item text, so hours and minutes count as the index and
-            // seconds as index × 10. Indices 1, 30, 2 give 3600 + 1800 + 20 = 5420.
+            // seconds as index × the seconds step. With the default step of 10, indices 1, 30, 2
+            // give 3600 + 1800 + 20 = 5420.
             get
             {
                 int h = cbxHour.SelectedIndex;
                 int m = cbxMinute.SelectedIndex;
-                int s = cbxSecond.SelectedIndex * 10;
+                int s = cbxSecond.SelectedIndex * SECONDS_STEP;
                 seconds = h * 60 * 60 + m * 60 + s;
                 return seconds;
             }
             // The input is first clamped to MIN_SECONDS..MAX_SECONDS. Anything at or below the
-            // minimum selects 0 h 0 m and seconds index 1.
+            // minimum selects 0 h 0 m and the first seconds item that reaches the minimum.
             set
             {
                 seconds = value;
@@ -116,7 +120,7 @@ namespace LanroVel.Controls
                 {
                     cbxHour.SelectedIndex = 0;
                     cbxMinute.SelectedIndex = 0;
-                    cbxSecond.SelectedIndex = 1;
+                    cbxSecond.SelectedIndex = (MIN_SECONDS + SECONDS_STEP - 1) / SECONDS_STEP;
                     return;
                 }
 
@@ -125,10 +129,14 @@ namespace LanroVel.Controls
                 cbxHour.SelectedIndex = hour;
                 int remind_hour = temp - hour * 60 * 60;
                 int minute = remind_hour / 60;
+                if (minute > cbxMinute.Items.Count - 1)
+                {
+                    minute = cbxMinute.Items.Count - 1;
+                }
                 cbxMinute.SelectedIndex = minute;
-                // Leftover seconds are truncated to whole tens. For example, 3725 becomes 1 h 2 m
-                // 0 s, and the 5 s is dropped.
-                int second = (remind_hour - minute * 60) / 10;
+                // Leftover seconds are truncated to whole steps. For example, with the default step
+                // 3725 becomes 1 h 2 m 0 s, and the 5 s is dropped.
+                int second = (remind_hour - minute * 60) / SECONDS_STEP;
                 if (second < 0)
                 {
                     second = 0;
