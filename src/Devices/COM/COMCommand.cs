@@ -839,7 +839,7 @@ namespace LanroVel.Devices.COM
                 array[2] = 9;
                 array[3] = 0;
                 byte[] bytes = Encoding.GetEncoding(0).GetBytes(strUser);
-                for (int j = 0; j < bytes.Length; j++)
+                for (int j = 0; j < bytes.Length && j < 100; j++)
                 {
                     array[j + 4] = bytes[j];
                 }
@@ -1324,7 +1324,7 @@ namespace LanroVel.Devices.COM
                 }
             }
             DownLoadFinishFlag = true;
-            DownLoadSuccessFlag = true;
+            DownLoadSuccessFlag = prevPacketUpSucess[DataPacketSum - 1];
         }
 
         /// <summary>
