@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using HidSharp;
 using LanroVel.Consts;
 using LanroVel.Models;
@@ -93,6 +95,28 @@ namespace LanroVel.Tests
                 // Reports of another length than 64 bytes are dropped.
                 logger.InputReportLength = 33;
                 Assert.Null(form.UsbFind());
+            }
+        }
+
+        [Fact]
+        public void LocationTextsAreReadBackOnePerSlot()
+        {
+            using (MainForm form = freshForm())
+            {
+                Devices.Usb.UsbCommand usb = (Devices.Usb.UsbCommand)typeof(MainForm).GetField("usb", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                // The monitor has seen the logger, so its first tick does not read it mid-write.
+                usb.MonitorInsertOrOut();
+                // a logger whose location memory is zeros, so each text is followed by NULs
+                Array.Clear(logger.Locations, 0, logger.Locations.Length);
+                Assert.True(form.UsbSetLocation("Dock 4"));
+                Assert.True(form.UsbSetLocation("Cold room 3"));
+                USBParameters p = form.UsbFind();
+                usb.GetGeographicInfoRecord(p);
+                for (int i = 0; i < 100 && !usb.Flag; i++)
+                {
+                    Thread.Sleep(50);
+                }
+                Assert.Equal(new[] { "Dock 4", "Cold room 3" }, p.GeographicInfos);
             }
         }
 

@@ -394,11 +394,13 @@ namespace LanroVel.Devices.Usb
                     }
 
                     // One location text can span several packets. GeographicString carries the
-                    // partial text between reports and is cleared here and in Initval.
+                    // payload not yet used between reports. Each full 256-byte slot is taken from
+                    // it here, and Initval clears it.
                     if (TryParseGeographicString(arg.reportBuff, ref GeographicString))
                     {
-                        RcItem.GeographicInfos.Add(GeographicString);
-                        GeographicString = "";
+                        string slot = GeographicString.Substring(0, 256);
+                        RcItem.GeographicInfos.Add(slot.Split('\0')[0].Trim().Replace("?", ""));
+                        GeographicString = GeographicString.Substring(256);
                     }
 
                     if (!GeographicInfosProgress.ContainsKey("CurrentNumber"))
@@ -925,6 +927,7 @@ namespace LanroVel.Devices.Usb
 
             // Cancel is reset here, so a cancel from an earlier update does not stop the next one.
             cancelFirmwareUpdate = false;
+            cancelDownload = false;
             GeographicString = string.Empty;
         }
         #endregion
@@ -1112,18 +1115,17 @@ namespace LanroVel.Devices.Usb
         }
 
         /// <summary>
-        /// This appends one packet's payload to geographic and returns true once the text is
-        /// complete. The caller must clear geographic after using it.
+        /// This appends one packet's payload to geographic and returns true once a full 256-byte
+        /// slot is held. The caller must remove that slot after using it.
         /// </summary>
         private bool TryParseGeographicString(byte[] buff, ref string geographic)
         {
             ASCIIEncoding encoder = new ASCIIEncoding();
             byte[] currArray = buff.ToList().Skip(11).Take(48).ToArray();
-            geographic = geographic + encoder.GetString(currArray).Trim().Replace("?", "");
+            geographic = geographic + encoder.GetString(currArray);
 
-            if (geographic.Length >= 256 || geographic.EndsWith("\0"))
+            if (geographic.Length >= 256)
             {
-                geographic = geographic.Replace("\0", "");
                 return true;
             }
             return false;
