@@ -6,13 +6,13 @@ using T = LanroVel.T;
 namespace LanroVel.Forms.FDA.User
 {
     /// <summary>
-    /// Adds a regular user. Both password boxes are prefilled with the default, so a new account
-    /// starts with the same password a reset gives.
+    /// Adds a regular user. Both password boxes start empty, so the password of a new account
+    /// is chosen when the account is added.
     /// </summary>
     public class AddUserForm : UserForm
     {
         private System.ComponentModel.IContainer components;
-        private string defaultUserPassword = "123456";
+        private string defaultUserPassword = string.Empty;
         public AddUserForm()
         {
             InitializeComponent();
