@@ -116,7 +116,8 @@ namespace LanroVel.Tests
             Assert.False(new Login().TryLogin("alice", "123456"));
             Assert.Contains("密码已过期，请联系管理员重置密码", TestEnv.Messages);
             handle(select("alice"), "btnResetPassword_Click");
-            Assert.True(new Login().TryLogin("alice", "123456"));
+            string shown = TestEnv.Messages[TestEnv.Messages.Count - 1];
+            Assert.True(new Login().TryLogin("alice", shown.Substring(shown.IndexOf('：') + 1)));
         }
 
         [Fact]

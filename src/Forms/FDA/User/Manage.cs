@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 using LanroVel.Controls;
 using LanroVel.Models;
@@ -140,9 +141,9 @@ namespace LanroVel.Forms.FDA.User
             {
                 return;
             }
-            // This is the same default that AddUserForm prefills for new accounts. It is shown to
+            // A new random password is generated for each reset. It is shown to
             // the operator after the reset.
-            string defaultPassword = "123456";
+            string defaultPassword = generatePassword();
             Db db = Db.GetDb();
             //确认操作
             if (db.ResetUserPassword(username, defaultPassword))
@@ -155,6 +156,27 @@ namespace LanroVel.Forms.FDA.User
                 Message.ShowError(T._("重置密码失败"));
                 logger.Info(Actions.CHANGE_PASSWORD, T._("重置用户 {0} 的密码失败", username));
             }
+        }
+
+        private static string generatePassword()
+        {
+            const string chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
+            int limit = (256 / chars.Length) * chars.Length;
+            char[] result = new char[12];
+            byte[] buffer = new byte[1];
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+            {
+                int i = 0;
+                while (i < result.Length)
+                {
+                    rng.GetBytes(buffer);
+                    if (buffer[0] < limit)
+                    {
+                        result[i++] = chars[buffer[0] % chars.Length];
+                    }
+                }
+            }
+            return new string(result);
         }
 
         protected override void Dispose(bool disposing)
