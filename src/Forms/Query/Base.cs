@@ -483,7 +483,7 @@ namespace LanroVel.Forms.Query
 
                 //需要移除的选择值
                 List<int> removeIds = new List<int>();
-                foreach (KeyValuePair<int, string> val in selStoreIds.Values)
+                foreach (KeyValuePair<int, KeyValuePair<int, string>> val in selStoreIds)
                 {
                     if (!dataIds.ContainsKey(val.Key))
                     {
@@ -678,7 +678,7 @@ namespace LanroVel.Forms.Query
                 {
                     foreach (DataGridViewRow row in dgvStore.Rows)
                     {
-                        if (row.Cells["id"].Value.ToString().Equals(kvs.Value.Key.ToString()))
+                        if (row.Cells["id"].Value.ToString().Equals(kvs.Key.ToString()))
                         {
                             if (!isFirst)
                             {
@@ -691,14 +691,14 @@ namespace LanroVel.Forms.Query
                                 if (!row.Cells["sensor1Type"].Value.Equals(sensor1))
                                 {
                                     flag1 = false;
-                                    break;
+                                    return false;
                                 }
                                 else
                                     flag1 = true;
                                 if (!row.Cells["sensor2Type"].Value.Equals(sensor2))
                                 {
                                     flag2 = false;
-                                    break;
+                                    return false;
                                 }
                                 else
                                     flag2 = true;
@@ -730,7 +730,7 @@ namespace LanroVel.Forms.Query
                 {
                     foreach (DataGridViewRow row in dgvStore.Rows)
                     {
-                        if (row.Cells["id"].Value.ToString().Equals(kvs.Value.Key.ToString()))
+                        if (row.Cells["id"].Value.ToString().Equals(kvs.Key.ToString()))
                         {
                             // Only a mix of "°C" and "°F" fails. Unit text that is neither sets no
                             // flag and passes.
@@ -765,7 +765,7 @@ namespace LanroVel.Forms.Query
                 {
                     foreach (DataGridViewRow row in dgvStore.Rows)
                     {
-                        if (row.Cells["id"].Value.ToString().Equals(kvs.Value.Key.ToString()))
+                        if (row.Cells["id"].Value.ToString().Equals(kvs.Key.ToString()))
                         {
                             // Only the first matching row sets the shared Public units and names,
                             // then the method returns. checkSensorType and checkTempUnit run first
@@ -1082,9 +1082,8 @@ namespace LanroVel.Forms.Query
                 return;
             }
 
-            // The hand cursor appears only for status "0". dt is indexed by the grid row index,
-            // which assumes the grid rows keep the DataTable order.
-            if (dgvStore.Columns[e.ColumnIndex].Name == colCloudUploadStatus && dt.Rows[e.RowIndex]["cloud_upload_status"].ToString() == "0")
+            // The hand cursor appears only for status "0".
+            if (dgvStore.Columns[e.ColumnIndex].Name == colCloudUploadStatus && dgvStore.Rows[e.RowIndex].Cells["cloud_upload_status"].Value.ToString() == "0")
             {
                 dgvStore.Cursor = Cursors.Hand;
             }
@@ -1112,13 +1111,13 @@ namespace LanroVel.Forms.Query
                 return;
             }
 
-            DataRow row = dt.Rows[e.RowIndex];
+            DataGridViewRow row = dgvStore.Rows[e.RowIndex];
 
             if (dgvStore.Columns[e.ColumnIndex].Name == colCloudUploadStatus)
             {
                 // Rows already uploaded ignore the click. UploadData then works from the
                 // highlighted row and selStoreIds, not from e.RowIndex.
-                if (Convert.ToInt32(row["cloud_upload_status"]) == 2)
+                if (Convert.ToInt32(row.Cells["cloud_upload_status"].Value) == 2)
                 {
                     return;
                 }
@@ -1132,7 +1131,7 @@ namespace LanroVel.Forms.Query
             {
                 return;
             }
-            int cloudStatus = Convert.ToInt32(dt.Rows[e.RowIndex]["cloud_upload_status"]);
+            int cloudStatus = Convert.ToInt32(dgvStore.Rows[e.RowIndex].Cells["cloud_upload_status"].Value);
             if (dgvStore.Columns[e.ColumnIndex].Name == colCloudUploadStatus)
             {
                 if (cloudStatus == 2)
@@ -1196,7 +1195,7 @@ namespace LanroVel.Forms.Query
                 // comes from selStoreIds. dgvStore_MouseClick fills selStoreIds from the
                 // highlighted row, which ties the two together.
                 int index = dgvStore.SelectedRows[0].Index;
-                if (Convert.ToInt32(dt.Rows[index]["cloud_upload_status"]) == 2)
+                if (Convert.ToInt32(dgvStore.Rows[index].Cells["cloud_upload_status"].Value) == 2)
                 {
                     Message.ShowInfo(T._("已上传云端"), true);
                     return;
