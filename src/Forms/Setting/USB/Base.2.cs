@@ -604,8 +604,7 @@ namespace LanroVel.Forms.Setting.USB
         /// <summary>
         /// Reads an .ecfg file as gb2312 text and decrypts it with the same "ecfg" argument
         /// exportClick encrypts with. It then parses the result in newRcCfg. If the file can't be
-        /// read or decrypted, it returns the default USBParameters created at the top rather than
-        /// null.
+        /// read, decrypted or parsed, it returns null.
         /// </summary>
         public USBParameters decodeEcfg(string path)
         {
@@ -625,22 +624,20 @@ namespace LanroVel.Forms.Setting.USB
             }
             catch (Exception)
             {
-                return LabelTemplate;
+                return null;
             }
         }
         /// <summary>
         /// Builds USBParameters from decrypted template XML. Each element is optional, and a
         /// missing one keeps the USBParameters default. The elements are read in the order below.
-        /// The first value that fails to convert ends parsing, and the catch returns the object
-        /// holding only the fields read before it, so one bad value also drops every later field.
+        /// The first value that fails to convert ends parsing, and the catch returns null.
         /// </summary>
         private USBParameters newRcCfg(string xmlStr)
         {
             USBParameters tempcfg = new USBParameters();
             try
             {
-                // The flag is set before parsing, so even a partial result is marked as a
-                // template.
+                // The flag is set before parsing.
                 tempcfg.Template = true;
                 System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
                 // With a null resolver, DTDs and external entities named in the file are not
@@ -1110,9 +1107,8 @@ namespace LanroVel.Forms.Setting.USB
             }
             catch (Exception)
             {
-                // Holds every field parsed before the failing one. Later fields keep their
-                // defaults.
-                return tempcfg;
+                // A template that cannot be parsed whole is rejected.
+                return null;
             }
         }
     }
