@@ -151,6 +151,18 @@ namespace LanroVel.Tests
             Assert.Equal(0, saved);
             Assert.Equal(new[] { T._("温度") + T._("报警上限值应小于") + 90 }, TestEnv.Messages);
 
+            // a limit that is no number is refused the same way
+            TestEnv.Messages.Clear();
+            ctl<TextBox>(form, "txtTempAlarmValueH1").Text = "-";
+            click(form, "btnSave");
+            Assert.Equal(0, saved);
+            Assert.Equal(new[] { T._("报警值不可为空") }, TestEnv.Messages);
+
+            // H3 opens only after H2: ticking H1 again leaves it closed while H2 is off
+            ctl<CheckBox>(form, "chkTempAlarmH1").Checked = false;
+            ctl<CheckBox>(form, "chkTempAlarmH1").Checked = true;
+            Assert.False(ctl<CheckBox>(form, "chkTempAlarmH3").Enabled);
+
             // a device name is cut to 24 UTF-8 bytes as it is typed: eight of nine 3-byte characters
             TextBox name = ctl<TextBox>(form, "txtDeviceName");
             name.Text = "一二三四五六七八九";

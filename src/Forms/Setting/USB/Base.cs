@@ -429,7 +429,7 @@ namespace LanroVel.Forms.Setting.USB
                 // A checked limit needs both a value and a type. An empty field stops validation
                 // and puts focus on the value box.
                 if (txtTempAlarmValueH1.Text == string.Empty
-                    || cbxTempAlarmH1.Text == string.Empty)
+                    || cbxTempAlarmH1.Text == string.Empty || !IsAlarmNumber(txtTempAlarmValueH1.Text))
                 {
                     Utils.Message.ShowInfo(T._("报警值不可为空"), true);
                     txtTempAlarmValueH1.Focus();
@@ -438,7 +438,7 @@ namespace LanroVel.Forms.Setting.USB
                 // The alarm type is written before the limit value and its delay, and only for
                 // checked limits.
                 Parameters.SetAlarmType(Parameters.AlarmTypeUpperTempValue, 0, cbxTempAlarmH1.Text);
-                // Convert.ToSingle throws on non-numeric text, and this method does not catch it.
+                // Convert.ToSingle throws on non-numeric text, which the check above rejects first.
                 Parameters.UpperLimitTempValue[0] = System.Convert.ToSingle(txtTempAlarmValueH1.Text);
                 Parameters.AlarmDelayUpperTempValue[0] = adbTempAlarmDelayH1.Value;
             }
@@ -452,7 +452,7 @@ namespace LanroVel.Forms.Setting.USB
             if (chkTempAlarmH2.Checked)
             {
                 if (txtTempAlarmValueH2.Text == string.Empty
-                    || cbxTempAlarmH2.Text == string.Empty)
+                    || cbxTempAlarmH2.Text == string.Empty || !IsAlarmNumber(txtTempAlarmValueH2.Text))
                 {
                     Utils.Message.ShowInfo(T._("报警值不可为空"), true);
                     txtTempAlarmValueH2.Focus();
@@ -479,7 +479,7 @@ namespace LanroVel.Forms.Setting.USB
             if (chkTempAlarmH3.Checked)
             {
                 if (txtTempAlarmValueH3.Text == string.Empty
-                    || cbxTempAlarmH3.Text == string.Empty)
+                    || cbxTempAlarmH3.Text == string.Empty || !IsAlarmNumber(txtTempAlarmValueH3.Text))
                 {
                     Utils.Message.ShowInfo(T._("报警值不可为空"), true);
                     txtTempAlarmValueH3.Focus();
@@ -508,7 +508,7 @@ namespace LanroVel.Forms.Setting.USB
             if (chkTempAlarmL1.Checked)
             {
                 if (txtTempAlarmValueL1.Text == string.Empty
-                    || cbxTempAlarmL1.Text == string.Empty)
+                    || cbxTempAlarmL1.Text == string.Empty || !IsAlarmNumber(txtTempAlarmValueL1.Text))
                 {
                     Utils.Message.ShowInfo(T._("报警值不可为空"), true);
                     txtTempAlarmValueL1.Focus();
@@ -526,7 +526,7 @@ namespace LanroVel.Forms.Setting.USB
             if (chkTempAlarmL2.Checked)
             {
                 if (txtTempAlarmValueL2.Text == string.Empty
-                    || cbxTempAlarmL2.Text == string.Empty)
+                    || cbxTempAlarmL2.Text == string.Empty || !IsAlarmNumber(txtTempAlarmValueL2.Text))
                 {
                     Utils.Message.ShowInfo(T._("报警值不可为空"), true);
                     txtTempAlarmValueL2.Focus();
@@ -555,7 +555,7 @@ namespace LanroVel.Forms.Setting.USB
             if (chkHumiAlarmH1.Checked)
             {
                 if (txtHumiAlarmValueH1.Text == string.Empty
-                    || cbxHumiAlarmH1.Text == string.Empty)
+                    || cbxHumiAlarmH1.Text == string.Empty || !IsAlarmNumber(txtHumiAlarmValueH1.Text))
                 {
                     Utils.Message.ShowInfo(T._("报警值不可为空"), true);
                     txtHumiAlarmValueH1.Focus();
@@ -577,7 +577,7 @@ namespace LanroVel.Forms.Setting.USB
             if (chkHumiAlarmL1.Checked)
             {
                 if (txtHumiAlarmValueL1.Text == string.Empty
-                    || cbxHumiAlarmL1.Text == string.Empty)
+                    || cbxHumiAlarmL1.Text == string.Empty || !IsAlarmNumber(txtHumiAlarmValueL1.Text))
                 {
                     Utils.Message.ShowInfo(T._("报警值不可为空"), true);
                     txtHumiAlarmValueL1.Focus();
@@ -631,6 +631,11 @@ namespace LanroVel.Forms.Setting.USB
 
             #endregion
             return true;
+        }
+        private static bool IsAlarmNumber(string text)
+        {
+            float value;
+            return float.TryParse(text, out value);
         }
         private int GetIntervalByDays(string days)
         {
@@ -884,7 +889,7 @@ namespace LanroVel.Forms.Setting.USB
             {
                 EnableTempAlarmH1();
                 chkTempAlarmH2.Enabled = true;
-                chkTempAlarmH3.Enabled = true;
+                chkTempAlarmH3.Enabled = chkTempAlarmH2.Checked;
                 chkTempAlarmL1.Enabled = true;
                 chkTempAlarmL1.Checked = true;
             }
