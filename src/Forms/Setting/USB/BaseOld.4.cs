@@ -409,12 +409,13 @@ namespace LanroVel.Forms.Setting.USB
                 }
                 return usbTemplate;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 // Any parse failure, such as malformed XML or a number that Convert cannot read,
                 // ends parsing here. Fields read before the failing element keep their values and
                 // every later one stays at its default, so the caller gets a partly filled
-                // template with no sign of the failure.
+                // template and the failure message is shown to the user.
+                Utils.Message.ShowInfo(ex.Message, true);
                 return usbTemplate;
             }
         }
