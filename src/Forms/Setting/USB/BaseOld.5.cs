@@ -458,7 +458,10 @@ namespace LanroVel.Forms.Setting.USB
             if (p.AlarmModeTempValue == 2 || p.AlarmModeTempValue == 1)
             {
                 //上限
-                this.rdbMultipleAlarm.Checked = true;
+                if (p.AlarmModeTempValue == 1)
+                    this.rdbSinglAlarm.Checked = true;
+                else
+                    this.rdbMultipleAlarm.Checked = true;
                 // H1 is checked beforehand and then overwritten by the loop. It stays checked only
                 // if UpperLimitTempValue is empty.
                 chkTempAlarmH1.Checked = true;
