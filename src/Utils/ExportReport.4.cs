@@ -986,6 +986,10 @@ namespace LanroVel.Utils
                         {
                             row42.CreateCell(1 + (num43 * 2)).SetCellValue(Default.NotApplicable);
                         }
+                        else if (DL[num43].AlarmModeTempValue == 1)
+                        {
+                            row42.CreateCell(1 + (num43 * 2)).SetCellValue(Default.NotApplicable);
+                        }
                         else if (DL[num43].LowerLimitTempValue[1] == Public.UnsedLowerSensor1(DL[num43]))
                         {
                             row42.CreateCell(1 + (num43 * 2)).SetCellValue(Default.NotApplicable);
