@@ -1211,6 +1211,12 @@ namespace LanroVel.Utils
                 // count.
                 if (sheet1.LastRowNum >= 65535)
                 { //行编码到65536时，新建Sheet，恢复行计数
+                    if (sheet2 == null)
+                    {
+                        workbook.SetSheetName(0, T._("数据表") + "_1");
+                        sheet2 = (HSSFSheet)workbook.CreateSheet(T._("数据表") + "_2");
+                        for (int c = 0; c <= 5; c++) sheet2.SetColumnWidth(c, 20 * 320);
+                    }
                     // The first overflow record arrives with the cursor at 65536. The cursor is
                     // reset to 0, a header is written on row 0 of sheet2, and readings continue
                     // from row 1. Later records skip this block because the cursor is no longer
@@ -1281,7 +1287,7 @@ namespace LanroVel.Utils
             }
             #endregion
             //Dispose sheets
-            using (MemoryStream ms = new MemoryStream())
+            MemoryStream ms = new MemoryStream();
             {
                 // The workbook is serialized completely before the stream is rewound.
                 workbook.Write(ms);
