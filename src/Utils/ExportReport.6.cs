@@ -652,6 +652,14 @@ namespace LanroVel.Utils
                     // its own header row before the readings continue.
                     if (CurrentNumber == 65536)//2003EXcel行数达到最大值
                     {
+                        if (sheet1 == null)
+                        {
+                            sheet1 = (HSSFSheet)wk.CreateSheet(T._("数据表") + "_2");
+                            for (int i = 0; i < Colcount; i++)
+                            {
+                                sheet1.SetColumnWidth(i, 6400);
+                            }
+                        }
                         CurrentNumber = 0;
                         HSSFRow rowh1 = (HSSFRow)sheet1.CreateRow(CurrentNumber);
 
@@ -719,7 +727,7 @@ namespace LanroVel.Utils
             }
 
 
-            using (MemoryStream ms = new MemoryStream())
+            MemoryStream ms = new MemoryStream();
             {
                 wk.Write(ms);
                 ms.Flush();
