@@ -40,7 +40,6 @@ namespace LanroVel.Utils
                 {
                     ms = ExportExcelSingleUsb((USBParameters)p, time, picPath);
                 }
-                // The reports hand back their stream already closed; ToArray still reads it.
                 File.WriteAllBytes(path, ms.ToArray());
                 return true;
             }

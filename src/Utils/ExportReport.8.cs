@@ -1024,7 +1024,7 @@ namespace LanroVel.Utils
                 recentLogsTableEXCEL(sheet1, stylecell1, RecentLogList);
             }
 
-            using (MemoryStream NPOIToMemoryOfMailForImg = new MemoryStream())
+            MemoryStream NPOIToMemoryOfMailForImg = new MemoryStream();
             {
                 hWorkbook.Write(NPOIToMemoryOfMailForImg);
 
