@@ -1345,10 +1345,9 @@ namespace LanroVel.Utils
                 {
                     float ns = yMinVT;
                     float xs = yMaxVT;
-                    // At least one applicable limit is needed here. On an empty list Min throws,
-                    // and the catch ends the rest of the frame drawing.
-                    float limitTminValue = TempLowerLimit.Min();
-                    float limitTMaxValue = TempUpperLimit.Max();
+                    // Without an applicable limit the data range alone sets the axis.
+                    float limitTminValue = TempLowerLimit.Count > 0 ? TempLowerLimit.Min() : yMinVT;
+                    float limitTMaxValue = TempUpperLimit.Count > 0 ? TempUpperLimit.Max() : yMaxVT;
                     // The axis range is widened so every alarm limit falls inside it.
                     if (ns > limitTminValue)
                     {
@@ -1494,8 +1493,8 @@ namespace LanroVel.Utils
                 {
                     float ns = yMinVT;
                     float xs = yMaxVT;
-                    float limitTminValue = TempLowerLimit.Min();
-                    float limitTMaxValue = TempUpperLimit.Max();
+                    float limitTminValue = TempLowerLimit.Count > 0 ? TempLowerLimit.Min() : yMinVT;
+                    float limitTMaxValue = TempUpperLimit.Count > 0 ? TempUpperLimit.Max() : yMaxVT;
                     if (ns > limitTminValue)
                     {
                         ns = limitTminValue;
@@ -1640,8 +1639,8 @@ namespace LanroVel.Utils
                     //找到最大值和最小值
                     float ns = yMinVT;
                     float xs = yMaxVT;
-                    float limitTminValue = TempLowerLimit.Min();
-                    float limitTMaxValue = TempUpperLimit.Max();
+                    float limitTminValue = TempLowerLimit.Count > 0 ? TempLowerLimit.Min() : yMinVT;
+                    float limitTMaxValue = TempUpperLimit.Count > 0 ? TempUpperLimit.Max() : yMaxVT;
                     // For type 3 the shared range covers both channels' data and every temperature
                     // and humidity limit.
                     ns = Math.Min(yMinVT, System.Math.Min(limitTminValue, HumiLowerLimit));
@@ -2328,7 +2327,7 @@ namespace LanroVel.Utils
 
             // Pixels per sample. Example: 900/10 = 90 per label, and 420 s / 60 s = 7 samples per
             // label, giving 12.86 px.
-            float width = (int)(GraphWidth * 0.9) / XAxisLabelNumber / (float)(XAxisLabelInterval / xAxisIntervalMin);
+            float width = (int)(GraphWidth * 0.9) / XAxisLabelNumber / (float)(XAxisLabelInterval / xAxisIntervalMin) * recordPar.IntervalValue / xAxisIntervalMin;
             //对于Id类型为对象，时间类型如果取几个点加起来等于该line上width*((int)line.XLabelspoan/line.xAxisInterval)
             for (int i = 1; i <= dataTemp.Rows.Count - 1; i++)
             {
@@ -2337,7 +2336,7 @@ namespace LanroVel.Utils
                 {
                     #region 时间类型
                     // X comes from the row index, not the row's timestamp. Rows are placed as if
-                    // evenly spaced at the minimum interval from the first point.
+                    // evenly spaced at the logger's own interval from the first point.
                     point2.X = (int)(FirstPointX + width * i);
                     #endregion
                 }
@@ -2578,9 +2577,10 @@ namespace LanroVel.Utils
                     {
                         pointValue = (float)DT.Rows[posId][columnsName];
                     }
-                    // This branch uses percentage scaling: 50% of the height is middle_Y, and each
-                    // unit is y_Interval. It is not the grid mapping used in the else branch.
-                    pont.Y = (int)((50 + (middle_Y - pointValue) / y_Interval) * bmpCurve.Height / 100d);
+                    // This branch uses the same grid mapping as the else branch.
+                    pont.Y = columnsName == "Value1"
+                        ? (int)(YStartAxisTemp - (pointValue - YStartNumberTemp) / 0.1f * YAxisOneTenthTemp)
+                        : (int)(YStartAxisHumi - (pointValue - YStartNumberHumi) / 0.1f * YAxisOneTenthHumi);
                     #endregion
                 }
                 else
