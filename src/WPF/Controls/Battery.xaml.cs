@@ -19,6 +19,11 @@ namespace LanroVel.WPF.Controls
         /// </summary>
         private double baseNum;
 
+        /// <summary>
+        /// Fill from the markup, used for a charge of 70 and above.
+        /// </summary>
+        private Brush baseFill;
+
         #region 自定义附加属性
 
         /// <summary>
@@ -26,7 +31,16 @@ namespace LanroVel.WPF.Controls
         /// </summary>
         public static readonly DependencyProperty MyBattery =
             DependencyProperty.Register("BatteryValue", typeof(int), typeof(Battery),
-                                        new FrameworkPropertyMetadata(100) { BindsTwoWayByDefault = true });
+                                        new FrameworkPropertyMetadata(100, OnBatteryValueChanged) { BindsTwoWayByDefault = true });
+
+        private static void OnBatteryValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var battery = (Battery)d;
+            if (battery.IsLoaded)
+            {
+                battery.UserControl_Loaded(battery, null);
+            }
+        }
 
         /// <summary>
         /// 电池电量值。可穿透TwoWay绑定Binding，上下改变值。
@@ -45,10 +59,11 @@ namespace LanroVel.WPF.Controls
             // Must follow InitializeComponent, since recBattery only exists and has its width
             // after it.
             baseNum = recBattery.Width / 100;
+            baseFill = recBattery.Fill;
         }
 
         /// <summary>
-        /// Runs only on Loaded, so a later change to BatteryValue neither resizes nor recolours the
+        /// Runs on Loaded and on each later change to BatteryValue, resizing and recolouring the
         /// bar.
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
@@ -68,6 +83,7 @@ namespace LanroVel.WPF.Controls
             recBattery.Width = BatteryValue * baseNum;
 
             // 70 and above keeps the fill from the markup; 21 to 69 is orange.
+            recBattery.Fill = baseFill;
             if (BatteryValue > 20 && BatteryValue < 70)
             {
                 recBattery.Fill = new SolidColorBrush(Colors.DarkOrange);
