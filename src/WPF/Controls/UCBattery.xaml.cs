@@ -14,6 +14,8 @@ namespace LanroVel.WPF.Controls
         /// </summary>
         private double baseNum;
 
+        private Brush defaultFill;
+
         #region 自定义附加属性
 
         /// <summary>
@@ -21,7 +23,16 @@ namespace LanroVel.WPF.Controls
         /// </summary>
         public static readonly DependencyProperty MyBattery =
             DependencyProperty.Register("Battery", typeof(int), typeof(UCBattery),
-                                        new FrameworkPropertyMetadata(100) { BindsTwoWayByDefault = true });
+                                        new FrameworkPropertyMetadata(100, OnBatteryChanged) { BindsTwoWayByDefault = true });
+
+        private static void OnBatteryChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            UCBattery ctl = (UCBattery)d;
+            if (ctl.IsLoaded)
+            {
+                ctl.UserControl_Loaded(ctl, null);
+            }
+        }
 
         /// <summary>
         /// 电池电量值。可穿透TwoWay绑定Binding，上下改变值。
@@ -40,10 +51,11 @@ namespace LanroVel.WPF.Controls
             // Read after InitializeComponent, which creates recBattery and sets its designed
             // width.
             baseNum = recBattery.Width / 100;
+            defaultFill = recBattery.Fill;
         }
 
         /// <summary>
-        /// Runs only on Loaded; later value changes do not redraw the bar.
+        /// Runs on Loaded and again whenever the value changes after loading.
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
@@ -61,6 +73,10 @@ namespace LanroVel.WPF.Controls
             recBattery.Width = this.Battery * baseNum;
 
             // At 70 or more the markup's fill stays; 21 to 69 turns orange, 20 or less red.
+            if (this.Battery >= 70)
+            {
+                recBattery.Fill = defaultFill;
+            }
             if (this.Battery > 20 && this.Battery < 70)
             {
                 recBattery.Fill = new SolidColorBrush(Colors.DarkOrange);
