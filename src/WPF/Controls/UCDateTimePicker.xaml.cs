@@ -189,9 +189,9 @@ namespace LanroVel.WPF.Controls
             get
             {
                 // This throws if any box is empty or not numeric, or if the parts form no valid
-                // date. With a two-digit year, the text is used as it stands, so "24" becomes year
-                // 24.
-                return new DateTime(Convert.ToInt32(tbYear.Text), Convert.ToInt32(tbMonth.Text), Convert.ToInt32(tbDay.Text), Convert.ToInt32(tbHour.Text), Convert.ToInt32(tbMinute.Text), Convert.ToInt32(tbSecond.Text));
+                // date. With a two-digit year, the text is expanded to a full year by the current
+                // calendar.
+                return new DateTime(GetFullYear(Convert.ToInt32(tbYear.Text)), Convert.ToInt32(tbMonth.Text), Convert.ToInt32(tbDay.Text), Convert.ToInt32(tbHour.Text), Convert.ToInt32(tbMinute.Text), Convert.ToInt32(tbSecond.Text));
             }
         }
         /// <summary>
@@ -299,7 +299,7 @@ namespace LanroVel.WPF.Controls
 
                     // The year has no upper wrap here. Digits beyond the last YearLength are
                     // dropped, so "99" with two digits steps to "00".
-                    tbYear.Text = year.ToString().Remove(0, 4 - YearLength);
+                    tbYear.Text = (YearLength == 2 ? year % 100 : year).ToString().PadLeft(YearLength, '0');
                 }
                 else if (tbMonth.Background == Brushes.SkyBlue)
                 {
@@ -311,6 +311,8 @@ namespace LanroVel.WPF.Controls
                         month = 1;
                     }
                     tbMonth.Text = month.ToString().PadLeft(2, '0');
+                    int month_days = DateTime.DaysInMonth(GetFullYear(Convert.ToInt32(tbYear.Text)), month);
+                    if (int.Parse(tbDay.Text) > month_days) tbDay.Text = month_days.ToString();
                 }
                 else if (tbDay.Background == Brushes.SkyBlue)
                 {
@@ -381,13 +383,11 @@ namespace LanroVel.WPF.Controls
                     int year = int.Parse(tbYear.Text);
                     year--;
                     // Decrementing never goes below the current year, comparing the full number.
-                    // With a two-digit year, a value like 24 is below any current year, so it
-                    // jumps to the full current year and is then trimmed again.
-                    if (year < DateTime.Now.Year)
+                    if (GetFullYear(year) < DateTime.Now.Year)
                     {
                         year = DateTime.Now.Year;
                     }
-                    tbYear.Text = year.ToString().Remove(0, 4 - YearLength);
+                    tbYear.Text = (YearLength == 2 ? year % 100 : year).ToString().PadLeft(YearLength, '0');
                 }
                 else if (tbMonth.Background == Brushes.SkyBlue)
                 {
@@ -399,6 +399,8 @@ namespace LanroVel.WPF.Controls
                         month = MONTH_MAX;
                     }
                     tbMonth.Text = month.ToString().PadLeft(2, '0');
+                    int month_days = DateTime.DaysInMonth(GetFullYear(Convert.ToInt32(tbYear.Text)), month);
+                    if (int.Parse(tbDay.Text) > month_days) tbDay.Text = month_days.ToString();
                 }
                 else if (tbDay.Background == Brushes.SkyBlue)
                 {
@@ -556,15 +558,15 @@ namespace LanroVel.WPF.Controls
             {
                 int num = 0;
                 TextBox txtTemp = sender as TextBox;
-                var maxValue = txtTemp.Name == "tbYear" ? 4 : 2;
+                var maxValue = txtTemp.Name == "tbYear" ? YearLength : 2;
                 // An empty box becomes 0 and is padded. It is then raised to the field minimum
                 // below: 00 for time fields, 01 for month and day, and the current year for the
                 // year.
                 if (txtTemp.Text == "") txtTemp.Text = "0";
                 if (txtTemp.Text.Length < maxValue)
                 {
-                    // For example, "5" in a two-digit box becomes "05", and "24" in the year box
-                    // becomes "0024".
+                    // For example, "5" in a two-digit box becomes "05"; the year box is padded
+                    // to YearLength.
                     txtTemp.Text = txtTemp.Text.PadLeft(maxValue, '0');
                 }
 
@@ -575,9 +577,9 @@ namespace LanroVel.WPF.Controls
                         if (num > DateTime.MaxValue.Year) txtTemp.Text = DateTime.MaxValue.Year.ToString();
                         // Years earlier than the current year are not kept. This check runs after
                         // the maximum check, so the value that was parsed decides it.
-                        if (num < DateTime.Now.Year)
+                        if (GetFullYear(num) < DateTime.Now.Year)
                         {
-                            txtTemp.Text = DateTime.Now.Year.ToString();
+                            txtTemp.Text = DateTime.Now.Year.ToString().Remove(0, 4 - YearLength);
                         }
                     }
 
@@ -592,7 +594,7 @@ namespace LanroVel.WPF.Controls
                         // The month length uses the year and month shown in the boxes. For
                         // example, 2024 with month 2 gives 29, so a day of 31 becomes 29. If the
                         // year text is not numeric, this throws, and the value is left unchanged.
-                        DAY_MAX = DateTime.DaysInMonth(Convert.ToInt32(tbYear.Text), GetMonthValue(tbMonth.Text));
+                        DAY_MAX = DateTime.DaysInMonth(GetFullYear(Convert.ToInt32(tbYear.Text)), GetMonthValue(tbMonth.Text));
                         if (num > DAY_MAX) txtTemp.Text = DAY_MAX.ToString();
                         if (num < DAY_MIN) txtTemp.Text = DAY_MIN.ToString().PadLeft(2, '0');
                     }
@@ -619,6 +621,11 @@ namespace LanroVel.WPF.Controls
             catch (Exception)
             {
             }
+        }
+
+        private int GetFullYear(int year)
+        {
+            return YearLength == 2 ? System.Globalization.CultureInfo.CurrentCulture.Calendar.ToFourDigitYear(year) : year;
         }
 
         private int GetMonthValue(string monthStr)
