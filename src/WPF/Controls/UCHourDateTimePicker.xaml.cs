@@ -208,6 +208,8 @@ namespace LanroVel.WPF.Controls
 
                 DateTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minute, second);
 
+                this.DateTimeValue = DateTime;
+
                 if (DateTimeChanged != null) DateTimeChanged(DateTime);
             }
             catch (Exception exception)
