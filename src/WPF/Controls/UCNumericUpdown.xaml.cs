@@ -27,7 +27,7 @@ namespace LanroVel.WPF.Controls
                 return _value;
             }
             // The text is always rewritten, even when the value is unchanged, and the bound
-            // CalibrationValue is never updated from here.
+            // CalibrationValue is updated only when the value changes.
             set
             {
                 this.tbValue.Text = value.ToStringEx(1);
@@ -35,6 +35,7 @@ namespace LanroVel.WPF.Controls
                 if (_value != value)
                 {
                     _value = value;
+                    CalibrationValue = _value;
                 }
             }
         }
@@ -242,7 +243,7 @@ namespace LanroVel.WPF.Controls
                 // Digits pass because the key name ends in a digit (e.g. D5 or NumPad5). Decimal
                 // is allowed once, and minus only when all the text is selected, so it can only
                 // start the number.
-                if (!(e.Key == Key.Subtract || e.Key == Key.OemMinus || e.Key == Key.Decimal))
+                if (!(e.Key == Key.Subtract || e.Key == Key.OemMinus || e.Key == Key.Decimal || e.Key == Key.OemPeriod))
                 {
                     System.Text.RegularExpressions.Regex regexNum = new System.Text.RegularExpressions.Regex("[0-9]+$");
                     if (!regexNum.IsMatch(e.Key.ToString()))
@@ -250,7 +251,7 @@ namespace LanroVel.WPF.Controls
                         e.Handled = true;
                     }
                 }
-                else if (e.Key == Key.Decimal)
+                else if (e.Key == Key.Decimal || e.Key == Key.OemPeriod)
                 {
                     if (t.Text.Contains("."))
                     {
@@ -301,6 +302,12 @@ namespace LanroVel.WPF.Controls
             }
             else
             {
+                double parsed;
+                if (!double.TryParse(this.tbValue.Text, out parsed))
+                {
+                    this.tbValue.Text = Value.ToStringEx(1);
+                    return;
+                }
                 if (Convert.ToDouble(this.tbValue.Text) > CalibrationRangMaxValue)
                 {
                     this.tbValue.Text = CalibrationRangMaxValue.ToString();
@@ -322,6 +329,12 @@ namespace LanroVel.WPF.Controls
             }
             else
             {
+                double parsed;
+                if (!double.TryParse(this.tbValue.Text, out parsed))
+                {
+                    this.tbValue.Text = Value.ToStringEx(1);
+                    return;
+                }
                 if (Convert.ToDouble(this.tbValue.Text) > CalibrationRangMaxValue)
                 {
                     this.tbValue.Text = CalibrationRangMaxValue.ToString();
