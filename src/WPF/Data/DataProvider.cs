@@ -986,10 +986,9 @@ namespace LanroVel.WPF.Data
             }
 
             var ib = 0;
-            // The tail is taken after Trim but its length comes from the untrimmed string. If
-            // serial has surrounding spaces, Substring can throw, and this method has no catch of
-            // its own.
-            int.TryParse(serial.Trim().Substring(7, serial.Length - 7), out ib);
+            // The tail and its length both come from the untrimmed string, so the offsets match
+            // the callers' length check. int.TryParse accepts leading or trailing spaces in it.
+            int.TryParse(serial.Substring(7, serial.Length - 7), out ib);
             if (ib < 1 || ib > intMax)
             {
                 return false;
