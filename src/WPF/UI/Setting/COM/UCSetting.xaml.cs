@@ -701,7 +701,7 @@ namespace LanroVel.WPF.UI.Setting.COM
                 cmbAlarmToneInertval.Text = comTemplate.AlarmToneInervalDesc;
                 cmbDisplayTime.Text = comTemplate.DisplayTimeDesc;
                 cmbButtonStop.Text = comTemplate.ButtonStopAllowDesc;
-                cmbTempUnit.Text = Public.Sensor1Unit;
+                cmbTempUnit.Text = comTemplate.Sensor1TempUnitDesc;
                 cmbIntervalShortened.Text = comTemplate.IntervalShortenedDesc;
 
                 // Either placeholder value in a limit field means no limit was set, so the box is
@@ -1102,13 +1102,13 @@ namespace LanroVel.WPF.UI.Setting.COM
                 var ss = sender as TextBox;
                 if (!System.Text.RegularExpressions.Regex.IsMatch(e.Key.ToString(), "[0-9]+$"))
                 {
-                    if (e.Key != Key.Subtract && e.Key != Key.OemMinus && e.Key != Key.Decimal)
+                    if (e.Key != Key.Subtract && e.Key != Key.OemMinus && e.Key != Key.Decimal && e.Key != Key.OemPeriod)
                     {
                         e.Handled = true;
                         return;
                     }
 
-                    if (e.Key == Key.Decimal || e.Key == Key.OemMinus)
+                    if (e.Key == Key.Decimal || e.Key == Key.OemPeriod)
                     {
                         // Text that is selected is about to be replaced, so only the unselected
                         // part is checked for an existing point.
@@ -1122,7 +1122,7 @@ namespace LanroVel.WPF.UI.Setting.COM
                             ss.Text = "0.";
                         }
                     }
-                    if (e.Key == Key.Subtract)
+                    if (e.Key == Key.Subtract || e.Key == Key.OemMinus)
                     {
                         var subString = ss.Text.Substring(0, ss.Text.Length - ss.SelectionLength);
                         if (subString.Contains("-"))

@@ -992,7 +992,7 @@ namespace LanroVel.WPF.UI.Setting.USB
 
             chkCSV.IsChecked = Convert.ToBoolean(usbTemplate.CsvAllowValue);
 
-            cmbTempUnit.Text = Public.Sensor1Unit;
+            cmbTempUnit.Text = usbTemplate.Sensor1TempUnitDesc;
             ucTempCailp.Value = usbTemplate.RegulateTValue;
             ucHumiCailp.Value = usbTemplate.RegulateHValue;
 
@@ -1740,16 +1740,15 @@ namespace LanroVel.WPF.UI.Setting.USB
                 // except minus and the decimal point.
                 if (!Regex.IsMatch(e.Key.ToString(), "[0-9]+$"))
                 {
-                    if (e.Key != Key.Subtract && e.Key != Key.OemMinus && e.Key != Key.Decimal)
+                    if (e.Key != Key.Subtract && e.Key != Key.OemMinus && e.Key != Key.Decimal && e.Key != Key.OemPeriod)
                     {
                         e.Handled = true;
                         return;
                     }
                     else
                     {
-                        // OemMinus is handled like the decimal point here, and only one point is
-                        // allowed. An empty box becomes "0." first.
-                        if (e.Key == Key.Decimal || e.Key == Key.OemMinus)
+                        // Only one point is allowed. An empty box becomes "0." first.
+                        if (e.Key == Key.Decimal || e.Key == Key.OemPeriod)
                         {
                             if (current.Text.Substring(0, (current.Text.Length - current.SelectionLength)).Contains("."))
                             {
@@ -1764,7 +1763,7 @@ namespace LanroVel.WPF.UI.Setting.USB
                                 }
                             }
                         }
-                        if (e.Key == Key.Subtract)
+                        if (e.Key == Key.Subtract || e.Key == Key.OemMinus)
                         {
                             string selected = current.Text.Substring(0, (current.Text.Length - current.SelectionLength));
                             if (selected.Contains("-"))
@@ -1774,7 +1773,7 @@ namespace LanroVel.WPF.UI.Setting.USB
                             }
                             else
                             {
-                                // The keypad minus is allowed only while the text before the
+                                // A minus is allowed only while the text before the
                                 // selection is empty, so it can only lead the number.
                                 if (selected != "")
                                 {
