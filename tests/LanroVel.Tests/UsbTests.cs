@@ -24,7 +24,16 @@ namespace LanroVel.Tests
             TestEnv.FreshDb();
             Segment.loadSysConfig();
             logger = SimulatedLogger.Current = new SimulatedLogger();
-            return new MainForm();
+            MainForm form = new MainForm();
+            // The monitor has seen the logger (as one second after the program starts), so its
+            // first tick does not read the logger again in the middle of a job.
+            usb(form).MonitorInsertOrOut();
+            return form;
+        }
+
+        private static Devices.Usb.UsbCommand usb(MainForm form)
+        {
+            return (Devices.Usb.UsbCommand)typeof(MainForm).GetField("usb", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         [Fact]
@@ -103,16 +112,13 @@ namespace LanroVel.Tests
         {
             using (MainForm form = freshForm())
             {
-                Devices.Usb.UsbCommand usb = (Devices.Usb.UsbCommand)typeof(MainForm).GetField("usb", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                // The monitor has seen the logger, so its first tick does not read it mid-write.
-                usb.MonitorInsertOrOut();
                 // a logger whose location memory is zeros, so each text is followed by NULs
                 Array.Clear(logger.Locations, 0, logger.Locations.Length);
                 Assert.True(form.UsbSetLocation("Dock 4"));
                 Assert.True(form.UsbSetLocation("Cold room 3"));
                 USBParameters p = form.UsbFind();
-                usb.GetGeographicInfoRecord(p);
-                for (int i = 0; i < 100 && !usb.Flag; i++)
+                usb(form).GetGeographicInfoRecord(p);
+                for (int i = 0; i < 100 && !usb(form).Flag; i++)
                 {
                     Thread.Sleep(50);
                 }
