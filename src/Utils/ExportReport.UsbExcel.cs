@@ -725,7 +725,7 @@ namespace LanroVel.Utils
                     row.GetCell(4).CellStyle = strColumn;
                 }
 
-                // ELI-352 当通道2为温度且可用时，输出关于通道2的报警信息
+                // 当通道2为温度且可用时，输出关于通道2的报警信息
                 if (!(!LanroVelar.Sensor2AlarmAviable || (LanroVelar.ModelValue == 53256 && LanroVelar.SensorTypeTempDesc == T._("内置"))))
                 {
                     // 温度2：高于x
