@@ -36,7 +36,7 @@ namespace LanroVel.Utils
             return result;
         }
 
-        private static string alarmDescFormate(string Str)
+        private static string formatAlarmType(string Str)
         {
             string tempResult = string.Empty;
             // Keeps at most the first three characters; shorter strings, including empty, pass
@@ -52,7 +52,7 @@ namespace LanroVel.Utils
             return tempResult;
         }
 
-        private string cellTimeFormate(string immediateTime, int number, string previousTime)
+        private string formatCellTime(string immediateTime, int number, string previousTime)
         {
             try
             {

@@ -471,11 +471,11 @@ namespace LanroVel.Utils
                             // the previous time.
                             if ((j + k + page * (z - 1)) == 0)
                             {
-                                time = cellTimeFormate(loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Time"].ToString(), j + k + page * (z - 1), loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Time"].ToString());
+                                time = formatCellTime(loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Time"].ToString(), j + k + page * (z - 1), loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Time"].ToString());
                             }
                             else
                             {
-                                time = cellTimeFormate(loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Time"].ToString(), j + k + page * (z - 1), loggerPar.RecordDT.Rows[j + k + page * (z - 1) - 1]["Time"].ToString());
+                                time = formatCellTime(loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Time"].ToString(), j + k + page * (z - 1), loggerPar.RecordDT.Rows[j + k + page * (z - 1) - 1]["Time"].ToString());
                             }
 
                             PdfPCell cell = new PdfPCell(new Paragraph(time, fontTemp));

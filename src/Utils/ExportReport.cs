@@ -527,7 +527,7 @@ namespace LanroVel.Utils
                         paraStatus.Add(new Chunk(usbPar.UpperLimitTempValue[2].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit, FontnormalTempAlarm));
                         inputpage1table.AddCell(paraStatus);
                         inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.AlarmDelayUpperTempDesc[2]), FontnormalTempAlarm));
-                        inputpage1table.AddCell(new Paragraph(alarmDescFormate(usbPar.AlarmTypeUpperTempDesc[2]), redTempAlarm));
+                        inputpage1table.AddCell(new Paragraph(formatAlarmType(usbPar.AlarmTypeUpperTempDesc[2]), redTempAlarm));
                         inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.TotalTimeUpTempDesc[2]), FontnormalTempAlarm));
                         inputpage1table.DefaultCell.Colspan = 1;
                         // The count cell and the status cell each use colspan 1, which completes
@@ -577,7 +577,7 @@ namespace LanroVel.Utils
                         paraStatus.Add(new Chunk(usbPar.UpperLimitTempValue[1].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit, FontnormalTempAlarm));
                         inputpage1table.AddCell(paraStatus);
                         inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.AlarmDelayUpperTempDesc[1]), FontnormalTempAlarm));
-                        inputpage1table.AddCell(new Paragraph(alarmDescFormate(usbPar.AlarmTypeUpperTempDesc[1]), redTempAlarm));
+                        inputpage1table.AddCell(new Paragraph(formatAlarmType(usbPar.AlarmTypeUpperTempDesc[1]), redTempAlarm));
                         inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.TotalTimeUpTempDesc[1]), FontnormalTempAlarm));
                         inputpage1table.DefaultCell.Colspan = 1;
                         inputpage1table.AddCell(new Paragraph(usbPar.AlarmEventUpTemp[1].ToString(), FontnormalTempAlarm));
@@ -614,7 +614,7 @@ namespace LanroVel.Utils
                         paraStatus.Add(new Chunk(usbPar.UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit, FontnormalTempAlarm));
                         inputpage1table.AddCell(paraStatus);
                         inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.AlarmDelayUpperTempDesc[0]), FontnormalTempAlarm));
-                        inputpage1table.AddCell(new Paragraph(alarmDescFormate(usbPar.AlarmTypeUpperTempDesc[0]), redTempAlarm));
+                        inputpage1table.AddCell(new Paragraph(formatAlarmType(usbPar.AlarmTypeUpperTempDesc[0]), redTempAlarm));
                         inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.TotalTimeUpTempDesc[0]), FontnormalTempAlarm));
                         inputpage1table.DefaultCell.Colspan = 1;
                         inputpage1table.AddCell(new Paragraph(usbPar.AlarmEventUpTemp[0].ToString(), FontnormalTempAlarm));
@@ -667,7 +667,7 @@ namespace LanroVel.Utils
                         paraStatus.Add(new Chunk(usbPar.LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit, FontnormalTempAlarm));
                         inputpage1table.AddCell(paraStatus);
                         inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.AlarmDelayLowerTempDesc[0]), FontnormalTempAlarm));
-                        inputpage1table.AddCell(new Paragraph(alarmDescFormate(usbPar.AlarmTypeLowerTempDesc[0]), redTempAlarm));
+                        inputpage1table.AddCell(new Paragraph(formatAlarmType(usbPar.AlarmTypeLowerTempDesc[0]), redTempAlarm));
                         inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.TotalTimeDownTempDesc[0]), FontnormalTempAlarm));
                         inputpage1table.DefaultCell.Colspan = 1;
                         inputpage1table.AddCell(new Paragraph(usbPar.AlarmEventDownTemp[0].ToString(), FontnormalTempAlarm));
@@ -715,7 +715,7 @@ namespace LanroVel.Utils
                         paraStatus.Add(new Chunk(usbPar.LowerLimitTempValue[1].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit, FontnormalTempAlarm));
                         inputpage1table.AddCell(paraStatus);
                         inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.AlarmDelayLowerTempDesc[1]), FontnormalTempAlarm));
-                        inputpage1table.AddCell(new Paragraph(alarmDescFormate(usbPar.AlarmTypeLowerTempDesc[1]), redTempAlarm));
+                        inputpage1table.AddCell(new Paragraph(formatAlarmType(usbPar.AlarmTypeLowerTempDesc[1]), redTempAlarm));
                         inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.TotalTimeDownTempDesc[1]), FontnormalTempAlarm));
                         inputpage1table.DefaultCell.Colspan = 1;
                         inputpage1table.AddCell(new Paragraph(usbPar.AlarmEventDownTemp[1].ToString(), FontnormalTempAlarm));
@@ -771,7 +771,7 @@ namespace LanroVel.Utils
                                 paraStatus.Add(new Chunk(usbPar.UpperLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit, FontnormalTempAlarm));
                                 inputpage1table.AddCell(paraStatus);
                                 inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.AlarmDelayUpperHumiDesc[0]), FontnormalTempAlarm));
-                                inputpage1table.AddCell(new Paragraph(alarmDescFormate(usbPar.AlarmTypeUpperHumiDesc[0]), redTempAlarm));
+                                inputpage1table.AddCell(new Paragraph(formatAlarmType(usbPar.AlarmTypeUpperHumiDesc[0]), redTempAlarm));
                                 inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.TotalTimeUpHumiDesc[0]), FontnormalTempAlarm));
                                 inputpage1table.DefaultCell.Colspan = 1;
                                 inputpage1table.AddCell(new Paragraph(usbPar.AlarmEventUpHumi[0].ToString(), FontnormalTempAlarm));
@@ -844,7 +844,7 @@ namespace LanroVel.Utils
                                 paraStatus.Add(new Chunk(usbPar.LowerLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit, FontnormalTempAlarm));
                                 inputpage1table.AddCell(paraStatus);
                                 inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.AlarmDelayLowerHumiDesc[0]), FontnormalTempAlarm));
-                                inputpage1table.AddCell(new Paragraph(alarmDescFormate(usbPar.AlarmTypeLowerHumiDesc[0]), redTempAlarm));
+                                inputpage1table.AddCell(new Paragraph(formatAlarmType(usbPar.AlarmTypeLowerHumiDesc[0]), redTempAlarm));
                                 inputpage1table.AddCell(new Paragraph(getShortTimeDHMS(usbPar.TotalTimeDownHumiDesc[0]), FontnormalTempAlarm));
                                 inputpage1table.DefaultCell.Colspan = 1;
                                 // The property name is spelled Dwon here and must stay that way to

@@ -450,14 +450,14 @@ namespace LanroVel.Utils
                 return;
             }
             lbtxt_C = lableAndTexts;
-            // Init must run first. It creates every pen and limit range that GetCruveParamete and
+            // Init must run first. It creates every pen and limit range that GetCurveParameters and
             // DrawGraph read.
             Init();//获取坐标参数
             // XAxisStyle is not assigned before this call, so it holds its default 0 and the time
             // axis is used.
-            GetCruveParamete(XAxisStyle, CurveShowType);
+            GetCurveParameters(XAxisStyle, CurveShowType);
        
-            // DrawGraph depends on the Y and X scales computed by GetCruveParamete. Swapping these
+            // DrawGraph depends on the Y and X scales computed by GetCurveParameters. Swapping these
             // two calls would draw with zero scales.
             DrawGraph(CurveDisplayState, XAxisStyle);//绘制曲线图
         }
@@ -578,7 +578,7 @@ namespace LanroVel.Utils
         /// <summary>
         /// 获取相关参数
         /// </summary>
-        private void GetCruveParamete(int XDrawStyle, int curveShowType)
+        private void GetCurveParameters(int XDrawStyle, int curveShowType)
         {
             try
             {
@@ -989,7 +989,7 @@ namespace LanroVel.Utils
                                     {
                                         // Fills the legend entry with the logger's colour and
                                         // serial number before drawing.
-                                        dispalyCurveColor(CurvePen0.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[0]);
+                                        displayCurveColor(CurvePen0.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[0]);
                                         DrawCurve(DataLoggerEntityList[i], CurvePen0, CurvePen0, CurvePen0, CurvePen0,
                                             CurvePen0, CurvePen0, ErrorTemPen, xStyle);
                                     }
@@ -998,7 +998,7 @@ namespace LanroVel.Utils
                                 {
                                     if (allowDrawC[1] || Export)
                                     {
-                                        dispalyCurveColor(CurvePen1.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[1]);
+                                        displayCurveColor(CurvePen1.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[1]);
                                         DrawCurve(DataLoggerEntityList[i], CurvePen1, CurvePen1, CurvePen1, CurvePen1,
                                             CurvePen1, CurvePen1, ErrorTemPen, xStyle);
                                     }
@@ -1007,7 +1007,7 @@ namespace LanroVel.Utils
                                 {
                                     if (allowDrawC[2] || Export)
                                     {
-                                        dispalyCurveColor(CurvePen2.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[2]);
+                                        displayCurveColor(CurvePen2.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[2]);
                                         DrawCurve(DataLoggerEntityList[i], CurvePen2, CurvePen2, CurvePen2, CurvePen2,
                                             CurvePen2, CurvePen2, ErrorTemPen, xStyle);
                                     }
@@ -1016,7 +1016,7 @@ namespace LanroVel.Utils
                                 {
                                     if (allowDrawC[3] || Export)
                                     {
-                                        dispalyCurveColor(CurvePen3.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[3]);
+                                        displayCurveColor(CurvePen3.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[3]);
                                         DrawCurve(DataLoggerEntityList[i], CurvePen3, CurvePen3, CurvePen3, CurvePen3,
                                             CurvePen3, CurvePen3, ErrorTemPen, xStyle);
                                     }
@@ -1025,7 +1025,7 @@ namespace LanroVel.Utils
                                 {
                                     if (allowDrawC[4] || Export)
                                     {
-                                        dispalyCurveColor(CurvePen4.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[4]);
+                                        displayCurveColor(CurvePen4.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[4]);
                                         DrawCurve(DataLoggerEntityList[i], CurvePen4, CurvePen4, CurvePen4, CurvePen4,
                                             CurvePen4, CurvePen4, ErrorTemPen, xStyle);
                                     }
@@ -1034,7 +1034,7 @@ namespace LanroVel.Utils
                                 {
                                     if (allowDrawC[5] || Export)
                                     {
-                                        dispalyCurveColor(CurvePen5.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[5]);
+                                        displayCurveColor(CurvePen5.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[5]);
                                         DrawCurve(DataLoggerEntityList[i], CurvePen5, CurvePen5, CurvePen5, CurvePen5,
                                             CurvePen5, CurvePen5, ErrorTemPen, xStyle);
                                     }
@@ -1043,7 +1043,7 @@ namespace LanroVel.Utils
                                 {
                                     if (allowDrawC[6] || Export)
                                     {
-                                        dispalyCurveColor(CurvePen6.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[6]);
+                                        displayCurveColor(CurvePen6.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[6]);
                                         DrawCurve(DataLoggerEntityList[i], CurvePen6, CurvePen6, CurvePen6, CurvePen6,
                                             CurvePen6, CurvePen6, ErrorTemPen, xStyle);
                                     }
@@ -1052,7 +1052,7 @@ namespace LanroVel.Utils
                                 {
                                     if (allowDrawC[7] || Export)
                                     {
-                                        dispalyCurveColor(CurvePen7.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[7]);
+                                        displayCurveColor(CurvePen7.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[7]);
                                         DrawCurve(DataLoggerEntityList[i], CurvePen7, CurvePen7, CurvePen7, CurvePen7,
                                             CurvePen7, CurvePen7, ErrorTemPen, xStyle);
                                     }
@@ -1061,7 +1061,7 @@ namespace LanroVel.Utils
                                 {
                                     if (allowDrawC[8] || Export)
                                     {
-                                        dispalyCurveColor(CurvePen8.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[8]);
+                                        displayCurveColor(CurvePen8.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[8]);
                                         DrawCurve(DataLoggerEntityList[i], CurvePen8, CurvePen8, CurvePen8, CurvePen8,
                                             CurvePen8, CurvePen8, ErrorTemPen, xStyle);
                                     }
@@ -1070,7 +1070,7 @@ namespace LanroVel.Utils
                                 {
                                     if (allowDrawC[9] || Export)
                                     {
-                                        dispalyCurveColor(CurvePen9.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[9]);
+                                        displayCurveColor(CurvePen9.Color, DataLoggerEntityList[i].SerialNum, lbtxt_C[9]);
                                         DrawCurve(DataLoggerEntityList[i], CurvePen9, CurvePen9, CurvePen9, CurvePen9,
                                             CurvePen9, CurvePen9, ErrorTemPen, xStyle);
                                     }
@@ -2211,7 +2211,7 @@ namespace LanroVel.Utils
                 if (CurveShowType == 0)
                 {
                     #region 温度，湿度
-                    point1 = firstLogerValueToPoint(
+                    point1 = firstLoggerValueToPoint(
                         UpRangeTem,
                         DownRangeTem,
                         dataTemp,
@@ -2225,7 +2225,7 @@ namespace LanroVel.Utils
                         wrongStartPointT = point1;
                         wrongTCount++;
                     }
-                    point3 = firstLogerValueToPoint(UpRangeHum,
+                    point3 = firstLoggerValueToPoint(UpRangeHum,
                         DownRangeHum, dataTemp, "Value2",
                         yAxisCentralH, yAxisPracticalScaleH
                         );
@@ -2241,7 +2241,7 @@ namespace LanroVel.Utils
                 else if (CurveShowType == 1)
                 {
                     #region 温度
-                    point1 = firstLogerValueToPoint(
+                    point1 = firstLoggerValueToPoint(
                         UpRangeTem,
                         DownRangeTem,
                         dataTemp,
@@ -2262,7 +2262,7 @@ namespace LanroVel.Utils
                     #region 湿度
                     if (recordPar.Sensor2AlarmAviable)
                     {
-                        point3 = firstLogerValueToPoint(UpRangeHum,
+                        point3 = firstLoggerValueToPoint(UpRangeHum,
                             DownRangeHum, dataTemp, "Value2",
                             yAxisCentralH, yAxisPracticalScaleH
                             );
@@ -2279,7 +2279,7 @@ namespace LanroVel.Utils
                 else if (CurveShowType == 3)
                 {
                     #region 温度，湿度
-                    point1 = firstLogerValueToPoint(
+                    point1 = firstLoggerValueToPoint(
                         UpRangeTem,
                         DownRangeTem,
                         dataTemp,
@@ -2296,7 +2296,7 @@ namespace LanroVel.Utils
                         wrongTCount++;
                     }
                     // For type 3 the second channel is placed on the shared temperature scale.
-                    point3 = firstLogerValueToPoint(UpRangeHum,
+                    point3 = firstLoggerValueToPoint(UpRangeHum,
                         DownRangeHum, dataTemp, "Value2",
                         yAxisCentralT, yAxisPracticalScaleT
                         );
@@ -2515,7 +2515,7 @@ namespace LanroVel.Utils
         /// <param name="middle_Y">Y轴的中间值</param>
         /// <param name="y_Interval">Y轴</param>
         /// <returns></returns>
-        private Point firstLogerValueToPoint(float limitUp, float limitDown, DataTable DT, string columnsName,
+        private Point firstLoggerValueToPoint(float limitUp, float limitDown, DataTable DT, string columnsName,
             float middle_Y, float y_Interval)
         {
             // Returns the pixel point for row 0. In time mode it also sets FirstPointX, which
@@ -2914,7 +2914,7 @@ namespace LanroVel.Utils
         /// <param name="curveColor"></param>
         /// <param name="curStr"></param>
         /// <param name="lbTxt"></param>
-        private void dispalyCurveColor(Color curveColor, string curStr, LableAndText lbTxt)
+        private void displayCurveColor(Color curveColor, string curStr, LableAndText lbTxt)
         {
             // Changes the shared legend entry object directly.
             lbTxt.CurveColour = curveColor;
