@@ -36,15 +36,15 @@ namespace LanroVel.Devices.COM
 
         private bool DownLoadStopFlag;
 
-        private bool[] prevPacketUpSucess;
+        private bool[] packetReceived;
 
         private DataTable dt = Consts.Public.CreateTable();
 
-        private byte[] reecivedReturnByte;
+        private byte[] connectReply;
 
         public bool isconnection;
 
-        private byte[] PropertyAccessorial;
+        private byte[] extraBlock;
 
         private bool isConnectionRC61;
 
@@ -406,7 +406,7 @@ namespace LanroVel.Devices.COM
                         if (ConnectionCommand())
                         {
                             ComItem = new COMParameters();
-                            if (ParseParameter(reecivedReturnByte))
+                            if (ParseParameter(connectReply))
                             {
                                 if (!ComItem.IsCompatible)
                                 {
@@ -436,11 +436,11 @@ namespace LanroVel.Devices.COM
             {
                 // Old reply bytes are zeroed so a failed attempt does not leave an earlier
                 // device's parameters to be parsed.
-                if (reecivedReturnByte != null && reecivedReturnByte.Length > 0)
+                if (connectReply != null && connectReply.Length > 0)
                 {
-                    for (int i = 0; i <= reecivedReturnByte.Length - 1; i++)
+                    for (int i = 0; i <= connectReply.Length - 1; i++)
                     {
-                        reecivedReturnByte[i] = 0;
+                        connectReply[i] = 0;
                     }
                 }
                 isconnection = false;
@@ -498,11 +498,11 @@ namespace LanroVel.Devices.COM
                         {
                             // Appends the extra block after the main block so offsets 0 to 159
                             // keep their meaning for ParseParameter.
-                            byte[] array2 = new byte[reecivedReturnByte.Length + PropertyAccessorial.Length];
-                            Array.Copy(reecivedReturnByte, 0, array2, 0, reecivedReturnByte.Length);
-                            Array.Copy(PropertyAccessorial, 0, array2, reecivedReturnByte.Length, PropertyAccessorial.Length);
-                            reecivedReturnByte = new byte[array2.Length];
-                            Array.Copy(array2, reecivedReturnByte, array2.Length);
+                            byte[] array2 = new byte[connectReply.Length + extraBlock.Length];
+                            Array.Copy(connectReply, 0, array2, 0, connectReply.Length);
+                            Array.Copy(extraBlock, 0, array2, connectReply.Length, extraBlock.Length);
+                            connectReply = new byte[array2.Length];
+                            Array.Copy(array2, connectReply, array2.Length);
                             return true;
                         }
                         isconnection = false;
@@ -1268,7 +1268,7 @@ namespace LanroVel.Devices.COM
                 // each send, so a reply to an earlier attempt moves on without sending again.
                 for (int num = 0; num <= 4; num++)
                 {
-                    if (prevPacketUpSucess[UpPacketIdNow])
+                    if (packetReceived[UpPacketIdNow])
                     {
                         UpPacketIdNow++;
                         break;
@@ -1324,7 +1324,7 @@ namespace LanroVel.Devices.COM
                 }
             }
             DownLoadFinishFlag = true;
-            DownLoadSuccessFlag = prevPacketUpSucess[DataPacketSum - 1];
+            DownLoadSuccessFlag = packetReceived[DataPacketSum - 1];
         }
 
         /// <summary>
@@ -1432,12 +1432,12 @@ namespace LanroVel.Devices.COM
                                     isconnection = true;
                                     // The reply is copied out because receiveBuffer is cleared by
                                     // the next command.
-                                    reecivedReturnByte = new byte[receiveBuffer.Count];
-                                    for (int l = 0; l < reecivedReturnByte.Length; l++)
+                                    connectReply = new byte[receiveBuffer.Count];
+                                    for (int l = 0; l < connectReply.Length; l++)
                                     {
-                                        reecivedReturnByte[l] = 0;
+                                        connectReply[l] = 0;
                                     }
-                                    receiveBuffer.CopyTo(reecivedReturnByte);
+                                    receiveBuffer.CopyTo(connectReply);
                                 }
                             }
                             break;
@@ -1486,10 +1486,10 @@ namespace LanroVel.Devices.COM
                                 }
                                 // Resets all download state, so each count request starts a fresh
                                 // download from packet 0.
-                                prevPacketUpSucess = new bool[DataPacketSum];
+                                packetReceived = new bool[DataPacketSum];
                                 for (int n = 0; n < DataPacketSum; n++)
                                 {
-                                    prevPacketUpSucess[n] = false;
+                                    packetReceived[n] = false;
                                 }
                                 UpPacketIdNow = 0;
                                 DownLoadStopFlag = false;
@@ -1528,7 +1528,7 @@ namespace LanroVel.Devices.COM
                                     }
                                     if (array2[nowPacketlen - 1] == num4 % 256)
                                     {
-                                        prevPacketUpSucess[UpPacketIdNow] = true;
+                                        packetReceived[UpPacketIdNow] = true;
                                         receivedData.Add(array2);
                                         // After the last packet, CurrentNumber is set to the true
                                         // total rather than a multiple of packetRecordNumber.
@@ -1582,12 +1582,12 @@ namespace LanroVel.Devices.COM
                             if (receiveBuffer[99] == num5 % 256 && receiveBuffer[0] == 85)
                             {
                                 isConnectionRC61 = true;
-                                PropertyAccessorial = new byte[receiveBuffer.Count];
-                                for (int i = 0; i < PropertyAccessorial.Length; i++)
+                                extraBlock = new byte[receiveBuffer.Count];
+                                for (int i = 0; i < extraBlock.Length; i++)
                                 {
-                                    PropertyAccessorial[i] = 0;
+                                    extraBlock[i] = 0;
                                 }
-                                receiveBuffer.CopyTo(PropertyAccessorial);
+                                receiveBuffer.CopyTo(extraBlock);
                             }
                         }
                         break;
