@@ -2147,7 +2147,7 @@ namespace LanroVel.Devices.Usb
                 if ((parameters.ModelValue == 0xd008) && (parameters.FirmwareVersionValue < 13))
                 {
                     LastPointIsAlarm = false;
-                    bool hasFinded = true;
+                    bool noAlarmYet = true;
                     // With no records yet and nothing remembered, there is no point to check and
                     // LastPointIsAlarm stays false.
                     if (listRecord.Count == 0 && LastRecord == null)
@@ -2158,43 +2158,43 @@ namespace LanroVel.Devices.Usb
                     {
                         LastRecord = listRecord[listRecord.Count - 1];
                     }
-                    foreach (float num in parameters.UpperLimitTempValue)
+                    foreach (float upper in parameters.UpperLimitTempValue)
                     {
-                        if ((num!=Public.UnsedUpperSensor1(parameters)) && (LastRecord.Temp >num))
+                        if ((upper!=Public.UnsedUpperSensor1(parameters)) && (LastRecord.Temp >upper))
                         {
                             LastPointIsAlarm = true;
-                            hasFinded = false;
+                            noAlarmYet = false;
                             break;
                         }
                     }
-                    if (hasFinded)
+                    if (noAlarmYet)
                     {
-                        foreach (float num2 in parameters.LowerLimitTempValue)
+                        foreach (float lower in parameters.LowerLimitTempValue)
                         {
-                            if ((num2!=Public.UnsedLowerSensor1(parameters)) && (LastRecord.Temp <num2))
+                            if ((lower!=Public.UnsedLowerSensor1(parameters)) && (LastRecord.Temp <lower))
                             {
                                 LastPointIsAlarm = true;
-                                hasFinded = false;
+                                noAlarmYet = false;
                                 break;
                             }
                         }
                     }
                     if (parameters.SensorTypeValue == 1)
                     {
-                        if (hasFinded)
+                        if (noAlarmYet)
                         {
-                            float num3 = parameters.UpperLimitHumiValue[0];
-                            if (num3!=Public.UnsedUpperSensor1(parameters) &&  (LastRecord.Hum > num3))
+                            float upperHumi = parameters.UpperLimitHumiValue[0];
+                            if (upperHumi!=Public.UnsedUpperSensor1(parameters) &&  (LastRecord.Hum > upperHumi))
                             {
                                 LastPointIsAlarm = true;
-                                hasFinded = false;
+                                noAlarmYet = false;
                                 return;
                             }
-                            float num4 = parameters.LowerLimitHumiValue[0];
-                            if (num4 !=Public.UnsedLowerSensor1(parameters) && (LastRecord.Hum < num4))
+                            float lowerHumi = parameters.LowerLimitHumiValue[0];
+                            if (lowerHumi !=Public.UnsedLowerSensor1(parameters) && (LastRecord.Hum < lowerHumi))
                             {
                                 LastPointIsAlarm = true;
-                                hasFinded = false;
+                                noAlarmYet = false;
                             }
                         }
                     }
