@@ -104,7 +104,7 @@ namespace LanroVel.Forms.Query
         DateTime lastEndDate;
 
         /// <summary>
-        /// True until Base_Shown. While it is true, visibility changes and totalSelectedRows skip
+        /// True until Base_Shown. While it is true, visibility changes and refreshSelectionMarkers skip
         /// their refresh, so Base_Load's query is the only one on first display.
         /// </summary>
         bool isFirstShow = true;
@@ -378,7 +378,7 @@ namespace LanroVel.Forms.Query
                         selStoreIds.Add(storeId, val);
                     }
                 }
-                totalSelectedRows();
+                refreshSelectionMarkers();
                 dgvStore.Refresh();//刷新数据表
             }
             catch (Exception ex)
@@ -508,7 +508,7 @@ namespace LanroVel.Forms.Query
                     initColumnWidth();
                 }
 
-                totalSelectedRows();
+                refreshSelectionMarkers();
             }
             catch (Exception ex)
             {
@@ -669,8 +669,8 @@ namespace LanroVel.Forms.Query
                 // false.
                 if (selStoreIds.Count == 1)
                     return true;
-                bool flag1 = false;
-                bool flag2 = false;
+                bool sensor1Matches = false;
+                bool sensor2Matches = false;
                 string sensor1 = string.Empty;
                 string sensor2 = string.Empty;
                 bool isFirst = false;
@@ -690,23 +690,23 @@ namespace LanroVel.Forms.Query
                             {
                                 if (!row.Cells["sensor1Type"].Value.Equals(sensor1))
                                 {
-                                    flag1 = false;
+                                    sensor1Matches = false;
                                     return false;
                                 }
                                 else
-                                    flag1 = true;
+                                    sensor1Matches = true;
                                 if (!row.Cells["sensor2Type"].Value.Equals(sensor2))
                                 {
-                                    flag2 = false;
+                                    sensor2Matches = false;
                                     return false;
                                 }
                                 else
-                                    flag2 = true;
+                                    sensor2Matches = true;
                             }
                         }
                     }
                 }
-                return flag1 && flag2;
+                return sensor1Matches && sensor2Matches;
             }
             catch (Exception ex)
             {
@@ -724,8 +724,8 @@ namespace LanroVel.Forms.Query
             {
                 if (selStoreIds.Count == 1)
                     return true;
-                bool flag1 = false;
-                bool flag2 = false;
+                bool hasCelsius = false;
+                bool hasFahrenheit = false;
                 foreach (KeyValuePair<int, KeyValuePair<int, string>> kvs in selStoreIds)
                 {
                     foreach (DataGridViewRow row in dgvStore.Rows)
@@ -736,17 +736,17 @@ namespace LanroVel.Forms.Query
                             // flag and passes.
                             if (row.Cells["temp_unit"].Value.Equals("°C"))
                             {
-                                flag1 = true;
+                                hasCelsius = true;
                             }
                             if (row.Cells["temp_unit"].Value.Equals("°F"))
                             {
-                                flag2 = true;
+                                hasFahrenheit = true;
                             }
                             break;
                         }
                     }
                 }
-                return !(flag1 && flag2);
+                return !(hasCelsius && hasFahrenheit);
             }
             catch (Exception ex)
             {
@@ -958,7 +958,7 @@ namespace LanroVel.Forms.Query
                 selStoreIds.Add(id, val);
 
                 dgvStore.InvalidateRow(e.RowIndex);
-                totalSelectedRows();
+                refreshSelectionMarkers();
             }
             catch (Exception ex)
             {
@@ -996,7 +996,7 @@ namespace LanroVel.Forms.Query
         /// <summary>
         /// 刷新选中状态的显示
         /// </summary>
-        private void totalSelectedRows()
+        private void refreshSelectionMarkers()
         {
             // Does nothing until Shown. After that it clears the top-left header text and
             // repaints, so RowPostPaint redraws the selection markers.
@@ -1160,7 +1160,7 @@ namespace LanroVel.Forms.Query
                     selStoreIds.Add(id, val);
                     dgvStore.InvalidateRow(row.Index);
                 }
-                totalSelectedRows();
+                refreshSelectionMarkers();
             }
             catch (Exception ex)
             {
@@ -1248,7 +1248,7 @@ namespace LanroVel.Forms.Query
             }
         }
 
-        private void UploadCompleted(Parameters p, int id, bool b, Exception e)
+        private void UploadCompleted(Parameters p, int id, bool success, Exception e)
         {
             // The completion event can arrive on a thread other than the UI thread. In that case
             // the call is re-sent through Invoke with the same four arguments, and Invoke waits
@@ -1256,7 +1256,7 @@ namespace LanroVel.Forms.Query
             if (this.InvokeRequired)
             {
                 DUploadCompleted d = UploadCompleted;
-                this.Invoke(d, new object[] { p, id, b, e });
+                this.Invoke(d, new object[] { p, id, success, e });
                 return;
             }
             // The cursor is reset before the dialog cleanup, so it still happens if closing the
@@ -1280,7 +1280,7 @@ namespace LanroVel.Forms.Query
             // Label used in the result messages: model description and serial number joined by
             // "_".
             string text = p.ModelDesc + "_" + p.SerialNum;
-            if (b)
+            if (success)
             {
                 //修改历史记录
                 db.UpdateHistoryRecord(id);
