@@ -1117,7 +1117,7 @@ namespace LanroVel.Forms.Query
             {
                 // Rows already uploaded ignore the click. UploadData then works from the
                 // highlighted row and selStoreIds, not from e.RowIndex.
-                if (Convert.ToInt32(row.Cells["cloud_upload_status"].Value) == 2)
+                if (Convert.ToInt32(row.Cells["cloud_upload_status"].Value) == (int)CloudUploadStatus.UploadSuccess)
                 {
                     return;
                 }
@@ -1134,7 +1134,7 @@ namespace LanroVel.Forms.Query
             int cloudStatus = Convert.ToInt32(dgvStore.Rows[e.RowIndex].Cells["cloud_upload_status"].Value);
             if (dgvStore.Columns[e.ColumnIndex].Name == colCloudUploadStatus)
             {
-                if (cloudStatus == 2)
+                if (cloudStatus == (int)CloudUploadStatus.UploadSuccess)
                 {
                     e.ToolTipText = T._("已上传云端");
 
@@ -1195,7 +1195,7 @@ namespace LanroVel.Forms.Query
                 // comes from selStoreIds. dgvStore_MouseClick fills selStoreIds from the
                 // highlighted row, which ties the two together.
                 int index = dgvStore.SelectedRows[0].Index;
-                if (Convert.ToInt32(dgvStore.Rows[index].Cells["cloud_upload_status"].Value) == 2)
+                if (Convert.ToInt32(dgvStore.Rows[index].Cells["cloud_upload_status"].Value) == (int)CloudUploadStatus.UploadSuccess)
                 {
                     Message.ShowInfo(T._("已上传云端"), true);
                     return;
