@@ -156,7 +156,7 @@ namespace LanroVel.Controls
 				}
 			}
 
-			if (parameters.ModelValue == 53256)
+			if (parameters.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
 			{                                   //EL-RSXBTSenser_Value1(temp)_Value3(humidity)
 				// Compares against translated text, so SensorTypeTempDesc must come from the same
 				// T._ call to match.

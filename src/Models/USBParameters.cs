@@ -67,7 +67,7 @@ namespace LanroVel.Models
 
         public override int DevicerCapacityMax
         {
-            get { return ModelValue == 0xd008 ? 100000 : DataFactory.RecorderCapacity; }
+            get { return ModelValue == (int)Models.EU4C_LARGE_1P ? 100000 : DataFactory.RecorderCapacity; }
         }
 
         /// <summary>
@@ -368,12 +368,12 @@ namespace LanroVel.Models
         #endregion
 
         #region display and tones (the loggers with a screen, model 0xd008)
-        public override bool KeyToneAllowAvailable { get { return ModelValue == 0xd008; } }
-        public override bool AlarmToneAllowAvailable { get { return ModelValue == 0xd008; } }
-        public override bool AlarmToneInervalAvailable { get { return ModelValue == 0xd008; } }
-        public override bool IntervalShortenedAvailable { get { return ModelValue == 0xd008; } }
-        public override bool DispalyTimeAvailable { get { return ModelValue == 0xd008; } }
-        public override bool LightAvailable { get { return ModelValue == 0xd008; } }
+        public override bool KeyToneAllowAvailable { get { return ModelValue == (int)Models.EU4C_LARGE_1P; } }
+        public override bool AlarmToneAllowAvailable { get { return ModelValue == (int)Models.EU4C_LARGE_1P; } }
+        public override bool AlarmToneInervalAvailable { get { return ModelValue == (int)Models.EU4C_LARGE_1P; } }
+        public override bool IntervalShortenedAvailable { get { return ModelValue == (int)Models.EU4C_LARGE_1P; } }
+        public override bool DispalyTimeAvailable { get { return ModelValue == (int)Models.EU4C_LARGE_1P; } }
+        public override bool LightAvailable { get { return ModelValue == (int)Models.EU4C_LARGE_1P; } }
 
         public override string KeyToneAllowDesc { get { return allowDesc(KeyToneAllowValue); } }
         public override void SetKeyToneAllow(string str) { KeyToneAllowValue = allowValue(str); }

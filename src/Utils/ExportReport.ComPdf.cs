@@ -532,7 +532,7 @@ namespace LanroVel.Utils
                         bool humiUseStatus = Public.Sensor2Unit.StartsWith("%");
                         // Model 53256 with the internal sensor selected prints no sensor-2 limit
                         // rows, which matches the skip in the statistics below.
-                        if (!(comPara.ModelValue == 53256 && comPara.SensorTypeTempDesc == T.@_("内置")))
+                        if (!(comPara.ModelValue == (int)Parameters.Models.EU4C_LARGE_1P && comPara.SensorTypeTempDesc == T.@_("内置")))
                         {
                             // A sensor-2 upper limit equal to the unused-upper value means no
                             // limit is set. Only the bare label is printed, padded with four empty
@@ -714,7 +714,7 @@ namespace LanroVel.Utils
                 {
                     statue += "";
                 }
-                else if (comPara.ModelValue == 53256 && comPara.SensorTypeTempDesc == T.@_("内置"))
+                else if (comPara.ModelValue == (int)Parameters.Models.EU4C_LARGE_1P && comPara.SensorTypeTempDesc == T.@_("内置"))
                 {
                     statue += "";//内置探头时，外置传感器参数不需打印
                 }
@@ -749,7 +749,7 @@ namespace LanroVel.Utils
                 {
                     statue += "";
                 }
-                else if (comPara.ModelValue == 53256 && comPara.SensorTypeTempDesc == T.@_("内置"))
+                else if (comPara.ModelValue == (int)Parameters.Models.EU4C_LARGE_1P && comPara.SensorTypeTempDesc == T.@_("内置"))
                 {
                     statue += "";//内置探头时，外置传感器参数不需打印
                 }
@@ -783,7 +783,7 @@ namespace LanroVel.Utils
                 {
                     statue += "";
                 }
-                else if (comPara.ModelValue == 53256 && comPara.SensorTypeTempDesc == T.@_("内置"))
+                else if (comPara.ModelValue == (int)Parameters.Models.EU4C_LARGE_1P && comPara.SensorTypeTempDesc == T.@_("内置"))
                 {
                     statue += "";//内置探头时，外置传感器参数不需打印
                 }

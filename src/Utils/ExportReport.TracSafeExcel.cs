@@ -684,7 +684,7 @@ namespace LanroVel.Utils
                             // Model 53256 with a built-in sensor gets no second-sensor column
                             // header on the overflow sheet, even when the second sensor's alarm is
                             // available.
-                            if (!(LanroVelar.ModelValue == 53256 && LanroVelar.SensorTypeTempDesc == T._("内置")))
+                            if (!(LanroVelar.ModelValue == (int)Parameters.Models.EU4C_LARGE_1P && LanroVelar.SensorTypeTempDesc == T._("内置")))
                             {
                                 rowh1.CreateCell(3).SetCellValue(Public.Sensor2Name + Public.Sensor2Unit);
                                 rowh1.GetCell(3).CellStyle = RowStyle;

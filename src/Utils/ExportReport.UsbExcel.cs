@@ -321,7 +321,7 @@ namespace LanroVel.Utils
             {
                 // The text compared against is the translated "built-in" label, so this test
                 // depends on SensorTypeTempDesc being produced through the same translation.
-                if (LanroVelar.ModelValue == 53256 && LanroVelar.SensorTypeTempDesc == T._("内置"))
+                if (LanroVelar.ModelValue == (int)Parameters.Models.EU4C_LARGE_1P && LanroVelar.SensorTypeTempDesc == T._("内置"))
                 {
                     row.CreateCell(4).SetCellValue(Public.Sensor1Name + "(" + LanroVelar.SensorTypeTempDesc + ")");
                 }
@@ -726,7 +726,7 @@ namespace LanroVel.Utils
                 }
 
                 // 当通道2为温度且可用时，输出关于通道2的报警信息
-                if (!(!LanroVelar.Sensor2AlarmAviable || (LanroVelar.ModelValue == 53256 && LanroVelar.SensorTypeTempDesc == T._("内置"))))
+                if (!(!LanroVelar.Sensor2AlarmAviable || (LanroVelar.ModelValue == (int)Parameters.Models.EU4C_LARGE_1P && LanroVelar.SensorTypeTempDesc == T._("内置"))))
                 {
                     // 温度2：高于x
                     if (LanroVelar.UpperLimitHumiValue[0] == Public.UnsedUpperSensor2(LanroVelar) ||
@@ -1000,7 +1000,7 @@ namespace LanroVel.Utils
             }
             if (LanroVelar.Sensor2AlarmAviable)
             {
-                if (!(LanroVelar.ModelValue == 53256 && LanroVelar.SensorTypeTempDesc == T._("内置")))
+                if (!(LanroVelar.ModelValue == (int)Parameters.Models.EU4C_LARGE_1P && LanroVelar.SensorTypeTempDesc == T._("内置")))
                 {
                     //判断Humi是否有效，如果不生效则写NA
                     if (LanroVelar.MaxHumiValue == Public.UnsedUpperSensor2(LanroVelar) || LanroVelar.MaxHumiValue == Public.UnsedLowerSensor1(LanroVelar))
@@ -1040,7 +1040,7 @@ namespace LanroVel.Utils
             }
             if (LanroVelar.Sensor2AlarmAviable)
             {
-                if (!(LanroVelar.ModelValue == 53256 && LanroVelar.SensorTypeTempDesc == T._("内置")))
+                if (!(LanroVelar.ModelValue == (int)Parameters.Models.EU4C_LARGE_1P && LanroVelar.SensorTypeTempDesc == T._("内置")))
                 {
                     //判断Humi是否有效，如果不生效则写NA
                     if (LanroVelar.MinHumiValue == Public.UnsedUpperSensor2(LanroVelar) || LanroVelar.MinHumiValue == Public.UnsedLowerSensor2(LanroVelar))
@@ -1079,7 +1079,7 @@ namespace LanroVel.Utils
             }
             if (LanroVelar.Sensor2AlarmAviable)
             {
-                if (!(LanroVelar.ModelValue == 53256 && LanroVelar.SensorTypeTempDesc == T._("内置")))
+                if (!(LanroVelar.ModelValue == (int)Parameters.Models.EU4C_LARGE_1P && LanroVelar.SensorTypeTempDesc == T._("内置")))
                 {
                     //判断Humi是否有效，如果不生效则写NA
                     if (LanroVelar.AverageHumiValue == Public.UnsedUpperSensor2(LanroVelar) || LanroVelar.AverageHumiValue == Public.UnsedLowerSensor2(LanroVelar))
@@ -1193,7 +1193,7 @@ namespace LanroVel.Utils
             // must stay in step with what DataTableExcel writes for each record.
             if (LanroVelar.Sensor2AlarmAviable)
             {
-                if (!(LanroVelar.ModelValue == 53256 && LanroVelar.SensorTypeTempDesc == T._("内置")))
+                if (!(LanroVelar.ModelValue == (int)Parameters.Models.EU4C_LARGE_1P && LanroVelar.SensorTypeTempDesc == T._("内置")))
                 {
                     datarow.CreateCell(3).SetCellValue(Public.Sensor2Name + Public.Sensor2Unit);
 
@@ -1240,7 +1240,7 @@ namespace LanroVel.Utils
                         bodyHeader2.GetCell(2).CellStyle = ContainerStyle2;
                         if (LanroVelar.Sensor2AlarmAviable)
                         {
-                            if (!(LanroVelar.ModelValue == 53256 && LanroVelar.SensorTypeTempDesc == T._("内置")))
+                            if (!(LanroVelar.ModelValue == (int)Parameters.Models.EU4C_LARGE_1P && LanroVelar.SensorTypeTempDesc == T._("内置")))
                             {
                                 bodyHeader2.CreateCell(3).SetCellValue(Public.Sensor2Name + Public.Sensor2Unit);
 

@@ -566,7 +566,7 @@ namespace LanroVel.Devices.Usb
                 item3[31] = (byte)(item.DeviceCapacityActual >> 8);
                 item3[32] = (byte)item.DeviceCapacityActual;
                 // These devices read capacity as 16 bits, so the two high bytes are cleared.
-                if (item.ModelValue == 0xd008 && item.FirmwareVersionValue < 13)
+                if (item.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && item.FirmwareVersionValue < 13)
                 {
                     item3[29] = 0;
                     item3[30] = 0;
@@ -1269,7 +1269,7 @@ namespace LanroVel.Devices.Usb
                     // Model 0xd008 below firmware 13 has no cycle recording, and its capacity is
                     // taken as 100000 whatever the device reports. GetListForSet zeroes the two
                     // high capacity bytes for the same devices.
-                    if ((parameters.ModelValue == 0xd008) && (parameters.FirmwareVersionValue < 13))
+                    if ((parameters.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P) && (parameters.FirmwareVersionValue < 13))
                     {
                         parameters.AllowCycleValue = 0;
                         parameters.AllowCycleAvailable = false;
@@ -1448,7 +1448,7 @@ namespace LanroVel.Devices.Usb
                     parameters.AlarmEventDwonHumi[0] = (parameterList[12][45 + num] * 256) + parameterList[12][46 + num];
                     // For model 0xd008 up to firmware 13, the humidity alarm statistics sit one
                     // block earlier. Note that this uses <= 13, while the other checks use < 13.
-                    if ((parameters.ModelValue == 0xd008) && (parameters.FirmwareVersionValue <= 13))
+                    if ((parameters.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P) && (parameters.FirmwareVersionValue <= 13))
                     {
                         parameters.AlarmStatusUpHumiValue[0] = parameterList[11][32 + num];
                         parameters.TotalTimeUpHumiValue[0] = (((parameterList[11][41 + num] * 0x1000000) + (parameterList[11][42 + num] * 0x10000)) + (parameterList[11][43 + num] * 0x100)) + parameterList[11][44 + num];
@@ -1541,7 +1541,7 @@ namespace LanroVel.Devices.Usb
                         // replaced after the first record by the previous time plus the interval.
                         // FirstCalculateTime is static, so the caller must set it before the first
                         // packet.
-                        if (par.ModelValue == 53256 && par.FirmwareVersionValue < 13 && !FirstCalculateTime)
+                        if (par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && par.FirmwareVersionValue < 13 && !FirstCalculateTime)
                         {
                             recordTime = previousTime.AddSeconds(par.IntervalValue);
                         }
@@ -1627,7 +1627,7 @@ namespace LanroVel.Devices.Usb
                             // is placed that many minutes after the previous one. For example,
                             // with a 600 s interval and a shortened value of 5, the gap becomes
                             // 300 s.
-                            if ((par.ModelValue == 0xd008) && (par.FirmwareVersionValue < 13))
+                            if ((par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P) && (par.FirmwareVersionValue < 13))
                             {
                                 CheckPreviousRecord(list, par);
                                 if ((par.IntervalShortenedValue > 0) && !FirstCalculateTime)
@@ -1686,7 +1686,7 @@ namespace LanroVel.Devices.Usb
                             {
                                 record.Hum = (float)-1002;
                             }
-                            else if (par.ModelValue == 0xd008)
+                            else if (par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
                             {
                                 // For model 0xd008, a humidity magnitude of exactly 102 is treated
                                 // as a sensor error and replaced by the software error value.
@@ -1740,7 +1740,7 @@ namespace LanroVel.Devices.Usb
                         {
                             record.Hum = (float)-1002;
                         }
-                        else if (par.ModelValue == 0xd008)
+                        else if (par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
                         {
                             if (Math.Abs(humidity) == (float)102)
                             {
@@ -1918,7 +1918,7 @@ namespace LanroVel.Devices.Usb
                         try
                         {
                             recordTime = new DateTime(yy, mon, day, hour, minute, second);
-                            if (par.ModelValue == 53256 && par.FirmwareVersionValue < 13 && !FirstCalculateTime)
+                            if (par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && par.FirmwareVersionValue < 13 && !FirstCalculateTime)
                             {
                                 recordTime = previousTime.AddSeconds(par.IntervalValue);
                             }
@@ -1979,7 +1979,7 @@ namespace LanroVel.Devices.Usb
                             }
                             try
                             {
-                                if ((par.ModelValue == 0xd008) && (par.FirmwareVersionValue < 13))
+                                if ((par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P) && (par.FirmwareVersionValue < 13))
                                 {
                                     CheckPreviousRecord(list, par);
                                     if ((par.IntervalShortenedValue > 0) && !FirstCalculateTime)
@@ -2032,7 +2032,7 @@ namespace LanroVel.Devices.Usb
                                 {
                                     record.Hum = (float)-1002;
                                 }
-                                else if (par.ModelValue == 0xd008)
+                                else if (par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
                                 {
                                     if (Math.Abs(humidity) == (float)102)
                                     {
@@ -2084,7 +2084,7 @@ namespace LanroVel.Devices.Usb
                             {
                                 record.Hum = (float)-1002;
                             }
-                            else if (par.ModelValue == 0xd008)
+                            else if (par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
                             {
                                 if (Math.Abs(humidity) == (float)102)
                                 {
@@ -2144,7 +2144,7 @@ namespace LanroVel.Devices.Usb
         {
             try
             {
-                if ((parameters.ModelValue == 0xd008) && (parameters.FirmwareVersionValue < 13))
+                if ((parameters.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P) && (parameters.FirmwareVersionValue < 13))
                 {
                     LastPointIsAlarm = false;
                     bool noAlarmYet = true;

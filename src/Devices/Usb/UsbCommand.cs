@@ -303,7 +303,7 @@ namespace LanroVel.Devices.Usb
                         {
                             double second = (RcItem.LastRecordTimeValue - RcItem.FirstRecordTimeValue).TotalSeconds;
                             RcItem.ElapsedTimeDesc = Consts.Public.TimeToString(Convert.ToInt64(second), false);
-                            if (RcItem.ModelValue == 53256 && RcItem.FirmwareVersionValue <= 13)
+                            if (RcItem.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && RcItem.FirmwareVersionValue <= 13)
                             {
                                 int validTemp;
                                 int validHumi;

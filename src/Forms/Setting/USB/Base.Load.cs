@@ -82,7 +82,7 @@ namespace LanroVel.Forms.Setting.USB
         /// </summary>
         private void LcbxProbeMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (Parameters.ModelValue == 53256)
+            if (Parameters.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
             {
                 // Index 1 of lcbxProbeMode is taken as the external probe. This relies on the
                 // order of SensorTypeTempCollection, while LoadParameters compares the translated
@@ -241,7 +241,7 @@ namespace LanroVel.Forms.Setting.USB
 
             // Model 53256 with firmware 12 cannot use the cycle option, so only the interval
             // option remains.
-            if (p.ModelValue == 53256 && p.FirmwareVersionValue == 12)
+            if (p.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && p.FirmwareVersionValue == 12)
             {
                 rbtnCycle.Enabled = false;
             }
@@ -429,7 +429,7 @@ namespace LanroVel.Forms.Setting.USB
                 // With model 53256 and the built-in probe, humidity alarms and humidity
                 // calibration are switched off even though the device reports a second sensor
                 // alarm.
-                if (p.ModelValue == 53256 && p.SensorTypeTempDesc == T.@_("内置"))
+                if (p.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && p.SensorTypeTempDesc == T.@_("内置"))
                 {
                     DisableHumiAlarmL1();
                     DisableHumiAlarmH1();
@@ -554,7 +554,7 @@ namespace LanroVel.Forms.Setting.USB
                 //湿度上限
                 if ((p.UpperLimitHumiValue[0] != Public.UnsedUpperSensor1(p)) && (p.UpperLimitHumiValue[0]) != Public.UnsedLowerSensor1(p) && p.Sensor2AlarmAviable)
                 {
-                    if (p.ModelValue == 53256 && p.SensorTypeTempDesc == T.@_("内置"))
+                    if (p.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && p.SensorTypeTempDesc == T.@_("内置"))
                     {
                         DisableHumiAlarmH1();
                     }
@@ -575,7 +575,7 @@ namespace LanroVel.Forms.Setting.USB
 
                 if ((p.LowerLimitHumiValue[0] != Public.UnsedUpperSensor2(p)) && (p.LowerLimitHumiValue[0]) != Public.UnsedLowerSensor2(p) && p.Sensor2AlarmAviable)
                 {
-                    if (p.ModelValue == 53256 && p.SensorTypeTempDesc == T.@_("内置"))
+                    if (p.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && p.SensorTypeTempDesc == T.@_("内置"))
                     {
                         DisableHumiAlarmL1();
                     }
@@ -673,7 +673,7 @@ namespace LanroVel.Forms.Setting.USB
             // This runs last on purpose. On model 53256 it overrides every earlier enabling of the
             // two humidity checkboxes: they stay usable only for the external probe and a non-zero
             // alarm mode.
-            if (p.ModelValue == 53256)
+            if (p.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
             {
                 chkHumiAlarmH1.Enabled = chkHumiAlarmL1.Enabled = (p.SensorTypeTempDesc == T.@_("外置")) && p.AlarmModeTempValue != 0;
             }

@@ -202,7 +202,7 @@ namespace LanroVel.Forms.Setting.USB
                 if (Parameters.Sensor2AlarmAviable)
                 {
                     //53256 内置探头
-                    if (Parameters.ModelValue == 53256 && Parameters.SensorTypeTempDesc == T._("内置"))
+                    if (Parameters.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && Parameters.SensorTypeTempDesc == T._("内置"))
                     {
                         // Model 53256 with the built-in probe gets no humidity alarms, even when
                         // Sensor2AlarmAviable is set. SensorTypeTempDesc is compared with
@@ -285,7 +285,7 @@ namespace LanroVel.Forms.Setting.USB
                 if (Parameters.Sensor2AlarmAviable)
                 {
                     //53256 内置探头
-                    if (Parameters.ModelValue == 53256 && Parameters.SensorTypeTempDesc == T._("内置"))
+                    if (Parameters.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && Parameters.SensorTypeTempDesc == T._("内置"))
                     {
                         // Same model and probe test as in single mode. The return skips the
                         // humidity toggles below.

@@ -264,7 +264,7 @@ namespace LanroVel.Forms.Setting.USB
                 #region 湿度
                 if (Parameters.Sensor2AlarmAviable)
                 {
-                    if ((Parameters.ModelValue == 53256) && (Parameters.SensorTypeTempDesc == T._("内置")))
+                    if ((Parameters.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P) && (Parameters.SensorTypeTempDesc == T._("内置")))
                     {
                         DisableHumiAlarmL1();
                         DisableHumiAlarmH1();
@@ -344,7 +344,7 @@ namespace LanroVel.Forms.Setting.USB
                 #region 湿度
                 if (Parameters.Sensor2AlarmAviable)
                 {
-                    if ((Parameters.ModelValue == 53256) && (Parameters.SensorTypeTempDesc == T._("内置")))
+                    if ((Parameters.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P) && (Parameters.SensorTypeTempDesc == T._("内置")))
                     {
                         DisableHumiAlarmL1();
                         DisableHumiAlarmH1();

@@ -186,7 +186,7 @@ namespace LanroVel.Forms.Setting.USB
         /// </summary>
         private void LcbxProbeMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if(this.Parameters.ModelValue == 53256)
+            if(this.Parameters.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
             {
                 bool enabled = lcbxProbeMode.SelectedIndex == 1;
                 // Both humidity checkboxes are cleared before their rows are disabled, so a
@@ -316,7 +316,7 @@ namespace LanroVel.Forms.Setting.USB
 			}
 			this.cbxCycle.SelectedIndex = 0;
 			// Cycle mode is disabled for one specific model and firmware pair only.
-			if (p.ModelValue == 53256 && p.FirmwareVersionValue == 12)
+			if (p.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && p.FirmwareVersionValue == 12)
 			{
 				this.rbtnCycle.Enabled = false;
 			}
@@ -491,7 +491,7 @@ namespace LanroVel.Forms.Setting.USB
             {
                 // Model 53256 with the built-in probe has no humidity alarms or humidity
                 // calibration, even when sensor 2 alarms are reported as available.
-                if (p.ModelValue == 53256 && p.SensorTypeTempDesc == T._("内置"))
+                if (p.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && p.SensorTypeTempDesc == T._("内置"))
                 {
                     DisableHumiAlarmL1();
                     DisableHumiAlarmH1();
@@ -617,7 +617,7 @@ namespace LanroVel.Forms.Setting.USB
 				    p.UpperLimitHumiValue[0] != Public.UnsedLowerSensor1(p) &&
 				    p.Sensor2AlarmAviable)
 				{
-                    if (p.ModelValue == 53256 && p.SensorTypeTempDesc == T._("内置"))
+                    if (p.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && p.SensorTypeTempDesc == T._("内置"))
                     {
                         DisableHumiAlarmH1();
                     }
@@ -637,7 +637,7 @@ namespace LanroVel.Forms.Setting.USB
 				    p.LowerLimitHumiValue[0] != Public.UnsedLowerSensor2(p) &&
 				    p.Sensor2AlarmAviable)
 				{
-                    if (p.ModelValue == 53256 && p.SensorTypeTempDesc == T._("内置"))
+                    if (p.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P && p.SensorTypeTempDesc == T._("内置"))
                     {
                         DisableHumiAlarmL1();
                     }
@@ -731,7 +731,7 @@ namespace LanroVel.Forms.Setting.USB
 
             // On model 53256, this overrides the humidity checkbox states set earlier. They are
             // enabled only for the external probe and when alarms are on.
-            if(p.ModelValue == 53256)
+            if(p.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
             {
                 this.chkHumiAlarmH1.Enabled = this.chkHumiAlarmL1.Enabled = ((p.SensorTypeTempDesc == T._("外置"))&& p.AlarmModeTempValue != 0); 
             }

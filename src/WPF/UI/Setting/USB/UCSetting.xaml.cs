@@ -118,7 +118,7 @@ namespace LanroVel.WPF.UI.Setting.USB
             Layout();
 
             // This model value gets the extra GSP8ALayout after the common layout.
-            if (GetParameters.ModelValue == 53256)
+            if (GetParameters.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
             {
                 GSP8ALayout();
             }
@@ -352,7 +352,7 @@ namespace LanroVel.WPF.UI.Setting.USB
             // For the model handled by GSP8ALayout, the shortened-interval choices are the disable
             // text plus 1M–5M; for other models they are the enable/disable pair.
             Func<USBParameters, List<string>> func
-                  = (par) => par.ModelValue == 53256 ? this.ShortendedList : par.EnableDisableCollection;
+                  = (par) => par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P ? this.ShortendedList : par.EnableDisableCollection;
 
             // IndexOf returns -1 for a value not in the list, which leaves the combo with no
             // selection.
@@ -1943,7 +1943,7 @@ namespace LanroVel.WPF.UI.Setting.USB
                 }
                 // For the model handled by GSP8ALayout, the calibration controls stay visible when
                 // disabled.
-                if (sender is UCNumericUpDown && GetParameters.ModelValue != 53256)//兼容USB温湿度
+                if (sender is UCNumericUpDown && GetParameters.ModelValue != (int)USBParameters.Models.EU4C_LARGE_1P)//兼容USB温湿度
                 {
                     UCNumericUpDown numericUpDown = (sender as UCNumericUpDown);
                     if (numericUpDown.IsEnabled)
@@ -2078,7 +2078,7 @@ namespace LanroVel.WPF.UI.Setting.USB
         private void CmbProbeMode_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             ComboxItem item = cmbProbeMode.SelectedItem as ComboxItem;
-            if (item != null && GetParameters.ModelValue == 53256)
+            if (item != null && GetParameters.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
             {
                 if (item.Name == this.LangsRes.sBuild_In)
                 {
