@@ -259,13 +259,13 @@ namespace LanroVel.Controls
 						e.Value = temperature.ToString("F1");
 					}
 
-					if (temperature == -1001d)
+					if (temperature == Consts.Default.USBValueSoftware)
 					{         // -1001 don`t have value, N/A
 						e.Value = LanroVel.Consts.Default.NotApplicable;                           // N/A
 						e.CellStyle.ForeColor = Color.Gray;
 						e.CellStyle.SelectionForeColor = Color.Gray;
 					}
-					else if (temperature == -1002d)
+					else if (temperature == Consts.Default.LowValueSoftware)
 					{  // -1002
 						e.Value = T._("低电压");
 						e.CellStyle.ForeColor = Color.Red;

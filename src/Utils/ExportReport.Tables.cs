@@ -393,7 +393,7 @@ namespace LanroVel.Utils
                             // pause font. Otherwise the alarm limits decide, and a mark later
                             // overrides the result.
                             if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == (float)Default.ErrorValueSoftware |
-                                (float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == -1001f)
+                                (float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == Default.USBValueSoftware)
                             {
                                 fontTemp = fontPause;
                             }
@@ -401,7 +401,7 @@ namespace LanroVel.Utils
                             {
                                 fontTemp = fontPause;
                             }
-                            else if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == -1002f)
+                            else if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == Default.LowValueSoftware)
                             {
                                 fontTemp = fontPause;
                             }
@@ -461,7 +461,7 @@ namespace LanroVel.Utils
                                 fontTemp = fontMark;
                             }
 
-                            if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == -1002f)
+                            if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == Default.LowValueSoftware)
                             {
                                 time = "  " + T._("低电压");
                                 fontTemp.Color = BaseColor.Red;
@@ -507,7 +507,7 @@ namespace LanroVel.Utils
                                 cell = new PdfPCell(new Paragraph("   " + T._("暂停"), fontTemp));
 
                             }
-                            else if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == -1001f)
+                            else if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == Default.USBValueSoftware)
                             {
                                 cell = new PdfPCell(new Paragraph("   " + T._("USB"), fontTemp));
                             }
@@ -515,7 +515,7 @@ namespace LanroVel.Utils
                             {
                                 cell = new PdfPCell(new Paragraph("   " + T._("NC"), fontTemp));
                             }
-                            else if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == -1002f)
+                            else if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == Default.LowValueSoftware)
                             {
                                 cell = new PdfPCell(new Paragraph("    " + T._("低电压"), fontTemp));
                             }
@@ -577,7 +577,7 @@ namespace LanroVel.Utils
                                 {
                                     try
                                     {
-                                        if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value2"] == -1001f)
+                                        if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value2"] == Default.USBValueSoftware)
                                         {
                                             cell = new PdfPCell(new Paragraph("   " + T._("USB"), fontTemp));
                                         }
@@ -585,7 +585,7 @@ namespace LanroVel.Utils
                                         {
                                             cell = new PdfPCell(new Paragraph("   " + T._("NC"), fontTemp));
                                         }
-                                        else if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value2"] == -1002f)
+                                        else if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value2"] == Default.LowValueSoftware)
                                         {
                                             cell = new PdfPCell(new Paragraph(T._("低电压"), fontTemp));
                                         }

@@ -566,8 +566,8 @@ namespace LanroVel.Utils
                 ErrorValue = Default.ErrorValueSoftware;
                 // This value and LowDataVAL are only stored here and are not compared anywhere in
                 // this class.
-                USBTempVAL = -1001;
-                LowDataVAL = -1002;
+                USBTempVAL = Default.USBValueSoftware;
+                LowDataVAL = Default.LowValueSoftware;
                 TemUnit = "C";
             }
             catch (Exception)

@@ -1565,8 +1565,8 @@ namespace LanroVel.Devices.Usb
                         recordTime = previousTime.AddSeconds(par.IntervalValue);
                         // -111 is the internal sentinel for an unreadable record. Further down it
                         // maps to -1002.
-                        temperature = -111;
-                        humidity = -111;
+                        temperature = Default.LowDataHardware;
+                        humidity = Default.LowDataHardware;
                         previousTime = recordTime;
                         FirstCalculateTime = false;
                     }
@@ -1660,15 +1660,15 @@ namespace LanroVel.Devices.Usb
                         {
                             if (temperature == -100)
                             {
-                                record.Temp = Default.ErrorValueSoftware; ;
+                                record.Temp = Default.ErrorValueSoftware;
                             }
-                            else if (temperature == -101)
+                            else if (temperature == Default.USBTempHardware)
                             {
-                                record.Temp = (float)-1001; ;
+                                record.Temp = Default.USBValueSoftware;
                             }
-                            else if (temperature == -111)
+                            else if (temperature == Default.LowDataHardware)
                             {
-                                record.Temp = (float)-1002;
+                                record.Temp = Default.LowValueSoftware;
                             }
                             else
                             {
@@ -1678,13 +1678,13 @@ namespace LanroVel.Devices.Usb
                             {
                                 record.Hum = Default.ErrorValueSoftware;
                             }
-                            else if (humidity == -101)
+                            else if (humidity == Default.USBTempHardware)
                             {
-                                record.Hum = (float)-1001;
+                                record.Hum = Default.USBValueSoftware;
                             }
-                            else if (humidity == -111)
+                            else if (humidity == Default.LowDataHardware)
                             {
-                                record.Hum = (float)-1002;
+                                record.Hum = Default.LowValueSoftware;
                             }
                             else if (par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
                             {
@@ -1714,15 +1714,15 @@ namespace LanroVel.Devices.Usb
                     {
                         if (temperature == -100)
                         {
-                            record.Temp = Default.ErrorValueSoftware; ;
+                            record.Temp = Default.ErrorValueSoftware;
                         }
-                        else if (temperature == -101)
+                        else if (temperature == Default.USBTempHardware)
                         {
-                            record.Temp = (float)-1001; ;
+                            record.Temp = Default.USBValueSoftware;
                         }
-                        else if (temperature == -111)
+                        else if (temperature == Default.LowDataHardware)
                         {
-                            record.Temp = (float)-1002;
+                            record.Temp = Default.LowValueSoftware;
                         }
                         else
                         {
@@ -1732,13 +1732,13 @@ namespace LanroVel.Devices.Usb
                         {
                             record.Hum = Default.ErrorValueSoftware;
                         }
-                        else if (humidity == -101)
+                        else if (humidity == Default.USBTempHardware)
                         {
-                            record.Hum = (float)-1001;
+                            record.Hum = Default.USBValueSoftware;
                         }
-                        else if (humidity == -111)
+                        else if (humidity == Default.LowDataHardware)
                         {
-                            record.Hum = (float)-1002;
+                            record.Hum = Default.LowValueSoftware;
                         }
                         else if (par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
                         {
@@ -1934,8 +1934,8 @@ namespace LanroVel.Devices.Usb
                         if (invalidTime || yy > 2099)
                         {
                             recordTime = previousTime.AddSeconds(par.IntervalValue);
-                            temperature = -111;
-                            humidity = -111;
+                            temperature = Default.LowDataHardware;
+                            humidity = Default.LowDataHardware;
                             previousTime = recordTime;
                             FirstCalculateTime = false;
                         }
@@ -2006,15 +2006,15 @@ namespace LanroVel.Devices.Usb
                             {
                                 if (temperature == -100)
                                 {
-                                    record.Temp = Default.ErrorValueSoftware; ;
+                                    record.Temp = Default.ErrorValueSoftware;
                                 }
-                                else if (temperature == -101)
+                                else if (temperature == Default.USBTempHardware)
                                 {
-                                    record.Temp = (float)-1001; ;
+                                    record.Temp = Default.USBValueSoftware;
                                 }
-                                else if (temperature == -111)
+                                else if (temperature == Default.LowDataHardware)
                                 {
-                                    record.Temp = (float)-1002;
+                                    record.Temp = Default.LowValueSoftware;
                                 }
                                 else
                                 {
@@ -2024,13 +2024,13 @@ namespace LanroVel.Devices.Usb
                                 {
                                     record.Hum = Default.ErrorValueSoftware;
                                 }
-                                else if (humidity == -101)
+                                else if (humidity == Default.USBTempHardware)
                                 {
-                                    record.Hum = (float)-1001;
+                                    record.Hum = Default.USBValueSoftware;
                                 }
-                                else if (humidity == -111)
+                                else if (humidity == Default.LowDataHardware)
                                 {
-                                    record.Hum = (float)-1002;
+                                    record.Hum = Default.LowValueSoftware;
                                 }
                                 else if (par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
                                 {
@@ -2058,15 +2058,15 @@ namespace LanroVel.Devices.Usb
                         {
                             if (temperature == -100)
                             {
-                                record.Temp = Default.ErrorValueSoftware; ;
+                                record.Temp = Default.ErrorValueSoftware;
                             }
-                            else if (temperature == -101)
+                            else if (temperature == Default.USBTempHardware)
                             {
-                                record.Temp = (float)-1001; ;
+                                record.Temp = Default.USBValueSoftware;
                             }
-                            else if (temperature == -111)
+                            else if (temperature == Default.LowDataHardware)
                             {
-                                record.Temp = (float)-1002;
+                                record.Temp = Default.LowValueSoftware;
                             }
                             else
                             {
@@ -2076,13 +2076,13 @@ namespace LanroVel.Devices.Usb
                             {
                                 record.Hum = Default.ErrorValueSoftware;
                             }
-                            else if (humidity == -101)
+                            else if (humidity == Default.USBTempHardware)
                             {
-                                record.Hum = (float)-1001;
+                                record.Hum = Default.USBValueSoftware;
                             }
-                            else if (humidity == -111)
+                            else if (humidity == Default.LowDataHardware)
                             {
-                                record.Hum = (float)-1002;
+                                record.Hum = Default.LowValueSoftware;
                             }
                             else if (par.ModelValue == (int)USBParameters.Models.EU4C_LARGE_1P)
                             {
