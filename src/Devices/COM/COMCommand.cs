@@ -1060,7 +1060,7 @@ namespace LanroVel.Devices.COM
                     // The temperature correction gets only one byte, so its tenths must fit
                     // −128..127.
                     array[17] = (byte)num5;
-                    if (argument.Sensor2AlarmAviable && argument.ProtocolVersion != 48)
+                    if (argument.Sensor2AlarmAviable && argument.ProtocolVersion != Consts.COM.GSPSeriesPortocolVersion)
                     {
                         num5 = Convert.ToInt32(argument.UpperLimitHumiValue[0] * 10f);
                         array[18] = (byte)(num5 >> 8);
@@ -1081,7 +1081,7 @@ namespace LanroVel.Devices.COM
                         array[22] = 0;
                         array[23] = 0;
                     }
-                    else if (argument.ProtocolVersion == 48)
+                    else if (argument.ProtocolVersion == Consts.COM.GSPSeriesPortocolVersion)
                     {
                         num5 = Convert.ToInt32(argument.UpperLimitHumiValue[0] * 10f);
                         array[18] = (byte)(num5 >> 8);
@@ -1641,86 +1641,86 @@ namespace LanroVel.Devices.COM
                     case 260:
                         switch (buffer[3])
                         {
-                            case 40:
-                                ComItem.ModelValue = 40;
+                            case Consts.COM.RC4:
+                                ComItem.ModelValue = Consts.COM.RC4;
                                 recordLength = 2;
                                 packetRecordNumber = 100;
                                 uploadSpeed = 300;
                                 break;
-                            case 41:
-                                ComItem.ModelValue = 41;
+                            case Consts.COM.RC4HA:
+                                ComItem.ModelValue = Consts.COM.RC4HA;
                                 recordLength = 4;
                                 packetRecordNumber = 100;
                                 uploadSpeed = 300;
                                 break;
-                            case 42:
-                                ComItem.ModelValue = 42;
+                            case Consts.COM.RC4HC:
+                                ComItem.ModelValue = Consts.COM.RC4HC;
                                 recordLength = 4;
                                 packetRecordNumber = 100;
                                 uploadSpeed = 300;
                                 break;
-                            case 43:
-                                ComItem.ModelValue = 43;
+                            case Consts.COM.RC4HD:
+                                ComItem.ModelValue = Consts.COM.RC4HD;
                                 recordLength = 4;
                                 packetRecordNumber = 100;
                                 uploadSpeed = 300;
                                 break;
-                            case 44:
-                                ComItem.ModelValue = 44;
+                            case Consts.COM.RC4HE:
+                                ComItem.ModelValue = Consts.COM.RC4HE;
                                 recordLength = 4;
                                 packetRecordNumber = 100;
                                 uploadSpeed = 300;
                                 break;
-                            case 45:
-                                ComItem.ModelValue = 45;
+                            case Consts.COM.EC4A:
+                                ComItem.ModelValue = Consts.COM.EC4A;
                                 recordLength = 4;
                                 packetRecordNumber = 100;
                                 uploadSpeed = 300;
                                 break;
-                            case 46:
-                                ComItem.ModelValue = 46;
+                            case Consts.COM.EC4C:
+                                ComItem.ModelValue = Consts.COM.EC4C;
                                 recordLength = 4;
                                 packetRecordNumber = 100;
                                 uploadSpeed = 300;
                                 break;
-                            case 50:
-                                ComItem.ModelValue = 50;
+                            case Consts.COM.RC5:
+                                ComItem.ModelValue = Consts.COM.RC5;
                                 recordLength = 2;
                                 packetRecordNumber = 500;
                                 uploadSpeed = 500;
                                 break;
-                            case 61:
-                                ComItem.ModelValue = 61;
+                            case Consts.COM.RC61:
+                                ComItem.ModelValue = Consts.COM.RC61;
                                 recordLength = 4;
                                 packetRecordNumber = 200;
                                 uploadSpeed = 800;
                                 break;
-                            case 62:
-                                ComItem.ModelValue = 62;
+                            case Consts.COM.GSP6:
+                                ComItem.ModelValue = Consts.COM.GSP6;
                                 recordLength = 4;
                                 packetRecordNumber = 200;
                                 uploadSpeed = 800;
                                 break;
-                            case 63:
-                                ComItem.ModelValue = 63;
+                            case Consts.COM.RC61S:
+                                ComItem.ModelValue = Consts.COM.RC61S;
                                 recordLength = 4;
                                 packetRecordNumber = 200;
                                 uploadSpeed = 800;
                                 break;
-                            case 80:
-                                ComItem.ModelValue = 80;
+                            case Consts.COM.GSP8:
+                                ComItem.ModelValue = Consts.COM.GSP8;
                                 recordLength = 4;
                                 packetRecordNumber = 200;
                                 uploadSpeed = 800;
                                 break;
-                            case 64:
-                                ComItem.ModelValue = 64;
+                            case Consts.COM.GSP6G:
+                                ComItem.ModelValue = Consts.COM.GSP6G;
                                 recordLength = 4;
                                 packetRecordNumber = 200;
                                 uploadSpeed = 800;
                                 break;
                             default:
-                                ComItem.ModelValue = 40;
+                                ComItem.ModelValue = Consts.COM.RC4;
                                 recordLength = 4;
                                 packetRecordNumber = 100;
                                 uploadSpeed = 300;
@@ -1729,7 +1729,7 @@ namespace LanroVel.Devices.COM
                         break;
                     default:
                         {
-                            ComItem.ModelValue = 39;
+                            ComItem.ModelValue = Consts.COM.RC4Old;
                             ComItem.DeviceProtocolMode = 1;
                             ComItem.RecordLength = 2;
                             ComItem.PacketRecordNumber = 100;
@@ -1822,7 +1822,7 @@ namespace LanroVel.Devices.COM
                 ComItem.DisplayTimeValue = buffer[148];
                 ComItem.KeyToneAllowValue = buffer[149];
                 ComItem.AlarmToneAllowValue = buffer[150];
-                if (ComItem.ProtocolVersion >= 48)
+                if (ComItem.ProtocolVersion >= Consts.COM.GSPSeriesPortocolVersion)
                 {
                     ComItem.SensorTypeValue = buffer[166];
                 }
@@ -1933,7 +1933,7 @@ namespace LanroVel.Devices.COM
                         ComItem.RegulateHValue *= 2f;
                     }
                 }
-                if (ComItem.ProtocolVersion == 48)
+                if (ComItem.ProtocolVersion == Consts.COM.GSPSeriesPortocolVersion)
                 {
                     ComItem.StroageModelValue = buffer[165];
                     ComItem.IntervalShortenedValue = buffer[167];
@@ -2026,7 +2026,7 @@ namespace LanroVel.Devices.COM
             {
                 DateTime loggerStartTimeValue = ComItem.LoggerStartTimeValue;
                 DateTime dateTime = ComItem.LoggerStartTimeValue;
-                if (ComItem.ProtocolVersion == 48 && ComItem.CycelRecordSum > ComItem.RecordsNumberActual)
+                if (ComItem.ProtocolVersion == Consts.COM.GSPSeriesPortocolVersion && ComItem.CycelRecordSum > ComItem.RecordsNumberActual)
                 {
                     // With cyclic storage that has wrapped, rows start from a later time. Example:
                     // total 35000, capacity 16000, interval 60 gives (2 − 1) × 16000 × 60 + 3000 ×
@@ -2035,7 +2035,7 @@ namespace LanroVel.Devices.COM
                 }
                 for (int i = 0; i < receivedData.Count; i++)
                 {
-                    if (ComItem.Sensor2AlarmAviable && ComItem.ProtocolVersion != 48)
+                    if (ComItem.Sensor2AlarmAviable && ComItem.ProtocolVersion != Consts.COM.GSPSeriesPortocolVersion)
                     {
                         int num = 1;
                         // Each packet starts with one header byte and ends with a checksum byte.
@@ -2112,7 +2112,7 @@ namespace LanroVel.Devices.COM
                         }
                         continue;
                     }
-                    if (ComItem.Sensor2AlarmAviable && ComItem.ProtocolVersion == 48)
+                    if (ComItem.Sensor2AlarmAviable && ComItem.ProtocolVersion == Consts.COM.GSPSeriesPortocolVersion)
                     {
                         int num3 = 1;
                         while (num3 <= receivedData[i].Length - 3)
