@@ -84,7 +84,7 @@ namespace LanroVel.Models
         /// <returns></returns>
         public bool IsAdmin()
         {
-            return Type == "admin";
+            return Type == DB.Const.USER_TYPE_ADMIN;
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace LanroVel.Models
         public bool CanLogin()
         {
             // Admins may sign in whatever their Status; others need exactly "active".
-            return IsAdmin() || this.Status == "active";
+            return IsAdmin() || this.Status == DB.Const.USER_STATUS_ACTIVE;
         }
 
         public bool CanSignData()

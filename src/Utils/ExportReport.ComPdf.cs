@@ -381,10 +381,10 @@ namespace LanroVel.Utils
                 // PDF内容--报警参数
                 table.DefaultCell.Colspan = 2; //合并2列
                 table.DefaultCell.BackgroundColor = BaseColor.White;
-                // Border 2 is the bottom edge in iText. With a width of 1.5 it underlines the two
+                // The bottom edge only. With a width of 1.5 it underlines the two
                 // section headings that follow. Border is reset to 0 right after, so the limit
                 // rows have no lines.
-                table.DefaultCell.Border = 2;
+                table.DefaultCell.Border = PdfPCell.BOTTOM_BORDER;
                 table.DefaultCell.Padding = space;
                 table.DefaultCell.PaddingBottom = 3.5f;
                 table.DefaultCell.BorderWidth = 1.5f;

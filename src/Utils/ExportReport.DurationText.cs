@@ -18,7 +18,7 @@ namespace LanroVel.Utils
     {
         private string getReasonableTime(string timeString)
         {
-            if (timeString == "N/A")
+            if (timeString == Consts.Default.NotApplicable)
             {
                 return "0s";
             }
