@@ -33,12 +33,11 @@ namespace LanroVel.Forms.Setting.USB
             }
             this.dtpStartDelay.Value = Public.GetDateTimeBySeconds(usbTemplate.DelayTimeValue);
             this.lcbxStartMode.Text = usbTemplate.StartModelDesc;
-            // The timed start date is loaded only for start mode 2. Convert.ToDateTime parses
-            // TimingStart with the current culture.
+            // The timed start date is loaded only for start mode 2.
             if(2 == usbTemplate.StartModelValue)
             {
                 refreshStartTimeText(usbTemplate.TimeZoneDesc);
-                this.dtpTimingStart.Value = Convert.ToDateTime(usbTemplate.TimingStart);
+                this.dtpTimingStart.Value = usbTemplate.TimingStart;
             }
             // The temperature unit comes from Public.Sensor1Unit, not from the template.
             this.lcbxTempUnit.Text = Public.Sensor1Unit;

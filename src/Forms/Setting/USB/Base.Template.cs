@@ -608,7 +608,6 @@ namespace LanroVel.Forms.Setting.USB
         /// </summary>
         public USBParameters decodeEcfg(string path)
         {
-            USBParameters LabelTemplate = new USBParameters();
             ParameterTemplate template = new ParameterTemplate();
             try
             {
@@ -618,9 +617,7 @@ namespace LanroVel.Forms.Setting.USB
                 //开始解密
                 string data = template.TextDecrypt(buffer, "ecfg");
                 sr.Close();
-                LabelTemplate = newRcCfg(data);
-                return LabelTemplate;
-
+                return newRcCfg(data);
             }
             catch (Exception)
             {
@@ -644,7 +641,6 @@ namespace LanroVel.Forms.Setting.USB
                 // fetched.
                 xml.XmlResolver = null;
                 xml.LoadXml(xmlStr);
-                System.Xml.XmlNode parameters = xml.SelectSingleNode("Parameter");
 
                 #region 记录间隔方式
                 // XPath ignores the trailing space, so this matches an element named IntervalType.

@@ -63,9 +63,9 @@ namespace LanroVel.WPF.UI.Setting.COM
         {
 
 
-            var h = Convert.ToInt32(obj.Hour);
-            var m = Convert.ToInt32(obj.Minute);
-            var s = Convert.ToInt32(obj.Second);
+            var h = obj.Hour;
+            var m = obj.Minute;
+            var s = obj.Second;
 
             // The logging span is one interval times (capacity - 1), the number of gaps between
             // stored records. Example: a 00:05:00 interval with capacity 16000 gives 300 * 15999 =

@@ -396,13 +396,13 @@ namespace LanroVel.WPF.UI.Setting.USB
             ucInterval.DateTimeValue = DataProvider.SecondsToDateTime(p.IntervalValue);
 
             //温度校准
-            ucTempCailp.CalibrationRangMaxValue = Convert.ToDouble(5);
-            ucTempCailp.CalibrationRangMinValue = Convert.ToDouble(-5);
-            ucTempCailp.CalibrationIncremnt = Convert.ToDouble(0.1);
+            ucTempCailp.CalibrationRangMaxValue = 5;
+            ucTempCailp.CalibrationRangMinValue = -5;
+            ucTempCailp.CalibrationIncremnt = 0.1;
             //湿度校准
-            ucHumiCailp.CalibrationRangMaxValue = Convert.ToDouble(20);
-            ucHumiCailp.CalibrationRangMinValue = Convert.ToDouble(-20);
-            ucHumiCailp.CalibrationIncremnt = Convert.ToDouble(1);
+            ucHumiCailp.CalibrationRangMaxValue = 20;
+            ucHumiCailp.CalibrationRangMinValue = -20;
+            ucHumiCailp.CalibrationIncremnt = 1;
 
 
             //时区
@@ -955,7 +955,7 @@ namespace LanroVel.WPF.UI.Setting.USB
             this.cmbStartMode.Text = usbTemplate.StartModelDesc;
             // A timed start is restored only when the template's start mode is 2.
             if (usbTemplate.StartModelValue == 2)
-            { unStartTime.SetDateTime = Convert.ToDateTime(usbTemplate.TimingStart); }
+            { unStartTime.SetDateTime = usbTemplate.TimingStart; }
 
             ucStartDelayTime.Value = usbTemplate.DelayTimeValue;
 
