@@ -219,7 +219,7 @@ namespace LanroVel.Utils
             HSSFPatriarch patriarchChart = (HSSFPatriarch)sheetChart.CreateDrawingPatriarch();
             // Only the top-left corner (column 0, row 0) matters here, because Resize() recomputes
             // the lower-right corner from the picture's own size.
-            HSSFClientAnchor anchorChart = new HSSFClientAnchor(0, 0, 1023, 0, (short)0, 0, (short)1, 3);
+            HSSFClientAnchor anchorChart = new HSSFClientAnchor(0, 0, 1023, 0, 0, 0, 1, 3);
 
             HSSFPicture pictureChart = (HSSFPicture)patriarchChart.CreatePicture(anchorChart, pictureIdxChart);
             pictureChart.Resize();
@@ -933,13 +933,13 @@ namespace LanroVel.Utils
                     stylecell2 = styleCell3;
                 }
 
-                ICell cell = (ICell)dataRow.CreateCell(0);
+                ICell cell = dataRow.CreateCell(0);
                 // The sequence number is stored as text, not as a number.
                 string Num = row["num"].ToString();
                 cell.SetCellValue(Num);
                 cell.CellStyle = stylecell1;
 
-                ICell cell1 = (ICell)dataRow.CreateCell(1);
+                ICell cell1 = dataRow.CreateCell(1);
                 // The time is written as text, so the date format on styleCell3 and its variants
                 // does not reformat it; only their colour and centring show. Convert.ToDateTime
                 // throws on a value it cannot convert, and that exception leaves the method.
@@ -952,7 +952,7 @@ namespace LanroVel.Utils
                // sensor 2 alarms are available.
                if ((bool)row["Pause"])
                 {
-                    ICell cell2 = (ICell)dataRow.CreateCell(2);
+                    ICell cell2 = dataRow.CreateCell(2);
                     cell2.SetCellValue(T._("暂停"));
                     cell2.CellStyle = stylecell1;
                 }
@@ -961,13 +961,13 @@ namespace LanroVel.Utils
                     // Error readings show NC. The grey style for them was already chosen above.
                     if ((float)row["Value1"] == Default.ErrorValueSoftware || (float)row["Value1"] == Default.ErrorValueSoftware)
                     {
-                        ICell cell2 = (ICell)dataRow.CreateCell(2);
+                        ICell cell2 = dataRow.CreateCell(2);
                         cell2.SetCellValue(T._("NC"));
                         cell2.CellStyle = stylecell1;
                     }
                     else
                     {
-                        ICell cell2 = (ICell)dataRow.CreateCell(2);
+                        ICell cell2 = dataRow.CreateCell(2);
                         // The float is widened to double and rounded to one decimal, e.g. 23.46f
                         // becomes 23.5. The "0.0" format then shows that same digit.
                         double Value1 = Math.Round(Convert.ToSingle(row["Value1"]), 1);
@@ -982,13 +982,13 @@ namespace LanroVel.Utils
                         {
                             if ((float)row["Value2"] == Default.ErrorValueSoftware || (float)row["Value2"] == Default.ErrorValueSoftware)
                             {
-                                ICell cell3 = (ICell)dataRow.CreateCell(3);
+                                ICell cell3 = dataRow.CreateCell(3);
                                 cell3.SetCellValue(T._("NC"));
                                 cell3.CellStyle = stylecell1;
                             }
                             else
                             {
-                                ICell cell3 = (ICell)dataRow.CreateCell(3);
+                                ICell cell3 = dataRow.CreateCell(3);
                                 double Value2 = Math.Round(Convert.ToSingle(row["Value2"]), 1);
                                 cell3.SetCellValue(Value2);
                                 cell3.CellStyle = stylecell1;
@@ -996,7 +996,7 @@ namespace LanroVel.Utils
                         }
                         catch (Exception)
                         {
-                            ICell cell3 = (ICell)dataRow.CreateCell(3);
+                            ICell cell3 = dataRow.CreateCell(3);
                             cell3.SetCellValue(T._("NC"));
                             cell3.CellStyle = stylecell1;
                         }

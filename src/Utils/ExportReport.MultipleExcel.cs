@@ -49,7 +49,7 @@ namespace LanroVel.Utils
                 int num3 = hssfworkbook.AddPicture(bytes, PictureType.JPEG);
                 // One drawing patriarch per sheet holds all its pictures. Only the chart sheet
                 // gets one.
-                HSSFPatriarch patriarch = (HSSFPatriarch)((HSSFPatriarch)sheet2.CreateDrawingPatriarch());
+                HSSFPatriarch patriarch = (HSSFPatriarch)sheet2.CreateDrawingPatriarch();
                 // In HSSF an anchor offset runs from 0 to 1023 across a cell, so 0x3ff puts the
                 // right edge at the far edge of column 1. Resize() below then rescales the picture
                 // to its own size from the top-left corner at A1.
@@ -185,7 +185,7 @@ namespace LanroVel.Utils
                 information2.Title = "";
                 information2.Subject = "";
                 // The file's creation property uses local time, not UTC.
-                information2.CreateDateTime = new DateTime?(DateTime.Now);
+                information2.CreateDateTime = DateTime.Now;
                 hssfworkbook.SummaryInformation = information2;
                 // Every statistics row is built the same way: a label at column 2k and the value
                 // at 2k+1 for device k. Device 2, for example, uses columns 4 and 5.
@@ -2106,7 +2106,7 @@ namespace LanroVel.Utils
                 HSSFCellStyle style16 = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 // This only advances rowIndex past the header row. The data rows then start
                 // directly below the column headings.
-                rowIndex = rowIndex += 1;
+                rowIndex += 1;
                 // The number of data rows written comes from MultipleRecordMaxRows over all
                 // devices. A device whose RecordDT has fewer rows takes the blank-cell branch for
                 // the remaining rows. With zero the sheet keeps only its title and header rows.

@@ -392,7 +392,7 @@ namespace LanroVel.Utils
                             // Colour priority: error, USB, pause and low-voltage readings take the
                             // pause font. Otherwise the alarm limits decide, and a mark later
                             // overrides the result.
-                            if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == (float)Default.ErrorValueSoftware |
+                            if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == Default.ErrorValueSoftware |
                                 (float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == Default.USBValueSoftware)
                             {
                                 fontTemp = fontPause;
@@ -511,7 +511,7 @@ namespace LanroVel.Utils
                             {
                                 cell = new PdfPCell(new Paragraph("   " + T._("USB"), fontTemp));
                             }
-                            else if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == (float)Default.ErrorValueSoftware)
+                            else if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value1"] == Default.ErrorValueSoftware)
                             {
                                 cell = new PdfPCell(new Paragraph("   " + T._("NC"), fontTemp));
                             }
@@ -581,7 +581,7 @@ namespace LanroVel.Utils
                                         {
                                             cell = new PdfPCell(new Paragraph("   " + T._("USB"), fontTemp));
                                         }
-                                        else if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value2"] == (float)Default.ErrorValueSoftware)
+                                        else if ((float)loggerPar.RecordDT.Rows[j + k + page * (z - 1)]["Value2"] == Default.ErrorValueSoftware)
                                         {
                                             cell = new PdfPCell(new Paragraph("   " + T._("NC"), fontTemp));
                                         }

@@ -98,7 +98,7 @@ namespace LanroVel.Utils
             HSSFCellStyle CenterCellStyle = (HSSFCellStyle)wk.CreateCellStyle();
             HSSFFont CenterCellStyleFont = (HSSFFont)wk.CreateFont();
             CenterCellStyleFont.FontHeightInPoints = 15;
-            CenterCellStyleFont.Boldweight = (short)300;
+            CenterCellStyleFont.Boldweight = 300;
             CenterCellStyle.SetFont(CenterCellStyleFont);
             CenterCellStyle.Alignment = HorizontalAlignment.Left;
 
@@ -106,7 +106,7 @@ namespace LanroVel.Utils
             HSSFFont RedFont10font = (HSSFFont)wk.CreateFont();
             RedFont10font.Color = HSSFColor.Red.Index;
             RedFont10font.FontHeightInPoints = 14;
-            RedFont10font.Boldweight = (short)100;
+            RedFont10font.Boldweight = 100;
             RedFont10.SetFont(RedFont10font);
             RedFont10.Alignment = HorizontalAlignment.Right;
 
@@ -114,14 +114,14 @@ namespace LanroVel.Utils
             HSSFCellStyle GrayFont11 = (HSSFCellStyle)wk.CreateCellStyle();
             HSSFFont GrayFont11font = (HSSFFont)wk.CreateFont();
             GrayFont11font.FontHeightInPoints = 14;
-            GrayFont11font.Boldweight = (short)100;
+            GrayFont11font.Boldweight = 100;
             GrayFont11.SetFont(GrayFont11font);
             GrayFont11.Alignment = HorizontalAlignment.Right;
 
             HSSFCellStyle dataCellStyle = (HSSFCellStyle)wk.CreateCellStyle();
             HSSFFont dataCellStylefont = (HSSFFont)wk.CreateFont();
             dataCellStylefont.FontHeightInPoints = 10;
-            dataCellStylefont.Boldweight = (short)200;
+            dataCellStylefont.Boldweight = 200;
             dataCellStyle.SetFont(dataCellStylefont);
             // The "0.0" format shows numeric cells with one decimal place, for example 23.456 as
             // 23.5.

@@ -740,8 +740,8 @@ namespace LanroVel.Utils
                 int interval = 0;
                 if (curveShowType == 0)
                 {
-                    yMaxVT = (float)DataLoggerEntityList[0].MaxTemValue;
-                    yMinVT = (float)DataLoggerEntityList[0].MinTemValue;
+                    yMaxVT = DataLoggerEntityList[0].MaxTemValue;
+                    yMinVT = DataLoggerEntityList[0].MinTemValue;
                     yAxisCentralT = (yMaxVT + yMinVT) / 2;
                     // The Y range is split into 80 units, so one unit equals range/80. Example: 20
                     // to 30 gives 0.125 per unit.
@@ -756,17 +756,17 @@ namespace LanroVel.Utils
                 {
                     for (int i = 0; i < DataLoggerEntityList.Count; i++)
                     {
-                        if (upLmitT < (float)DataLoggerEntityList[i].MaxTemValue)
+                        if (upLmitT < DataLoggerEntityList[i].MaxTemValue)
                         {
-                            upLmitT = (float)DataLoggerEntityList[i].MaxTemValue;
+                            upLmitT = DataLoggerEntityList[i].MaxTemValue;
                             //出现最大值的记录仪温度最大值信息
                             statisticalMaxTimeT = DataLoggerEntityList[i].MaxRecordTime;
                             statisticalMaxSerialT = DataLoggerEntityList[i].SerialNum + "_" + DataLoggerEntityList[i].TravelNum;
                         }
 
-                        if (downLmitT > (float)DataLoggerEntityList[i].MinTemValue)
+                        if (downLmitT > DataLoggerEntityList[i].MinTemValue)
                         {
-                            downLmitT = (float)DataLoggerEntityList[i].MinTemValue;
+                            downLmitT = DataLoggerEntityList[i].MinTemValue;
                             //出现最小值的记录仪温度最小值信息
                             statisticalMinTimeT = DataLoggerEntityList[i].MinRecordTime;
                             statisticalMinSerialT = DataLoggerEntityList[i].SerialNum + "_" + DataLoggerEntityList[i].TravelNum;
@@ -826,10 +826,10 @@ namespace LanroVel.Utils
                     float tempHumMin = 400.0f;
                     for (int i = 0; i < DataLoggerEntityList.Count; i++)
                     {
-                        tempTemMax = Math.Max((float)DataLoggerEntityList[i].MaxTemValue, tempTemMax);
-                        tempTemMin = Math.Min((float)DataLoggerEntityList[i].MinTemValue, tempTemMin);
-                        tempHumMax = Math.Max((float)DataLoggerEntityList[i].MaxHumiValue, tempHumMax);
-                        tempHumMin = Math.Min((float)DataLoggerEntityList[i].MinHumiValue, tempHumMin);
+                        tempTemMax = Math.Max(DataLoggerEntityList[i].MaxTemValue, tempTemMax);
+                        tempTemMin = Math.Min(DataLoggerEntityList[i].MinTemValue, tempTemMin);
+                        tempHumMax = Math.Max(DataLoggerEntityList[i].MaxHumiValue, tempHumMax);
+                        tempHumMin = Math.Min(DataLoggerEntityList[i].MinHumiValue, tempHumMin);
                     }
                     yMaxVT = Math.Max(tempTemMax, tempHumMax);
                     yMinVT = Math.Min(tempTemMin, tempHumMin);
