@@ -21,7 +21,7 @@ namespace LanroVel.PreDefinedProfiles
         {
             USBParameters p = new USBParameters();
             //Device type;for BelsaVia product,default is 45104
-            p.ModelValue = (ushort)45104;
+            p.ModelValue = 45104;
 
             try
             {

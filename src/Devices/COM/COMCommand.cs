@@ -135,7 +135,6 @@ namespace LanroVel.Devices.COM
         {
             ComName = string.Empty;
             PortNameList = new List<string>();
-            SerialPort1 = null;
             SerialPort1 = new SerialPort();
             SerialPort1.BaudRate = 115200;
             SerialPort1.StopBits = StopBits.One;
@@ -167,7 +166,6 @@ namespace LanroVel.Devices.COM
                 {
                     string text = "COM" + i.ToString().Trim();
                     string comNameFrmt = "\\\\.\\" + text;
-                    SerialPort serialPort = new SerialPort(text);
                     if (SerialPort1 != null)
                     {
                         SerialPort1.Dispose();

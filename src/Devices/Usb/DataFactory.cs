@@ -1352,9 +1352,9 @@ namespace LanroVel.Devices.Usb
                     // to 62), then 48 bytes from packet 5 (indexes 11 to 58), 100 bytes in all.
                     // GetListForSet splits it the same way.
                     for (int index = 11; index <= num2; ++index)
-                        bytes1[index - 11] = (byte)((uint)parameterList[4][index] & byte.MaxValue);
+                        bytes1[index - 11] = parameterList[4][index];
                     for (int index = 11; index <= 58; ++index)
-                        bytes1[52 + (index - 11)] = (byte)((uint)parameterList[5][index] & byte.MaxValue);
+                        bytes1[52 + (index - 11)] = parameterList[5][index];
                     // Encoding.GetEncoding(0) is the system's default ANSI code page. Text written
                     // on a machine with another code page may decode differently.
                     parameters.TravelDesc = Encoding.GetEncoding(0).GetString(bytes1);
@@ -1365,15 +1365,15 @@ namespace LanroVel.Devices.Usb
                     parameters.CfgCodeDesc = parameters.CfgCodeDesc.Replace("\0", "");
                     // Index 41 is field 30 of packet 0, read here without the num offset. The low
                     // four bits hold the product property.
-                    parameters.ProductProperty = ((int)(byte)parameterList[0][41] & 15);
+                    parameters.ProductProperty = (parameterList[0][41] & 15);
 
                     byte[] bytes = new byte[11];
-                    Array.Copy((Array)parameterList[16], 47, (Array)bytes, 0, 11);
+                    Array.Copy(parameterList[16], 47, bytes, 0, 11);
                     parameters.CustomModellDesc = Encoding.GetEncoding(0).GetString(bytes);
                     parameters.CustomModellDesc = parameters.CustomModellDesc.Replace("\0", "");
                     byte[] bytes3 = new byte[12];
                     for (int i = 11; i <= 22; ++i)
-                        bytes3[i - 11] = (byte)((uint)parameterList[5][i]);
+                        bytes3[i - 11] = parameterList[5][i];
                     // The product code is set only for model 21 (empty) and model 267. For other
                     // models it keeps its default.
                     if (parameters.ModelValue == 21)
@@ -2882,8 +2882,8 @@ namespace LanroVel.Devices.Usb
             int chunkSize = 48;
             // Chunks are 48 bytes, and the last one holds any remainder. For example, a 100-byte
             // file gives chunks of 48, 48 and 4 at indexes 0, 1 and 2.
-            int dataSize = (int)(binFile.Length / chunkSize);
-            int remain = (int)(binFile.Length % chunkSize);
+            int dataSize = binFile.Length / chunkSize;
+            int remain = binFile.Length % chunkSize;
 
             if (remain != 0)
                 dataSize++;

@@ -1030,15 +1030,15 @@ namespace LanroVel.Devices.Usb
                     // values are shown as labels rather than numbers.
                     temp = T._("暂停");
                 }
-                else if ((float)item.MarkRecordList[i].Temp == -1010.0F)
+                else if (item.MarkRecordList[i].Temp == -1010.0F)
                 {
                     temp = T._("USB");
                 }
-                else if ((float)item.MarkRecordList[i].Temp == -1000.0F)
+                else if (item.MarkRecordList[i].Temp == -1000.0F)
                 {
                     temp = T._("NC");
                 }
-                else if ((float)item.MarkRecordList[i].Temp == -1110.0F)
+                else if (item.MarkRecordList[i].Temp == -1110.0F)
                 {
                     temp = T._("低电压");
                 }
@@ -1049,15 +1049,15 @@ namespace LanroVel.Devices.Usb
                 //湿度
                 if (item.Sensor2AlarmAviable)
                 {
-                    if ((float)item.MarkRecordList[i].Hum == -1010.0F)
+                    if (item.MarkRecordList[i].Hum == -1010.0F)
                     {
                         hum = T._("USB");
                     }
-                    else if ((float)item.MarkRecordList[i].Hum == -1000.0F)
+                    else if (item.MarkRecordList[i].Hum == -1000.0F)
                     {
                         hum = T._("NC");
                     }
-                    else if ((float)item.MarkRecordList[i].Hum == -1110.0F)
+                    else if (item.MarkRecordList[i].Hum == -1110.0F)
                     {
                         hum = T._("低电压");
                     }
