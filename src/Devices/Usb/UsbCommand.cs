@@ -901,10 +901,6 @@ namespace LanroVel.Devices.Usb
             {
                 _setParCount = 7;
             }
-            if (RcItem.DeviceNameSetAvailable)
-            {
-                _setParCount = 7;
-            }
             RcItem.isJalnoDorProduct();
             _setParCount = 8;
             _setParNow = 0;
