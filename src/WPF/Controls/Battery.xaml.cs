@@ -17,7 +17,7 @@ namespace LanroVel.WPF.Controls
         /// Bar width per unit of charge, taken from the bar's designed width so 100 fills it; e.g.
         /// a 50-wide bar gives 0.5, so a charge of 40 draws 20 wide.
         /// </summary>
-        private double baseNum;
+        private double widthPerPercent;
 
         /// <summary>
         /// Fill from the markup, used for a charge of 70 and above.
@@ -58,7 +58,7 @@ namespace LanroVel.WPF.Controls
             InitializeComponent();
             // Must follow InitializeComponent, since recBattery only exists and has its width
             // after it.
-            baseNum = recBattery.Width / 100;
+            widthPerPercent = recBattery.Width / 100;
             baseFill = recBattery.Fill;
         }
 
@@ -80,7 +80,7 @@ namespace LanroVel.WPF.Controls
                 BatteryValue = 100;
             }
 
-            recBattery.Width = BatteryValue * baseNum;
+            recBattery.Width = BatteryValue * widthPerPercent;
 
             // 70 and above keeps the fill from the markup; 21 to 69 is orange.
             recBattery.Fill = baseFill;

@@ -12,7 +12,7 @@ namespace LanroVel.WPF.Controls
         /// <summary>
         /// Bar width per unit of charge; with a 50-wide bar, 0.5, so a charge of 40 draws 20 wide.
         /// </summary>
-        private double baseNum;
+        private double widthPerPercent;
 
         private Brush defaultFill;
 
@@ -50,7 +50,7 @@ namespace LanroVel.WPF.Controls
             InitializeComponent();
             // Read after InitializeComponent, which creates recBattery and sets its designed
             // width.
-            baseNum = recBattery.Width / 100;
+            widthPerPercent = recBattery.Width / 100;
             defaultFill = recBattery.Fill;
         }
 
@@ -70,7 +70,7 @@ namespace LanroVel.WPF.Controls
                 this.Battery = 100;
             }
 
-            recBattery.Width = this.Battery * baseNum;
+            recBattery.Width = this.Battery * widthPerPercent;
 
             // At 70 or more the markup's fill stays; 21 to 69 turns orange, 20 or less red.
             if (this.Battery >= 70)

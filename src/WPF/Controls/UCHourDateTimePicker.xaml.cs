@@ -135,9 +135,9 @@ namespace LanroVel.WPF.Controls
             int minute = Convert.ToInt32(cmbMinute.SelectedValue);
             int second = Convert.ToInt32(cmbSecond.SelectedValue);
 
-            // The static DateTime property is shared by every picker instance, so the last picker
+            // The static SelectedTime property is shared by every picker instance, so the last picker
             // to write it wins.
-            DateTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minute, second);
+            SelectedTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minute, second);
         }
 
         #endregion
@@ -156,9 +156,9 @@ namespace LanroVel.WPF.Controls
                 int minute = Convert.ToInt32(cmbMinute.SelectedValue);
                 int second = Convert.ToInt32(cmbSecond.SelectedValue);
 
-                DateTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minute, second);
+                SelectedTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minute, second);
 
-                return DateTime.Hour * 3600 + DateTime.Minute * 60 + DateTime.Second;
+                return SelectedTime.Hour * 3600 + SelectedTime.Minute * 60 + SelectedTime.Second;
             }
         }
 
@@ -206,11 +206,11 @@ namespace LanroVel.WPF.Controls
                 int minute = System.Convert.ToInt32(this.cmbMinute.SelectedValue ?? DateTimeValue.Minute);
                 int second = System.Convert.ToInt32(this.cmbSecond.SelectedValue ?? DateTimeValue.Second);
 
-                DateTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minute, second);
+                SelectedTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minute, second);
 
-                this.DateTimeValue = DateTime;
+                this.DateTimeValue = SelectedTime;
 
-                if (DateTimeChanged != null) DateTimeChanged(DateTime);
+                if (DateTimeChanged != null) DateTimeChanged(SelectedTime);
             }
             catch (Exception exception)
             {
@@ -222,7 +222,7 @@ namespace LanroVel.WPF.Controls
         private List<ComboxItem> comboxItemsHours = new List<ComboxItem>();
         private List<ComboxItem> comboxItemsMinutes = new List<ComboxItem>();
         private List<ComboxItem> comboxItemsSeconds = new List<ComboxItem>();
-        private static DateTime DateTime { get; set; }
+        private static DateTime SelectedTime { get; set; }
 
         private int lastSelectedIndex;
     }
