@@ -941,10 +941,10 @@ namespace LanroVel.WPF.Data
                 byte[] byteArray = asciiEncoding.GetBytes(obj);
                 // Holds the byte of the character at position 3. A character outside ASCII encodes
                 // as '?', so it still yields one byte.
-                var asicll = byteArray[0];
+                var code = byteArray[0];
                 // The conditions joined by && cannot all hold for a single byte value, so this
                 // branch never returns and position 3 is not limited.
-                if (asicll <= 49 && asicll >= 57 && asicll <= 65 && asicll >= 67)
+                if (code <= 49 && code >= 57 && code <= 65 && code >= 67)
                 {
                     return false;
                 }
@@ -976,10 +976,10 @@ namespace LanroVel.WPF.Data
             // Encoding.Default is the system ANSI code page. A character outside ASCII can give a
             // first byte outside both ranges, and the check then rejects it.
             var ss = Encoding.Default.GetBytes(serial.Substring(5, 1));
-            var asicll = ss[0];
-            if (asicll < 49 || asicll > 57)
+            var code = ss[0];
+            if (code < 49 || code > 57)
             {
-                if (asicll < 65 || asicll > 67)
+                if (code < 65 || code > 67)
                 {
                     return false;
                 }
@@ -1011,11 +1011,11 @@ namespace LanroVel.WPF.Data
                 var sChar = sr.ReadToEnd().ToCharArray();
                 // Decryption runs on the characters after GB2312 decoding, not on raw bytes. The
                 // file must therefore be read with the same code page it was written in.
-                var enTxt = parameterTemplate.TextDecrypt(sChar, "ecfg");
+                var xml = parameterTemplate.TextDecrypt(sChar, "ecfg");
                 // If an exception is thrown before this line, the reader is never closed, because
                 // it is not in a using block.
                 sr.Close();
-                usbParameters = USBNewRcCfg(enTxt);
+                usbParameters = USBNewRcCfg(xml);
 
                 return usbParameters;
             }
@@ -1038,12 +1038,9 @@ namespace LanroVel.WPF.Data
                 StreamReader sr = new StreamReader(path, Encoding.GetEncoding("GB2312"));
                 var result = sr.ReadToEnd();
                 var sChar = result.ToCharArray();
-                // The byte array is computed and then never read. The encoding round trip has no
-                // effect on the result.
-                var test = Encoding.GetEncoding("GB2312").GetBytes(result);
-                var enTxt = parameterTemplate.TextDecrypt(sChar, "ecfg");
+                var xml = parameterTemplate.TextDecrypt(sChar, "ecfg");
                 sr.Close();
-                deviceParameter = COMNewRcCfg(enTxt);
+                deviceParameter = COMNewRcCfg(xml);
 
                 return deviceParameter;
             }
@@ -1072,7 +1069,6 @@ namespace LanroVel.WPF.Data
                 xmlDoc.XmlResolver = null;
         
                 xmlDoc.LoadXml(xmlStr);
-                var rootpNode = xmlDoc.SelectSingleNode(@"Parameter");
                 var modelValueNode = xmlDoc.SelectSingleNode(@"//ModelValue");
                 if (modelValueNode != null)
                 {
@@ -1422,7 +1418,6 @@ namespace LanroVel.WPF.Data
                 var xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
                 xmlDoc.LoadXml(xmlStr);
-                var rootpNode = xmlDoc.SelectSingleNode(@"Parameter");
                 // Set before parsing, so every COM result has IntervalType 1 whatever the file
                 // contains. There is no IntervalType node read below.
                 deviceParameter.IntervalType = 1;
@@ -1498,11 +1493,11 @@ namespace LanroVel.WPF.Data
                 }
            
 
-                var alarmToneNodd = xmlDoc.SelectSingleNode(@"//AlarmTone");
+                var alarmToneNode = xmlDoc.SelectSingleNode(@"//AlarmTone");
             
-                if (alarmToneNodd != null)
+                if (alarmToneNode != null)
                 {
-                    deviceParameter.AlarmToneAllowValue = Convert.ToInt32(alarmToneNodd.InnerText);
+                    deviceParameter.AlarmToneAllowValue = Convert.ToInt32(alarmToneNode.InnerText);
                 }
               
 
@@ -1573,11 +1568,11 @@ namespace LanroVel.WPF.Data
                 }
                
 
-                var probeTypelNode = xmlDoc.SelectSingleNode(@"//ProbeType");
+                var probeTypeNode = xmlDoc.SelectSingleNode(@"//ProbeType");
               
-                if (probeTypelNode != null)
+                if (probeTypeNode != null)
                 {
-                    deviceParameter.SensorTypeValue = Convert.ToInt32(probeTypelNode.InnerText);
+                    deviceParameter.SensorTypeValue = Convert.ToInt32(probeTypeNode.InnerText);
                 }
                 
 
