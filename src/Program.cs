@@ -105,12 +105,12 @@ namespace LanroVel
             T.LoadLang();
 
             Thread.Sleep(100);
-            bool ret;
+            bool createdNew;
             // The mutex name is built from the per-user data path, so only one copy runs per user
             // and application path. Backslashes are replaced because Windows treats a backslash in
             // a mutex name as a namespace separator. The mutex is held until Main ends.
-            System.Threading.Mutex mutex = new System.Threading.Mutex(true, Application.UserAppDataPath.Replace(@"\", "_"), out ret);
-            if (!ret)
+            System.Threading.Mutex mutex = new System.Threading.Mutex(true, Application.UserAppDataPath.Replace(@"\", "_"), out createdNew);
+            if (!createdNew)
             {
                 Utils.Message.ShowInfo(T._("程序已经启动！"), true);//程序已经启动！
                 Application.Exit();

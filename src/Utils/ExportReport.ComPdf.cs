@@ -24,7 +24,7 @@ namespace LanroVel.Utils
             String statue = string.Empty;
             COMParameters comPara = ListPar[0] as COMParameters;//获得参数对象
             string reportTitle = string.Empty;
-            BaseFont bfComic;
+            BaseFont baseFont;
             // This is true for both Simplified and Traditional Chinese. It decides whether the
             // label and value fonts are replaced with Arial at the block below.
             bool isZh = T.CurrLang == "zh" || T.CurrLang == "zh-TW";
@@ -41,18 +41,18 @@ namespace LanroVel.Utils
                     {
                         // Identity-H encoding with a non-embedded font keeps the file small. The
                         // reader must supply the CJK font to show the text.
-                        bfComic = BaseFont.CreateFont(fontPath, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
+                        baseFont = BaseFont.CreateFont(fontPath, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
                         fonttype = fontPath;
                     }
                     else if (T.CurrLang == "zh-TW")
                     {
                         fontPath = FontUtil.GetFontZhTW();
-                        bfComic = BaseFont.CreateFont(fontPath, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
+                        baseFont = BaseFont.CreateFont(fontPath, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
                         fonttype = fontPath;
                     }
                     else
                     {
-                        bfComic = BaseFont.CreateFont("Arial", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
+                        baseFont = BaseFont.CreateFont("Arial", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
                         fonttype = "Arial";
                     }
 
@@ -60,36 +60,36 @@ namespace LanroVel.Utils
                 catch (System.Exception)
                 {
                     // If the chosen font cannot be loaded, the report falls back to Helvetica with
-                    // CP1252. CJK text then cannot be drawn with bfComic.
-                    bfComic = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
+                    // CP1252. CJK text then cannot be drawn with baseFont.
+                    baseFont = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
                     fonttype = "Arial";
                 }
                 Font smallgreenfont = FontFactory.GetFont(fonttype, fontSize, Font.NORMAL, new BaseColor(50, 205, 50));
                 Font normalgreenfont = FontFactory.GetFont(fonttype, 6, Font.NORMAL, new BaseColor(50, 205, 50));
                 Font normalgreyfont = FontFactory.GetFont(fonttype, 6, Font.NORMAL, new BaseColor(155, 155, 155));
-                Font smallgreyfont = new Font(bfComic, fontSize, Font.NORMAL, new BaseColor(155, 155, 155));
-                Font normalgreyfont2 = new Font(bfComic, 7, Font.NORMAL, new BaseColor(155, 155, 155));
+                Font smallgreyfont = new Font(baseFont, fontSize, Font.NORMAL, new BaseColor(155, 155, 155));
+                Font normalgreyfont2 = new Font(baseFont, 7, Font.NORMAL, new BaseColor(155, 155, 155));
                 Font normalredfont = FontFactory.GetFont(fonttype, 5, Font.NORMAL, new BaseColor(255, 0, 0));
-                Font smallredfont = new Font(bfComic, fontSize, Font.NORMAL, new BaseColor(255, 0, 0));
-                Font smallbluefont = new Font(bfComic, fontSize, Font.NORMAL, new BaseColor(0, 0, 255));
-                Font smallblackfont = new Font(bfComic, fontSize);
-                Font 标题 = new Font(bfComic, 10);
-                new Font(bfComic, 10);
-                Font 参数标签 = new Font(bfComic, 8);
-                new Font(bfComic, 8);
-                new Font(bfComic, 20, Font.BOLDITALIC);
-                new Font(bfComic, 10);
-                Font backgfont = new Font(bfComic, 15);
-                new Font(bfComic, 24, Font.NORMAL, new BaseColor(0, 0, 255));
-                new Font(bfComic, 8, Font.NORMAL, new BaseColor(0, 0, 0));
+                Font smallredfont = new Font(baseFont, fontSize, Font.NORMAL, new BaseColor(255, 0, 0));
+                Font smallbluefont = new Font(baseFont, fontSize, Font.NORMAL, new BaseColor(0, 0, 255));
+                Font smallblackfont = new Font(baseFont, fontSize);
+                Font 标题 = new Font(baseFont, 10);
+                new Font(baseFont, 10);
+                Font 参数标签 = new Font(baseFont, 8);
+                new Font(baseFont, 8);
+                new Font(baseFont, 20, Font.BOLDITALIC);
+                new Font(baseFont, 10);
+                Font backgfont = new Font(baseFont, 15);
+                new Font(baseFont, 24, Font.NORMAL, new BaseColor(0, 0, 255));
+                new Font(baseFont, 8, Font.NORMAL, new BaseColor(0, 0, 0));
                 FontFactory.GetFont("Arial", 8, Font.BOLD, new BaseColor(0, 0, 0));
                 Font 参数Font = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
-                Font 参数值Font = new Font(bfComic, 8, Font.NORMAL, BaseColor.Black);
-                Font 正常font = new Font(bfComic, 10);
-                Font 表头清单font = new Font(bfComic, 9);
-                Font 表头清单正常 = new Font(bfComic, 8);
-                new Font(bfComic, 8, Font.BOLD);
-                Font 表头清单红色 = new Font(bfComic, 8, Font.NORMAL, BaseColor.Red);
+                Font 参数值Font = new Font(baseFont, 8, Font.NORMAL, BaseColor.Black);
+                Font 正常font = new Font(baseFont, 10);
+                Font 表头清单font = new Font(baseFont, 9);
+                Font 表头清单正常 = new Font(baseFont, 8);
+                new Font(baseFont, 8, Font.BOLD);
+                Font 表头清单红色 = new Font(baseFont, 8, Font.NORMAL, BaseColor.Red);
                 //非简繁体的设置
                 Font normalArialFont = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
                 Font normalSASFont = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
@@ -125,7 +125,7 @@ namespace LanroVel.Utils
                 string url = Public.url;
                 // The header page event gets serial number "_" travel number as its caption, along
                 // with the record table and url.
-                pdfWriter.PageEvent = new RC.HeaderEvent(bfComic, comPara.SerialNum + "_" + comPara.TravelNum, comPara.RecordDT, url);
+                pdfWriter.PageEvent = new RC.HeaderEvent(baseFont, comPara.SerialNum + "_" + comPara.TravelNum, comPara.RecordDT, url);
                 // The static template is shared by the header event, which fills in the total page
                 // count after the last page is written.
                 RC.HeaderEvent.tpl = pdfWriter.DirectContent.CreateTemplate(100, 300); //总页数的位置，x,y坐标
@@ -850,10 +850,10 @@ namespace LanroVel.Utils
                 //        PDF内容--表格		
                 PdfPTable RecordTable = DataTablePDF4Post(smallblackfont, smallgreyfont, smallredfont, smallbluefont, smallgreenfont, normalredfont, comPara);
                 //FDA签名
-                PdfPTable signTable = signTablePdf(bfComic, comPara);
+                PdfPTable signTable = signTablePdf(baseFont, comPara);
                 //fda10列记录
                 PdfPTable recentTable = new PdfPTable(4);
-                recentTable = recentLogsTablePDF(bfComic, comPara);
+                recentTable = recentLogsTablePDF(baseFont, comPara);
                 //        创建图表
                 gif.ScaleAbsolute(480f, 300f);
                 //        添加内容

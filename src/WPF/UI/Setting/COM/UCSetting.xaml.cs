@@ -238,7 +238,7 @@ namespace LanroVel.WPF.UI.Setting.COM
 
                 // Saved here and put back at the end, because the loop below enables every control
                 // it moves.
-                bool IsEnabled498 = this.ucHumiCailp.IsEnabled;
+                bool humiCailpWasEnabled = this.ucHumiCailp.IsEnabled;
                 bool IsChanged = false;
                 int start = 3;
                 int index = -1;
@@ -387,13 +387,13 @@ namespace LanroVel.WPF.UI.Setting.COM
                 // up, with a margin that clears the 160-wide box.
                 start = Grid.GetRow(ucTempCailp);
                 index = Grid.GetColumn(ucTempCailp);
-                var start498 = Grid.GetRow(ucHumiCailp);
-                var index498 = Grid.GetColumn(ucHumiCailp);
+                var humiCailpRow = Grid.GetRow(ucHumiCailp);
+                var humiCailpColumn = Grid.GetColumn(ucHumiCailp);
                 Grid.SetRow(tbTempCailpUnit, start);
                 Grid.SetColumn(tbTempCailpUnit, index);
 
-                Grid.SetRow(tbHumiCailpUnit, start498);
-                Grid.SetColumn(tbHumiCailpUnit, index498);
+                Grid.SetRow(tbHumiCailpUnit, humiCailpRow);
+                Grid.SetColumn(tbHumiCailpUnit, humiCailpColumn);
                 this.tbTempCailpUnit.Margin = new Thickness(165, 0, 0, 0);
                 this.tbHumiCailpUnit.Margin = new Thickness(165, 0, 0, 0);
 
@@ -416,7 +416,7 @@ namespace LanroVel.WPF.UI.Setting.COM
 
                 }
 
-                this.ucHumiCailp.IsEnabled = IsEnabled498;
+                this.ucHumiCailp.IsEnabled = humiCailpWasEnabled;
                 // Shifts the image right so its right edge lines up with the right edge of the
                 // probe mode picker.
                 double infraredImageWidth = interMargin + this.cmbProbeMode.Margin.Left+ this.cmbProbeMode.Width - (this.probModeImage.Width);
