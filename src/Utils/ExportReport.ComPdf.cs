@@ -254,20 +254,13 @@ namespace LanroVel.Utils
                 table.AddCell(new Paragraph(Default.NotApplicable, 参数Font));
 
                 // recordSerial must hold ten phrases, because indices 0 and 1 are used just below
-                // and 2 to 9 in the loop further on. Any slots still empty after the block below
-                // are filled with blank phrases.
+                // and 2 to 9 in the loop further on. They are blank whether or not the trip has
+                // marked records.
                 List<Phrase> recordSerial = new List<Phrase>();
-                if (comPara.MarkRecord.Count <= 0)
+                recordSerial.Add(new Paragraph("", normalBlackFont));
+                for (int serial = 1; serial < 10; serial++)
                 {
-                    recordSerial.Add(new Paragraph("", normalBlackFont));
-                    for (int serial = 1; serial < 10; serial++)
-                    {
-                        recordSerial.Add(new Paragraph(temp, normalBold));
-                    }
-                }
-                while (recordSerial.Count < 10)
-                {
-                    recordSerial.Add(new Paragraph(recordSerial.Count == 0 ? "" : temp, recordSerial.Count == 0 ? normalBlackFont : normalBold));
+                    recordSerial.Add(new Paragraph(temp, normalBold));
                 }
                 table.DefaultCell.Rowspan = 1;
                 table.DefaultCell.Colspan = 3; //合并3列
