@@ -79,10 +79,11 @@ namespace LanroVel.Controls
                     
                     // Each SelectedIndex set that changes the index fires
                     // cbxMinute_SelectedIndexChanged, which recomputes minutes from all three
-                    // boxes.
+                    // boxes, so the rest is taken before the day box is set.
+                    int tempMin1 = minutes - d * 1440;
+
                     cbxDay.SelectedIndex = d;
 
-                    int tempMin1 = minutes - d * 1440;
                     int h = tempMin1 / 60;
 
                     cbxHour.SelectedIndex = h;
