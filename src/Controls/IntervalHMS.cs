@@ -156,7 +156,7 @@ namespace LanroVel.Controls
             // An hour of 24 forces minutes and seconds to 0, so 24 h is the only value allowed in
             // that hour. Each forced index change re-enters its own handler, so SelectedChanged
             // can fire more than once per user pick.
-            if (cbxHour.Text != null && Convert.ToInt16(cbxHour.Text) == 24)
+            if (!string.IsNullOrEmpty(cbxHour.Text) && Convert.ToInt16(cbxHour.Text) == 24)
             {
                 cbxMinute.SelectedIndex = 0;
                 cbxSecond.SelectedIndex = 0;
@@ -170,7 +170,7 @@ namespace LanroVel.Controls
 
         private void cbxMinute_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (Convert.ToInt16(cbxHour.Text) == 24)
+            if (!string.IsNullOrEmpty(cbxHour.Text) && Convert.ToInt16(cbxHour.Text) == 24)
             {
                 cbxMinute.SelectedIndex = 0;
                 cbxSecond.SelectedIndex = 0;
@@ -184,7 +184,7 @@ namespace LanroVel.Controls
 
         private void cbxSecond_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (Convert.ToInt16(cbxHour.Text) == 24)
+            if (!string.IsNullOrEmpty(cbxHour.Text) && Convert.ToInt16(cbxHour.Text) == 24)
             {
                 cbxMinute.SelectedIndex = 0;
                 cbxSecond.SelectedIndex = 0;
