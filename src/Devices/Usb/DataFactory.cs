@@ -1808,8 +1808,8 @@ namespace LanroVel.Devices.Usb
                     int tempInternal = ((recordByte[arrayStart + (j * 4)] & 7) * 256) + recordByte[arrayStart + 1 + (j * 4)];
 
                     // External temperature is 12 bits: bits 3 to 5 of byte 0 are the top three,
-                    // byte 2 gives the next eight, and bit 3 of byte 3 is added in as it stands.
-                    int tempExternal = ((((recordByte[arrayStart + (j * 4)] >> 3) & 7) * 512) + (recordByte[arrayStart + 2 + (j * 4)] * 2)) + (recordByte[arrayStart + 3 + (j * 4)] >> 4 & 8);
+                    // byte 2 gives the next eight, and bit 7 of byte 3 is the lowest.
+                    int tempExternal = ((((recordByte[arrayStart + (j * 4)] >> 3) & 7) * 512) + (recordByte[arrayStart + 2 + (j * 4)] * 2)) + (recordByte[arrayStart + 3 + (j * 4)] >> 7);
                     
                     // The time is taken before previousTime advances, so the first record gets the
                     // start time itself.
