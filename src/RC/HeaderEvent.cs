@@ -84,6 +84,7 @@ namespace RC
             {
                 cb0.MoveTo(50, document.PageSize.Height - 45);
                 cb0.LineTo(545, document.PageSize.Height - 45);
+                cb0.Stroke();
                 Paragraph p = new Paragraph("");
                 p.Add(new Chunk(LanroVel.T._("文件创建于") + ":   ", fontSimHeiS8Black));
                 // Uses the time at the moment each page ends, so pages of a long export can show
@@ -99,6 +100,7 @@ namespace RC
             {
                 cb0.MoveTo(60, document.PageSize.Height - 68);
                 cb0.LineTo(400, document.PageSize.Height - 68);
+                cb0.Stroke();
                 //报表抬头  
 
                 iTextSharp.text.Image jpg = iTextSharp.text.Image.GetInstance(Application.StartupPath + "\\Resource\\belrerel.jpg");
@@ -114,8 +116,6 @@ namespace RC
                 ColumnText.ShowTextAligned(cb0, Element.ALIGN_LEFT, p,
                 document.Left + jpg.ScaledWidth + 60 + document.LeftMargin, document.PageSize.Height - 65, 0);
             }
-            // One Stroke draws whichever rule the branch above traced.
-            cb0.Stroke();
             cb0.RestoreState();
 
             #endregion

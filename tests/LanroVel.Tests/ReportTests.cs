@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using iTextSharp.text.pdf;
 using LanroVel.Consts;
@@ -148,7 +149,13 @@ namespace LanroVel.Tests
             {
                 string pdf = Path.Combine(dir, id + ".pdf");
                 Assert.True(new Forms.DataChart.Base(db.GetParametersByIds(new List<int> { id }), new List<int> { id }).ExportPdf(pdf));
-                Assert.True(new PdfReader(pdf).NumberOfPages >= 2);
+                PdfReader reader = new PdfReader(pdf);
+                Assert.True(reader.NumberOfPages >= 2);
+                // the header rule is stroked before the header text is written
+                for (int page = 1; page <= reader.NumberOfPages; page++)
+                {
+                    Assert.DoesNotMatch(@"\sl\s+(q|BT)\s", Encoding.ASCII.GetString(reader.GetPageContent(page)));
+                }
             }
 
             string xls = Path.Combine(dir, "usb.xls");
