@@ -233,7 +233,7 @@ namespace HidSharp
                         readRecords(frame[9] * 65536 + address, frame[10], answer);
                         break;
                     case 0x0102:
-                        for (int i = 0; i < count * 2 && address + i < Shocks.Count; i++)
+                        for (int i = 0; i < count && address + i < Shocks.Count; i++)
                         {
                             put16(answer, 11 + i * 4, Shocks[address + i].Key);
                             put16(answer, 13 + i * 4, (int)Math.Round(Shocks[address + i].Value * 10));

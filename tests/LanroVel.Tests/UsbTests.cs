@@ -127,6 +127,25 @@ namespace LanroVel.Tests
         }
 
         [Fact]
+        public void ShockRecordsAreReadTwelveAPacket()
+        {
+            using (MainForm form = freshForm())
+            {
+                for (int i = 1; i <= 13; i++)
+                {
+                    logger.Shocks.Add(new KeyValuePair<int, float>(i, i / 2F));
+                }
+                USBParameters p = form.UsbFind();
+                usb(form).GetShockRecord(p);
+                for (int i = 0; i < 100 && !usb(form).Flag; i++)
+                {
+                    Thread.Sleep(50);
+                }
+                Assert.Equal(logger.Shocks.Select(s => s.Key + ":" + s.Value), p.ShockList.Select(s => s.ID + ":" + s.Value));
+            }
+        }
+
+        [Fact]
         public void TimeZonesRoundTrip()
         {
             USBParameters p = new USBParameters();

@@ -459,7 +459,7 @@ namespace LanroVel.Devices.Usb
                         Message = "sending ShockRecord(" + _upPacketCount + "/" + _dataPacketSum + ") (" + (_upPacketCount * 100 / _dataPacketSum) + "%) ";
                         // The offset counts shocks, 12 per packet, because each shock takes 4 of
                         // the 48 payload bytes.
-                        var recArray = DataFactory.GetListForShock(_upPacketCount * 12, _packetLen);
+                        var recArray = DataFactory.GetListForShock(_upPacketCount * 12, 12);
                         SendCommand(recArray);
                     }
                     else
@@ -807,7 +807,7 @@ namespace LanroVel.Devices.Usb
                 // Shocks are packed 12 to a packet. For example, 25 shocks need 3 packets, and the
                 // last one holds 1 shock.
                 uploadPacketNumber(RcItem.ShockCount, 12);
-                var reqArray = DataFactory.GetListForShock(0, _packetLen);
+                var reqArray = DataFactory.GetListForShock(0, 12);
                 ShockRecordProgress = new Dictionary<string, int>() { { "CurrentNumber", 0 }, { "TotalNumber", RcItem.ShockCount } };
                 SendCommand(reqArray);
             }
